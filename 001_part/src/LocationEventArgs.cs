@@ -1,0 +1,24 @@
+using System;
+
+public sealed class LocationEventArgs : EventArgs {
+    private CsvChangeRange _range;
+
+    public LocationEventArgs(ColumnAction action, int startLine, int endLine) {
+        _range = new CsvChangeRange(action, startLine, endLine);
+    }
+
+    /// <summary>
+    /// This returns the range's ColumnAction despite its name.
+    /// </summary>
+    public ColumnAction GetDocument() {
+        return _range.GetAction();
+    }
+
+    public int GetStartLine() {
+        return _range.GetStartLine();
+    }
+
+    public int GetEndLine() {
+        return _range.GetEndLine();
+    }
+}

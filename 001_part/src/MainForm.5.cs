@@ -1,0 +1,1415 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+using ActiproSoftware.SyntaxEditor;
+using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Toolkit;
+
+public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonForm
+{
+
+    /// <summary>
+    /// The floatspace control is cast to KryptonWorkspace without a check. Any other control type
+    /// would throw here.
+    /// </summary>
+    private void HookFloatspacePageChanged(object sender, ComponentFactory.Krypton.Docking.FloatspaceEventArgs e)
+    {
+        ((ComponentFactory.Krypton.Workspace.KryptonWorkspace)(e.FloatspaceControl)).ActivePageChanged += new EventHandler<ComponentFactory.Krypton.Workspace.ActivePageChangedEventArgs>(OnActivePageChanged);
+    }
+
+    private void OnLeftPaneAiuClick(object sender, EventArgs e)
+    {
+        primaryAdapter.ShowReplaceDialog();
+    }
+
+    private void OnRightPaneAiuClick(object sender, EventArgs e)
+    {
+        secondaryAdapter.ShowReplaceDialog();
+    }
+
+    private void OnSourceFormatClick(object sender, EventArgs e)
+    {
+        documentHandler.xl();
+    }
+
+    private void OnClearSourceFindClick(object sender, EventArgs e)
+    {
+        documentHandler.Text = string.Empty;
+        documentHandler.Select();
+    }
+
+    private void ResetSourceFind()
+    {
+        documentHandler.xq();
+    }
+
+    private void HideSourceFind()
+    {
+        documentHandler.xr();
+    }
+
+    private void OnResetSourceFindClick(object sender, EventArgs e)
+    {
+        ResetSourceFind();
+    }
+
+    private void OnHideSourceFindClick(object sender, EventArgs e)
+    {
+        HideSourceFind();
+    }
+
+    private void OnLeftPaneAiiClick(object sender, EventArgs e)
+    {
+        secondaryAdapter.PasteSelection();
+        secondaryAdapter.Select();
+    }
+
+    private void OnPasteClick(object sender, EventArgs e)
+    {
+        documentHandler.SelectedView.PasteFromClipboard();
+        documentHandler.Select();
+    }
+
+    private void OnRightPaneAihClick(object sender, EventArgs e)
+    {
+        secondaryAdapter.CutSelection();
+        secondaryAdapter.Select();
+    }
+
+    private void OnCutClick(object sender, EventArgs e)
+    {
+        documentHandler.SelectedView.CutToClipboard();
+        documentHandler.Select();
+    }
+
+    private void OnRightPaneAigClick(object sender, EventArgs e)
+    {
+        secondaryAdapter.Select();
+        secondaryAdapter.CopySelection();
+    }
+
+    private void OnCopyClick(object sender, EventArgs e)
+    {
+        documentHandler.Select();
+        documentHandler.SelectedView.CopyToClipboard();
+    }
+
+    private void RefreshBoundRows()
+    {
+        // Everything registered by bkj is cleared first so that the loop below rebuilds the set
+        // from scratch. Entries from lines that were removed are therefore not kept.
+        DebuggerSession.bwj().bwk().bkj();
+
+        foreach (int line in documentHandler.bxn())
+        {
+            // Each line from bxn is added once, against the same fixed index path.
+            DebuggerSession.bwj().bwk().bkh(AppConstants.TemplatesIndexPath, line);
+        }
+    }
+
+    private void RunPrimaryAction()
+    {
+        // When bkb reports true, this action does nothing at all, including the trial check below.
+        if (DebuggerSession.bwj().bwk().bkb())
+        {
+            return;
+        }
+
+        // In trial mode with zero remaining days, the dialog is shown with its delay before the
+        // run goes on. The run itself is not blocked here.
+        if (LicenseManager.jt().GetViewMode() == ViewMode.Trial && LicenseManager.jt().GetRemainingDays() == 0)
+        {
+            ShowConnectionDialog(true);
+        }
+
+        // When bka is false, the first path refreshes the lines and calls bkw. Otherwise the
+        // second path refreshes and calls bkf, but only while bkc is true.
+        if (!DebuggerSession.bwj().bwk().bka())
+        {
+            RefreshBoundRows();
+
+            try
+            {
+                DebuggerSession.bwj().bwk().bkw();
+            }
+            catch (Lantevex.RenmeVex.App.AppException exp)
+            {
+                // Application errors are shown to the user. Any other exception is swallowed
+                // without a message.
+                MessageService.bsy(exp.Message);
+            }
+            catch (Exception)
+            {
+            }
+        }
+        else if (DebuggerSession.bwj().bwk().bkc())
+        {
+            // The same line refresh comes before bkf, so the session works from current line data.
+            RefreshBoundRows();
+            DebuggerSession.bwj().bwk().bkf();
+        }
+    }
+
+    private void RunSecondaryAction()
+    {
+        if (DebuggerSession.bwj().bwk().bkc())
+        {
+            // The line refresh happens before bkd, as in the primary action.
+            RefreshBoundRows();
+            DebuggerSession.bwj().bwk().bkd();
+        }
+    }
+
+    private void ApplyPendingChanges()
+    {
+        if (DebuggerSession.bwj().bwk().bkb())
+        {
+            DebuggerSession.bwj().bwk().bke();
+        }
+    }
+
+    private void RevertPendingChanges()
+    {
+        if (DebuggerSession.bwj().bwk().bka())
+        {
+            DebuggerSession.bwj().bwk().bkg();
+        }
+    }
+
+    private void OnRunPrimaryClick(object sender, EventArgs e)
+    {
+        RunPrimaryAction();
+    }
+
+    private void OnRunSecondaryClick(object sender, EventArgs e)
+    {
+        RunSecondaryAction();
+    }
+
+    private void OnApplyClick(object sender, EventArgs e)
+    {
+        ApplyPendingChanges();
+    }
+
+    private void OnRevertClick(object sender, EventArgs e)
+    {
+        RevertPendingChanges();
+    }
+
+    /// <summary>
+    /// Moves the caret to the line and column recorded in the clicked row of the results table
+    /// and activates the editor page.
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void OnResultCellDoubleClick(object sender, DataGridViewCellEventArgs e)
+    {
+        // Only rows inside the results table are used. The column-header row reports -1 and is
+        // skipped.
+        if (e.RowIndex >= 0 && e.RowIndex < this.resultsTable.Rows.Count)
+        {
+            try
+            {
+                // Both cells are cast straight to int. A null or non-integer value throws, and the
+                // empty catch below swallows it, so the double-click then does nothing.
+                int lineNo = (int)resultsTable.Rows[e.RowIndex][lineColumnName];
+                int columnNo = (int)resultsTable.Rows[e.RowIndex][sizeDataColumn];
+
+                // Stored line numbers are 1-based. Only values from 1 to the document's line count
+                // move the caret.
+                if (lineNo >= 1 && lineNo <= documentHandler.Document.Lines.Count)
+                {
+                    // GoToLine takes a 0-based index. For example, stored line 3 becomes index 2.
+                    documentHandler.SelectedView.GoToLine(lineNo - 1);
+                    // The stored column is also 1-based and is added to the start offset of the
+                    // line. For example, a line starting at offset 40 with column 5 gives offset
+                    // 44.
+                    int newOffSet = documentHandler.SelectedView.Selection.TextRange.StartOffset + columnNo - 1;
+
+                    // The offset is capped at Length - 1, so a column past the end of the document
+                    // stops on its last character. For example, in a 100-character document a
+                    // computed offset of 120 becomes 99.
+                    if (newOffSet >= documentHandler.Document.Length - 1)
+                    {
+                        newOffSet = documentHandler.Document.Length - 1;
+                    }
+
+                    documentHandler.SelectedView.Selection.TextRange = new TextRange(newOffSet, newOffSet);
+
+                    // The editor page is brought forward only after the caret has moved.
+                    ActivatePageWindow(workspacePage);
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+
+    private void ShowHelpTopic()
+    {
+        HelpNavigator.aaq(ResourceKeys.TitleKey);
+    }
+
+    private void ShowOptionsDialog()
+    {
+        AboutForm2 dialog = new AboutForm2();
+        HelpService.alr(dialog, this);
+        dialog.ShowDialog(this);
+        dialog.Dispose();
+    }
+
+    /// <summary>
+    /// The handler of displaying the help topic.
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void OnHelpClick(object sender, EventArgs e)
+    {
+        ShowHelpTopic();
+    }
+
+    private void OnOptionsClick(object sender, EventArgs e)
+    {
+        ShowOptionsDialog();
+    }
+
+    /// <summary>
+    /// The cursor and the three main controls change together. Every BeginBusyState must be paired
+    /// with EndBusyState, or the ui stays disabled.
+    /// </summary>
+    private void BeginBusyState()
+    {
+        this.Cursor = Cursors.WaitCursor;
+        ribbon.Enabled = false;
+        dockableWorkspace.Enabled = false;
+        statusStrip.Enabled = false;
+    }
+
+    private void EndBusyState()
+    {
+        this.Cursor = Cursors.Default;
+        ribbon.Enabled = true;
+        dockableWorkspace.Enabled = true;
+        // Focus goes back to the workspace, because disabling the controls has moved it away.
+        dockableWorkspace.Focus();
+        statusStrip.Enabled = true;
+    }
+
+    private void ShowStartupPage()
+    {
+        RaiseMessage(Localizer.bht().cbw(StringTable.Lookup(-2117087845)));
+
+        try
+        {
+            resourceCatalog.bwb();
+        }
+        catch
+        {
+        }
+    }
+
+    private void AddRecentFile(string path)
+    {
+        // A failure in wo propagates to the caller. Only a failure in wp is ignored.
+        resourceCatalog.wo(path);
+
+        try
+        {
+            resourceCatalog.wp();
+        }
+        catch
+        {
+        }
+    }
+
+    private string GetDocumentDirectory()
+    {
+        // With no session path, the empty result leaves the initial folder to the file dialog.
+        if (DebuggerSession.bwj().bww() != string.Empty)
+        {
+            return Path.GetDirectoryName(DebuggerSession.bwj().bww());
+        }
+
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// Returns true only when the dialog is confirmed and zp completes. Cancelling the dialog or a
+    /// thrown exception returns false.
+    /// </summary>
+    private bool OpenDocument()
+    {
+        saveFileDialog.Filter = BuildAboutText();
+        // With no current path, the initial directory is empty and the dialog chooses its own
+        // starting folder.
+        saveFileDialog.InitialDirectory = GetDocumentDirectory();
+        saveFileDialog.FileName = Path.GetFileName(GetDocumentDisplayName());
+
+        if (saveFileDialog.ShowDialog() != DialogResult.Cancel)
+        {
+            BeginBusyState();
+            try
+            {
+                DebuggerSession.bwj().zp(saveFileDialog.FileName);
+                AddRecentFile(DebuggerSession.bwj().bww());
+            }
+            catch (Exception exp)
+            {
+                MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117087752)), exp.Message);
+                // The finally block still runs after this return, so the busy state always ends.
+                return false;
+            }
+            finally
+            {
+                EndBusyState();
+            }
+
+            return true;
+        }
+
+        return false;
+    }
+
+    private bool SaveDocument()
+    {
+        // The in-place path is taken only when the session has a path and alv reports false for
+        // it. Every other case goes through the dialog in OpenDocument.
+        if (DebuggerSession.bwj().bww() != string.Empty && !HelpService.alv(DebuggerSession.bwj().bww()))
+        {
+            BeginBusyState();
+            try
+            {
+                DebuggerSession.bwj().zw();
+                // The path recorded in the recent list is read back from the session after zw, not
+                // taken from the dialog.
+                AddRecentFile(DebuggerSession.bwj().bww());
+            }
+            catch (Exception exp)
+            {
+                MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117087752)), exp.Message);
+                return false;
+            }
+            finally
+            {
+                EndBusyState();
+            }
+
+            return true;
+        }
+
+        return OpenDocument();
+    }
+
+    private string GetDocumentDisplayName()
+    {
+        if (DebuggerSession.bwj().bww() != string.Empty)
+        {
+            return DebuggerSession.bwj().bww();
+        }
+
+        return Localizer.bht().cbw(StringTable.Lookup(-2117087807));
+    }
+
+    private bool ConfirmDiscardChanges()
+    {
+        if (DebuggerSession.bwj().bwq())
+        {
+            // YesNoCancel gives three outcomes. Cancel keeps the document open, No drops the
+            // changes, and Yes goes on only if the save succeeds.
+            DialogResult result = MessageService.bsz(string.Format(Localizer.bht().cbw(StringTable.Lookup(-2117087704)), GetDocumentDisplayName()), MessageBoxButtons.YesNoCancel);
+
+            if (result == DialogResult.Cancel)
+            {
+                return false;
+            }
+
+            if (result == DialogResult.No)
+            {
+                return true;
+            }
+
+            // A save that fails or is cancelled returns false, so the caller stops just as it
+            // would for Cancel.
+            return result == DialogResult.Yes && SaveDocument();
+        }
+
+        // With no pending changes, the caller may always go ahead without asking.
+        return true;
+    }
+
+    private void CloseDocument()
+    {
+        if (ConfirmDiscardChanges())
+        {
+            DebuggerSession.bwj().zx();
+        }
+    }
+
+    private void SaveDocumentToPath(string path)
+    {
+        // Pending changes are settled first. Cancelling or a failed save leaves the current
+        // document untouched.
+        if (!ConfirmDiscardChanges())
+        {
+            return;
+        }
+
+        // An empty path, as passed by SaveDocumentAs, asks the user for a file. A non-empty path,
+        // such as a recent-document entry, is used as given.
+        if (string.IsNullOrEmpty(path))
+        {
+            openFileDialog.InitialDirectory = GetDocumentDirectory();
+            openFileDialog.FileName = string.Empty;
+            openFileDialog.Filter = BuildAboutText();
+
+            if (openFileDialog.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
+
+            path = openFileDialog.FileName;
+        }
+
+        BeginBusyState();
+        try
+        {
+            DebuggerSession.bwj().zo(path);
+            AddRecentFile(DebuggerSession.bwj().bww());
+        }
+        catch (Exception exp)
+        {
+            // Errors here are only reported. The method returns nothing, so callers cannot tell
+            // that it failed.
+            MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117087695)), exp.Message);
+        }
+        finally
+        {
+            EndBusyState();
+        }
+    }
+
+    private void SaveDocumentAs()
+    {
+        SaveDocumentToPath(string.Empty);
+    }
+
+    private void OnCloseDocumentClick(object sender, EventArgs e)
+    {
+        CloseDocument();
+    }
+
+    private void OnSaveClick(object sender, EventArgs e)
+    {
+        SaveDocument();
+    }
+
+    private void OnOpenClick(object sender, EventArgs e)
+    {
+        OpenDocument();
+    }
+
+    private void OnSaveAsClick(object sender, EventArgs e)
+    {
+        SaveDocumentAs();
+    }
+
+    private void OnSourceKeyDown(object sender, KeyEventArgs e)
+    {
+        switch (e.KeyData)
+        {
+            case Keys.F9:
+                // Caret lines are 0-based, and acd is given a 1-based number here. For example,
+                // caret line 0 is passed as 1.
+                documentHandler.acd(documentHandler.Caret.EditPosition.Line + 1);
+                break;
+
+            // e.KeyData must match exactly, so this needs Ctrl+Shift+F9 with no other modifier.
+            case Keys.F9 | Keys.Shift | Keys.Control:
+                documentHandler.acd();
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Finds the page that has the focus in the active window.
+    /// </summary>
+    /// <returns></returns>
+    private KryptonPage FindActivePage()
+    {
+        foreach (KryptonPage page in this.dockingManager.Pages)
+        {
+            ComponentFactory.Krypton.Docking.IDockingElement ide = dockingManager.FindPageElement(page);
+
+            // Was focus in docking page?
+            ComponentFactory.Krypton.Docking.KryptonDockingWorkspace dw = ide as ComponentFactory.Krypton.Docking.KryptonDockingWorkspace;
+            if ((dw != null) && (dw.DockableWorkspaceControl != null))
+            {
+                // Being the active page of its workspace is not enough. The page's form must also
+                // be Form.ActiveForm, so an unfocused floating window is passed over.
+                if ((dw.DockableWorkspaceControl.ActivePage != null) &&
+                    (dw.DockableWorkspaceControl.ActivePage == page) &&
+                    (dw.DockableWorkspaceControl.ActivePage.FindForm() == Form.ActiveForm))
+                {
+                    return page;
+                }
+            }
+
+            // Was focus in floating page?
+            ComponentFactory.Krypton.Docking.KryptonDockingFloatspace df = ide as ComponentFactory.Krypton.Docking.KryptonDockingFloatspace;
+            if ((df != null) && (df.FloatspaceControl != null))
+            {
+                if ((df.FloatspaceControl.ActivePage != null) &&
+                   (df.FloatspaceControl.ActivePage == page) &&
+                    (df.FloatspaceControl.ActivePage.FindForm() == Form.ActiveForm))
+                {
+                    return page;
+                }
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Gets the pages that belong to the given side.
+    /// </summary>
+    /// <param name="side"></param>
+    /// <returns></returns>
+    private KryptonPage[] GetPagesForSide(PageSide side)
+    {
+        List<KryptonPage> pgList = new List<KryptonPage>();
+        KryptonPage pg;
+
+        foreach (ConfigGroup group in ConfigStore.bxf().bxe())
+        {
+            pg = ResolvePage(group, side);
+
+            if (pg != null)
+            {
+                pgList.Add(pg);
+            }
+        }
+
+        return pgList.ToArray();
+    }
+
+    /// <summary>
+    /// The left pages always come before the right pages in the result.
+    /// </summary>
+    private KryptonPage[] GetAllPages()
+    {
+        List<KryptonPage> pgList = new List<KryptonPage>();
+        pgList.AddRange(GetPagesForSide(PageSide.Left));
+        pgList.AddRange(GetPagesForSide(PageSide.Right));
+        return pgList.ToArray();
+    }
+
+    /// <summary>
+    /// Finds the page for the given group and side.
+    /// </summary>
+    /// <param name="group"></param>
+    /// <param name="side"></param>
+    /// <returns></returns>
+    private KryptonPage ResolvePage(ConfigGroup group, PageSide side)
+    {
+        if (side == PageSide.Left)
+        {
+            // Both of these groups map to the same page on a side. The empty target has no page,
+            // and any other group throws.
+            if ((group == ApplicationState.bcr()) || (group == ProcessTarget.jv()))
+            {
+                return secondWorkspacePage;
+            }
+            else if (group == EmptyTarget.abs())
+            {
+                return null;
+            }
+            else
+            {
+                throw new Exception(StringTable.Lookup(-2117088173));
+            }
+        }
+        else if (side == PageSide.Right)
+        {
+            if ((group == ApplicationState.bcr()) || (group == ProcessTarget.jv()))
+            {
+                return this.thirdWorkspacePage;
+            }
+            else if (group == EmptyTarget.abs())
+            {
+                return null;
+            }
+            else
+            {
+                throw new Exception(StringTable.Lookup(-2117088173));
+            }
+        }
+        else
+        {
+            // A side other than Left or Right throws rather than returning null.
+            throw new Exception(StringTable.Lookup(-2117088073));
+        }
+    }
+
+    private KryptonPage GetPrimaryTargetPage()
+    {
+        if (DebuggerSession.bwj().bwo() == EmptyTarget.abs())
+        {
+            return null;
+        }
+
+        return this.secondWorkspacePage;
+    }
+
+    private KryptonPage GetSecondaryTargetPage()
+    {
+        if (DebuggerSession.bwj().bwu() == EmptyTarget.abs())
+        {
+            return null;
+        }
+
+        return this.thirdWorkspacePage;
+    }
+
+    /// <summary>
+    /// Moves to the next page when "Ctrl+Tab" is pressed.
+    /// </summary>
+    private void CycleToNextPage()
+    {
+        // The cycle runs from the second page to the third, then to the main workspace page. The
+        // third page and any other page lead on to the next available target.
+        KryptonPage selectedPage = this.FindActivePage();
+        KryptonPage targetPage = null;
+
+        if (selectedPage == this.secondWorkspacePage)
+        {
+            targetPage = GetSecondaryTargetPage();
+
+            if (targetPage == null)
+            {
+                targetPage = this.workspacePage;
+            }
+        }
+        else if (selectedPage == this.thirdWorkspacePage)
+        {
+            targetPage = this.workspacePage;
+        }
+        else
+        {
+            // From any other page the order is the primary target, then the secondary target.
+            // Failing both, the next page in the same workspace cell is selected.
+            targetPage = GetPrimaryTargetPage();
+
+            if (targetPage == null)
+            {
+                targetPage = GetSecondaryTargetPage();
+            }
+
+            if (targetPage == null)
+            {
+                ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell wc = this.dockableWorkspace.CellForPage(selectedPage);
+                if (wc != null)
+                {
+                    // This returns straight away so that ActivatePageWindow is skipped, because
+                    // the cell has already changed its selection.
+                    wc.SelectNextPage(true);
+                    return;
+                }
+            }
+        }
+        // targetPage can still be null here when there is no active page or no cell holds it. In
+        // that case nothing happens.
+        if (targetPage != null)
+        {
+            ActivatePageWindow(targetPage);
+        }
+    }
+
+    private void OnMainKeyDown(object sender, KeyEventArgs e)
+    {
+        switch (e.KeyData)
+        {
+            case Keys.F1:
+                optionStore.bxg(HelpService.alr(this));
+                break;
+
+            case Keys.F5:
+                RunPrimaryAction();
+                break;
+
+            case Keys.F11:
+                RunSecondaryAction();
+                break;
+
+            case Keys.F5 | Keys.Shift:
+                RevertPendingChanges();
+                break;
+
+            case Keys.N | Keys.Control:
+                CloseDocument();
+                break;
+
+            case Keys.O | Keys.Control:
+                SaveDocumentAs();
+                break;
+
+            case Keys.S | Keys.Control:
+                SaveDocument();
+                break;
+
+            // Keys.Cancel (value 3) combined with Ctrl+Alt. Only that exact combination triggers
+            // the apply.
+            case Keys.Cancel | Keys.Alt | Keys.Control:
+                ApplyPendingChanges();
+                break;
+
+            // Keys.Back (8) | Keys.LButton (1) equals 9, which is Keys.Tab, so this case is
+            // Ctrl+Tab.
+            case Keys.Back | Keys.LButton | Keys.Control:
+                CycleToNextPage();
+                break;
+        }
+    }
+
+    private void OnExitClick(object sender, EventArgs e)
+    {
+        this.Close();
+    }
+
+    private void OnFormClosing(object sender, FormClosingEventArgs e)
+    {
+        // Closing is cancelled whenever the user cancels the prompt or a save fails.
+        e.Cancel = !ConfirmDiscardChanges();
+    }
+
+    private void OnPreferencesClick(object sender, EventArgs e)
+    {
+        ShowOptionsDialog();
+    }
+
+    private void OnEditorMouseDown(object sender, EditorViewMouseEventArgs e)
+    {
+        int lineNo;
+
+        if (e.HitTestResult.Target == SyntaxEditorHitTestTarget.IndicatorMargin)
+        {
+            // The margin hit uses the same 1-based numbering as the F9 path. For example, display
+            // line index 4 becomes 5.
+            lineNo = e.HitTestResult.DisplayLineIndex + 1;
+            documentHandler.acd(lineNo);
+            return;
+        }
+
+        if (e.HitTestResult.Token != null)
+        {
+            string key = e.HitTestResult.Token.Key;
+
+            if (key != null)
+            {
+                // Tokens with any other key are ignored. Only these three keys support Ctrl+click.
+                if (key != StringTable.Lookup(-2117087714) &&
+                    key != StringTable.Lookup(-2117087644) &&
+                    key != StringTable.Lookup(-2117087675))
+                {
+                    return;
+                }
+
+                // The check compares ModifierKeys for equality, so Ctrl+Shift+click does not
+                // qualify.
+                if ((e.Button == MouseButtons.Left) && (Control.ModifierKeys == Keys.Control))
+                {
+                    // Cancelling stops the editor's own mouse-down handling, so the click does not
+                    // move the caret or the selection.
+                    e.Cancel = true;
+                    HelpService.alu(documentHandler.Document.GetTokenText(e.HitTestResult.Token));
+                }
+            }
+        }
+    }
+
+    #region MRU
+    private void OnRecentDocClick(object sender, EventArgs e)
+    {
+        ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc clickedMenuRecentDoc =
+            sender as ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc;
+
+        if (clickedMenuRecentDoc != null)
+        {
+            SaveDocumentToPath(clickedMenuRecentDoc.Text);
+        }
+    }
+
+    private void OnAppMenuOpening(object sender, CancelEventArgs e)
+    {
+        // The list is cleared before it is rebuilt, so opening the menu again does not add
+        // duplicate entries.
+        this.ribbon.RibbonAppButton.AppButtonRecentDocs.Clear();
+
+        ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc kryptonRibbonRecentDoc;
+        foreach (string mruItem in resourceCatalog.wo())
+        {
+            kryptonRibbonRecentDoc = new ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc();
+            kryptonRibbonRecentDoc.Text = mruItem;
+            // Each entry gets a new handler. The entries are discarded on the next open, together
+            // with the list.
+            kryptonRibbonRecentDoc.Click += new EventHandler(this.OnRecentDocClick);
+            this.ribbon.RibbonAppButton.AppButtonRecentDocs.Add(kryptonRibbonRecentDoc);
+        }
+
+        ContextCommand command;
+        foreach (KryptonContextMenuItem item in selectContextItems.Items)
+        {
+            command = item.Tag as ContextCommand;
+            // Only the item whose command matches the current localizer value is checked. Items
+            // without a ContextCommand tag are always unchecked.
+            item.Checked = command != null && command.aba() == Localizer.bht().cbt().nd();
+            // A new Font is created on each opening, bold for the checked item and regular for the
+            // others.
+            item.StateNormal.ItemTextStandard.ShortText.Font = new Font(
+                paletteManager.GlobalPalette.GetContentShortTextFont(PaletteContentStyle.ContextMenuItemTextStandard, PaletteState.Normal),
+                item.Checked ? FontStyle.Bold : FontStyle.Regular);
+        }
+    }
+
+    #endregion
+
+    private void OnFormClosed(object sender, FormClosedEventArgs e)
+    {
+        // The engine is shut down before the settings are saved. The trial dialog comes last,
+        // after the window has closed.
+        ShutdownEngine();
+        SaveSettings();
+
+        if (LicenseManager.jt().GetViewMode() == ViewMode.Trial)
+        {
+            ShowConnectionDialog(true);
+        }
+    }
+
+    private void OnDocsLinkClick(object sender, EventArgs e)
+    {
+        HelpService.alu(AppConstants.InstallVersionFolder);
+    }
+
+    private void OnSupportLinkClick(object sender, EventArgs e)
+    {
+        HelpService.alu(AppConstants.InstallFolder);
+    }
+
+    private void OnPageSelectedClick(object sender, EventArgs e)
+    {
+        KryptonPage page = sender as KryptonPage;
+
+        if (page != null)
+        {
+            SelectRibbonTabForPage(page);
+        }
+    }
+
+    private void OnConnectionSettingsClick(object sender, EventArgs e)
+    {
+        SettingsDialog dialog = new SettingsDialog();
+
+        if (!string.IsNullOrEmpty(DebuggerSession.bwj().bww()))
+        {
+            dialog.im(DebuggerSession.bwj().bww());
+        }
+        else
+        {
+            dialog.im(Localizer.bht().cbw(StringTable.Lookup(-2117083956)));
+        }
+
+        dialog.io(DebuggerSession.bwj().bwz());
+        dialog.ip(DebuggerSession.bwj().bxa());
+
+        if (dialog.ShowDialog(this) == DialogResult.OK)
+        {
+            DebuggerSession.bwj().zm(dialog.io());
+            DebuggerSession.bwj().zn(dialog.ip());
+        }
+
+        dialog.Dispose();
+    }
+
+    private void OnLeftPageIndexChanged(object sender, EventArgs e)
+    {
+        if (parserHelper.SelectedIndex >= 0)
+        {
+            // The confirmation appears only when the session reports false and a different group
+            // was chosen. Picking the group that is already current applies it without a prompt.
+            if (!DebuggerSession.bwj().bwp().__n138c90106cd0feeb63007670() &&
+                DebuggerSession.bwj().bwo() != ConfigStore.bxf().bxe()[parserHelper.SelectedIndex] &&
+                MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
+            {
+                // On No, the combo box goes back to the index of the current group. If that group
+                // is not in the list, IndexOf gives -1.
+                parserHelper.SelectedIndex = ConfigStore.bxf().bxe().IndexOf(DebuggerSession.bwj().bwo());
+                return;
+            }
+
+            DebuggerSession.bwj().zk(ConfigStore.bxf().bxe()[parserHelper.SelectedIndex]);
+        }
+    }
+
+    private void OnRightPageIndexChanged(object sender, EventArgs e)
+    {
+        if (syntaxHelper.SelectedIndex >= 0)
+        {
+            // Same rule as the left side, using the right-hand session values.
+            if (!DebuggerSession.bwj().bwt().__n138c90106cd0feeb63007670() &&
+                DebuggerSession.bwj().bwu() != ConfigStore.bxf().bxe()[syntaxHelper.SelectedIndex] &&
+                MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
+            {
+                syntaxHelper.SelectedIndex = ConfigStore.bxf().bxe().IndexOf(DebuggerSession.bwj().bwu());
+                return;
+            }
+
+            DebuggerSession.bwj().zl(ConfigStore.bxf().bxe()[syntaxHelper.SelectedIndex]);
+        }
+    }
+
+    private void OnLeftFirstRowHeaderChanged(object sender, EventArgs e)
+    {
+        primaryCollection.GetTable().FirstRowIsHeader = openFileButton.Checked;
+    }
+
+    private void OnLeftSortAscClick(object sender, EventArgs e)
+    {
+        primaryCollection.InsertRows(InsertDirection.Before);
+    }
+
+    private void OnLeftSortDescClick(object sender, EventArgs e)
+    {
+        primaryCollection.InsertRows(InsertDirection.After);
+    }
+
+    private void OnLeftFilterAscClick(object sender, EventArgs e)
+    {
+        primaryCollection.InsertColumns(InsertDirection.Before);
+    }
+
+    private void OnLeftFilterDescClick(object sender, EventArgs e)
+    {
+        primaryCollection.InsertColumns(InsertDirection.After);
+    }
+
+    private void OnLeftClearFiltersClick(object sender, EventArgs e)
+    {
+        primaryCollection.ClearTable();
+    }
+
+    private void OnLeftRefreshClick(object sender, EventArgs e)
+    {
+        primaryCollection.PasteFromClipboard();
+    }
+
+    private void OnLeftExportClick(object sender, EventArgs e)
+    {
+        primaryCollection.CutSelection();
+    }
+
+    private void OnLeftResetClick(object sender, EventArgs e)
+    {
+        primaryCollection.CopySelection();
+    }
+
+    private void OnLeftHideColumnsClick(object sender, EventArgs e)
+    {
+        primaryCollection.DeleteColumns(false);
+    }
+
+    private void OnLeftShowFilterClick(object sender, EventArgs e)
+    {
+        primaryCollection.DeleteRows(false);
+    }
+
+    private void OnLeftSelectAllClick(object sender, EventArgs e)
+    {
+        primaryCollection.ShowOpenDialog();
+    }
+
+    private void OnLeftDeselectAllClick(object sender, EventArgs e)
+    {
+        primaryCollection.ShowSaveDialog();
+    }
+
+    private void OnLeftMenuOpening(object sender, CancelEventArgs e)
+    {
+        printPreviewItem.Enabled = primaryCollection.CanDeleteColumns(false);
+        printItem.Enabled = primaryCollection.CanDeleteRows(false);
+    }
+
+    private void OnRightMenuOpening(object sender, CancelEventArgs e)
+    {
+        macroStopItem.Enabled = secondaryCollection.CanDeleteColumns(false);
+        macroRecordItem.Enabled = secondaryCollection.CanDeleteRows(false);
+    }
+
+    private void OnRightShowFilterClick(object sender, EventArgs e)
+    {
+        secondaryCollection.DeleteRows(false);
+    }
+
+    private void OnRightHideColumnsClick(object sender, EventArgs e)
+    {
+        secondaryCollection.DeleteColumns(false);
+    }
+
+    private void OnRightSelectAllClick(object sender, EventArgs e)
+    {
+        secondaryCollection.ShowOpenDialog();
+    }
+
+    private void OnRightDeselectAllClick(object sender, EventArgs e)
+    {
+        secondaryCollection.ShowSaveDialog();
+    }
+
+    private void OnRightClearFiltersClick(object sender, EventArgs e)
+    {
+        secondaryCollection.ClearTable();
+    }
+
+    private void OnRightRefreshClick(object sender, EventArgs e)
+    {
+        secondaryCollection.PasteFromClipboard();
+    }
+
+    private void OnRightExportClick(object sender, EventArgs e)
+    {
+        secondaryCollection.CutSelection();
+    }
+
+    private void OnRightResetClick(object sender, EventArgs e)
+    {
+        secondaryCollection.CopySelection();
+    }
+
+    private void OnRightFirstRowHeaderChanged(object sender, EventArgs e)
+    {
+        secondaryCollection.GetTable().FirstRowIsHeader = indentButton.Checked;
+    }
+
+    private void OnRightSortAscClick(object sender, EventArgs e)
+    {
+        secondaryCollection.InsertRows(InsertDirection.Before);
+    }
+
+    private void OnRightSortDescClick(object sender, EventArgs e)
+    {
+        secondaryCollection.InsertRows(InsertDirection.After);
+    }
+
+    private void OnRightFilterAscClick(object sender, EventArgs e)
+    {
+        secondaryCollection.InsertColumns(InsertDirection.Before);
+    }
+
+    private void OnRightFilterDescClick(object sender, EventArgs e)
+    {
+        secondaryCollection.InsertColumns(InsertDirection.After);
+    }
+
+    private void OnLeftPaneUndoClick(object sender, EventArgs e)
+    {
+        primaryAdapter.OpenFile();
+    }
+
+    private void OnLeftPaneRedoClick(object sender, EventArgs e)
+    {
+        primaryAdapter.SaveFile();
+    }
+
+    private void OnRightPaneUndoClick(object sender, EventArgs e)
+    {
+        secondaryAdapter.OpenFile();
+    }
+
+    private void OnRightPaneRedoClick(object sender, EventArgs e)
+    {
+        secondaryAdapter.SaveFile();
+    }
+
+    private void ApplyViewMode(ViewMode mode)
+    {
+        // Trial shows the help button and two items. newFileItem is shown in every mode but
+        // Registered, and selectLineItem in every mode but Trial.
+        helpButtonSpec.Visible = mode == ViewMode.Trial;
+        selectWordItem.Visible = mode == ViewMode.Trial;
+        newFileItem.Visible = mode != ViewMode.Registered;
+        openFileItem.Visible = mode == ViewMode.Trial;
+        selectLineItem.Visible = mode != ViewMode.Trial;
+
+        // Only Expired sets extra caption text. Every other mode clears it.
+        if (mode == ViewMode.Expired)
+        {
+            base.TextExtra = string.Format(StringTable.Lookup(-2117087608), Localizer.bht().cbw(StringTable.Lookup(-2117087588)));
+            return;
+        }
+
+        base.TextExtra = string.Empty;
+    }
+
+    private void ShowConnectionDialog(bool delayed)
+    {
+        // The dialog is delayed for 5 only for a delayed call with zero remaining days. Otherwise
+        // it gets 0.
+        NagDialog dialog = new NagDialog(LicenseManager.jt().GetViewMode(), delayed && LicenseManager.jt().GetRemainingDays() == 0 ? 5 : 0);
+        dialog.it(new EventHandler<ResultEventArgs>(OnConnectRequested));
+        HelpService.alr(dialog, this);
+        dialog.ShowDialog(this);
+        dialog.Dispose();
+    }
+
+    private void ShowSettingsDialog()
+    {
+        OptionsDialog dialog = new OptionsDialog();
+        dialog.it(new EventHandler<ResultEventArgs>(OnConnectRequested));
+        dialog.jd(LicenseManager.jt().GetViewMode());
+        HelpService.alr(dialog, this);
+        dialog.ShowDialog(this);
+        dialog.Dispose();
+    }
+
+    private void OnConnectRequested(object sender, ResultEventArgs e)
+    {
+        // The view mode is reapplied only after a successful activation, so the visible controls
+        // follow the new licence state. Failure leaves the ui unchanged.
+        if (LicenseManager.jt().TryActivate(e.GetText(), e.GetSource()))
+        {
+            ApplyViewMode(LicenseManager.jt().GetViewMode());
+            e.SetHandled(true);
+            return;
+        }
+
+        e.SetHandled(false);
+    }
+
+    private void OnConnectionMenuClick(object sender, EventArgs e)
+    {
+        ShowConnectionDialog(false);
+    }
+
+    private void OnFirstPaint(object sender, PaintEventArgs e)
+    {
+        // isBusy works as a run-once flag, so this body runs only on the first paint.
+        if (!isBusy)
+        {
+            if (TextExtra != string.Empty)
+            {
+                // Assigning TextExtra its own value reapplies a caption text that was set before
+                // the form first painted.
+                TextExtra = TextExtra;
+            }
+            isBusy = true;
+        }
+
+    }
+
+    private void OnSettingsMenuClick(object sender, EventArgs e)
+    {
+        ShowSettingsDialog();
+    }
+
+    private void OnLeftHeaderCheckSync(object sender, EventArgs e)
+    {
+        openFileButton.Checked = primaryCollection.GetTable().FirstRowIsHeader;
+    }
+
+    private void OnRightHeaderCheckSync(object sender, EventArgs e)
+    {
+        indentButton.Checked = secondaryCollection.GetTable().FirstRowIsHeader;
+    }
+
+    private void OnDocsMenuClick(object sender, EventArgs e)
+    {
+        HelpService.alu(AppConstants.InstallUpdatesFolder);
+    }
+
+    private void OnSupportMenuClick(object sender, EventArgs e)
+    {
+        HelpService.alu(AppConstants.InstallBackupFolder);
+    }
+
+    private void OnLeftAutoCommitChanged(object sender, EventArgs e)
+    {
+        primaryAdapter.SetWordWrap(selectButton.Checked);
+    }
+
+    private void OnRightAutoCommitChanged(object sender, EventArgs e)
+    {
+        secondaryAdapter.SetWordWrap(clearButton.Checked);
+    }
+
+    private void OnLeftAutoCommitSync(object sender, EventArgs e)
+    {
+        selectButton.Checked = primaryAdapter.GetWordWrap();
+    }
+
+    private void OnRightAutoCommitSync(object sender, EventArgs e)
+    {
+        clearButton.Checked = secondaryAdapter.GetWordWrap();
+    }
+
+    private void OnContextChanged(object sender, FileDialogEventArgs e)
+    {
+        AddCustomPlaces(e.GetDialog());
+    }
+
+    private void OnBeginBusyClick(object sender, EventArgs e)
+    {
+        BeginBusyState();
+    }
+
+    private void OnEndBusyClick(object sender, EventArgs e)
+    {
+        EndBusyState();
+    }
+
+    private void OnGridEditorActivated(object sender, EventArgs e)
+    {
+        EditorControl editor = sender as EditorControl;
+
+        if (editor != null)
+        {
+            ShowGridEditorStatus(editor);
+        }
+    }
+
+    private void OnTreeEditorActivated(object sender, EventArgs e)
+    {
+        GridEditor editor = sender as GridEditor;
+
+        if (editor != null)
+        {
+            ShowTreeEditorStatus(editor);
+        }
+    }
+
+    private void OnClearStatusClick(object sender, EventArgs e)
+    {
+        statusPositionLabel.Text = string.Empty;
+    }
+
+    private void OnLeftPaneCloseClick(object sender, EventArgs e)
+    {
+        primaryState.acv();
+    }
+
+    private void OnLeftPaneResetClick(object sender, EventArgs e)
+    {
+        primaryState.acw();
+    }
+
+    private void OnRightPaneCloseClick(object sender, EventArgs e)
+    {
+        secondaryState.acv();
+    }
+
+    private void OnRightPaneResetClick(object sender, EventArgs e)
+    {
+        secondaryState.acw();
+    }
+
+    private void OnLeftObjectSelected(object sender, EventArgs e)
+    {
+        if (debugComboBox.SelectedIndex >= 0)
+        {
+            primaryState.__n4b8a2f743c6fe28fa917a7aa().bik(PluginRegistry.GetInstance().GetPlugins()[debugComboBox.SelectedIndex]);
+        }
+    }
+
+    private void OnRightObjectSelected(object sender, EventArgs e)
+    {
+        if (watchComboBox.SelectedIndex >= 0)
+        {
+            secondaryState.__n4b8a2f743c6fe28fa917a7aa().bik(PluginRegistry.GetInstance().GetPlugins()[watchComboBox.SelectedIndex]);
+        }
+    }
+
+    private void OnEditorAbortMemberList(object sender, EventArgs e)
+    {
+        documentHandler.IntelliPrompt.MemberList.Abort();
+        // Closing the member list also clears the position text in the status bar.
+        OnClearStatusClick(this, e);
+    }
+
+    private void ShowGridEditorStatus(EditorControl editor)
+    {
+        if (editor.Focused)
+        {
+            // Y is reported as the line and X as the column, in that order.
+            statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087493), editor.GetSearchText(), editor.GetCursorLocation().Y, editor.GetCursorLocation().X);
+        }
+    }
+
+    private void ShowTreeEditorStatus(GridEditor editor)
+    {
+        if (editor.Focused)
+        {
+            // The label depends on which table has focus. Any editor other than primaryCollection
+            // gets the second label.
+            statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087529),
+                editor == primaryCollection ? StringTable.Lookup(-2117079909) : StringTable.Lookup(-2117079708),
+                editor.GetCurrentCellLocation().Y,
+                editor.GetCurrentCellLocation().X);
+        }
+    }
+
+    private void ShowSourceCaretStatus()
+    {
+        // The status bar is updated only while the editor has focus, so caret events from
+        // elsewhere leave it alone.
+        if (documentHandler.Focused)
+        {
+            statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087493), documentHandler.xf(), documentHandler.Caret.DisplayDocumentPosition.Line, documentHandler.Caret.DisplayCharacterColumn);
+        }
+    }
+
+    /// <summary>
+    /// Updates the caret position (actually, current line and current column) of the source editor in the status bar.
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void OnSelectionChanged(object sender, SelectionEventArgs e)
+    {
+        ShowSourceCaretStatus();
+    }
+
+    private void OnSourceCaretMoved(object sender, EventArgs e)
+    {
+        ShowSourceCaretStatus();
+    }
+
+    private void OnSourceFileDrop(object sender, PasteDragDropEventArgs e)
+    {
+        if (e.DataObject.GetDataPresent(DataFormats.FileDrop))
+        {
+            string[] files = e.DataObject.GetData(DataFormats.FileDrop) as string[];
+
+            if (files != null && files.Length > 0)
+            {
+                switch (e.Source)
+                {
+                    case PasteDragDropSource.DragOver:
+                        // While dragging, the hint text is set only when the first file exists.
+                        // Only files[0] is ever used, and extra dropped files are ignored.
+                        if (File.Exists(files[0]))
+                        {
+                            e.Text = StringTable.Lookup(-2117087440);
+                        }
+                        break;
+
+                    case PasteDragDropSource.DragDrop:
+                        documentHandler.xg(files[0]);
+                        break;
+                }
+            }
+        }
+    }
+}

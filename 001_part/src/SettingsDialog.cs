@@ -1,0 +1,54 @@
+using System;
+using System.ComponentModel;
+using ComponentFactory.Krypton.Toolkit;
+
+/// <summary>
+/// 用户界面组件
+/// </summary>
+public sealed partial class SettingsDialog : KryptonForm
+{
+	private IContainer 组件集合 = null;
+	private KryptonLabel 文件位置;
+	private KryptonLabel 文件类型;
+	private KryptonLabel 文件名称;
+	private KryptonTextBox 对话框位置;
+	private KryptonTextBox 对话框类型;
+	private KryptonTextBox 对话框名称;
+	private KryptonButton 设计窗口;
+	private KryptonButton 查看源码;
+
+	/// <summary>
+	/// 初始化用户界面组件
+	/// </summary>
+	public SettingsDialog()
+	{
+		InitializeComponent();
+
+		// Subscribe, then apply the texts once, so the dialog starts in the current language.
+		// Until Dispose removes it, the localizer keeps this form alive.
+		Localizer.获取事实( ).增( new EventHandler<EventArgs>( 语言变更 ) );
+		语言变更();
+	}
+
+
+	/// <summary>
+	/// 释放资源
+	/// </summary>
+	/// <param name="需要释放">是否需要释放相关资源</param>
+	protected override void Dispose( bool 需要释放 )
+	{
+		if ( 需要释放 )
+		{
+			// A new delegate for the same method and instance compares equal to the one added in
+			// the constructor, so this removes it.
+			Localizer.获取事实( ).减( new EventHandler<EventArgs>( 语言变更 ) );
+
+			if ( this.组件集合 != null )
+			{
+				this.组件集合.Dispose( );
+			}
+		}
+
+		base.Dispose( 需要释放 );
+	}
+}
