@@ -76,11 +76,11 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
     
     // Listeners hear Changing with the index the new column will take, then Refreshed, before the
     // column is created and appended.
-    this.OnChanging(ColumnAction.Insert,this.columns.Count);
+    this.OnChanging(ColumnAction.ColumnInsert,this.columns.Count);
     this.OnRefreshed();
     CsvColumn csvColumn = new CsvColumn(this);
     this.columns.Add(csvColumn);
-    this.OnChanged(ColumnAction.Insert,this.columns.Count - 1);
+    this.OnChanged(ColumnAction.ColumnInsert,this.columns.Count - 1);
     return csvColumn;
   }
   
@@ -100,11 +100,11 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   public Lantevex.RenmeVex.UserCodeInterface.ICsvColumn Insert(int index) {
     // The index is not validated here; an out-of-range value fails in List.Insert only after
     // Changing and Refreshed have fired.
-    this.OnChanging(ColumnAction.Insert,index);
+    this.OnChanging(ColumnAction.ColumnInsert,index);
     this.OnRefreshed();
     CsvColumn csvColumn = new CsvColumn(this);
     this.columns.Insert(index,csvColumn);
-    this.OnChanged(ColumnAction.Insert,index);
+    this.OnChanged(ColumnAction.ColumnInsert,index);
     return csvColumn;
   }
   
@@ -121,12 +121,12 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
     // The index is read before removal because the column no longer has a position afterwards;
     // Changing is raised even when the column is not in this list.
     int index = column.Index;
-    this.OnChanging(ColumnAction.Remove,index);
+    this.OnChanging(ColumnAction.ColumnRemove,index);
     bool result = this.columns.Remove(column);
     if(result)
     {
       ((CsvColumn)column).SetTable(null);
-      this.OnChanged(ColumnAction.Remove,index);
+      this.OnChanged(ColumnAction.ColumnRemove,index);
       this.EnsureColumn();
     }
     return result;
@@ -136,10 +136,10 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   
   public void RemoveAt(int index) {
     HelpService.ValidateIndex(index,this.columns.Count,"index");
-    this.OnChanging(ColumnAction.Remove,index);
+    this.OnChanging(ColumnAction.ColumnRemove,index);
     ((CsvColumn)this.columns[index]).SetTable(null);
     this.columns.RemoveAt(index);
-    this.OnChanged(ColumnAction.Remove,index);
+    this.OnChanged(ColumnAction.ColumnRemove,index);
     this.EnsureColumn();
   }
   
@@ -151,21 +151,21 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
     HelpService.ValidateIndex(newIndex,this.columns.Count - ((newIndex > oldIndex) ? 1 : 0),"newIndex");
     // Changing and Changed pass newIndex in the index slot and oldIndex in the third, so handlers
     // see the target first.
-    this.OnChanging(ColumnAction.Move,newIndex,oldIndex);
+    this.OnChanging(ColumnAction.ColumnMove,newIndex,oldIndex);
     Lantevex.RenmeVex.UserCodeInterface.ICsvColumn csvColumn = this.columns[oldIndex];
     this.columns.Remove(csvColumn);
     this.columns.Insert(newIndex,csvColumn);
-    this.OnChanged(ColumnAction.Move,newIndex,oldIndex);
+    this.OnChanged(ColumnAction.ColumnMove,newIndex,oldIndex);
   }
 
   public void Clear() {
     // Clear refills to one column before Changed fires, so Changed handlers already see a count of
     // 1.
-    this.OnChanging(ColumnAction.Clear);
+    this.OnChanging(ColumnAction.ColumnClear);
     this.columns.Clear();
     // Any Changing/Changed pair raised by this refill arrives nested inside the Clear pair.
     this.EnsureColumn();
-    this.OnChanged(ColumnAction.Clear);
+    this.OnChanged(ColumnAction.ColumnClear);
   }
 
   
@@ -178,6 +178,28 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
 
   public CsvDocument GetSettings() {
     return this.owner.GetSettings();
+  }
+
+  // The document is also reached under the name of its header.
+  public CsvDocument GetHeader() {
+    return this.GetSettings();
+  }
+
+  // The row collection and the grid subscribe to the events under these names.
+  public void AddColumnChangingHandler(EventHandler<LocationEventArgs> handler) {
+    this.Changing += handler;
+  }
+
+  public void AddColumnChangedHandler(EventHandler<LocationEventArgs> handler) {
+    this.Changed += handler;
+  }
+
+  public void AddCollectionChanged(EventHandler<EventArgs> handler) {
+    this.Refreshed += handler;
+  }
+
+  public void RemoveCollectionChanged(EventHandler<EventArgs> handler) {
+    this.Refreshed -= handler;
   }
 
   protected void OnChanging(ColumnAction action,int index,int newIndex) {

@@ -531,7 +531,7 @@ public sealed partial class DebugSession : MarshalByRefObject {
             return false;
         }
         OnStatusChanged(StringTable.Lookup(-2117093723));
-        SetDebugger(new Lantevex.RenmeVex.Debugger.Debugger(GetDebugAssemblyPath(), Form.ActiveForm));
+        SetDebugger(new Lantevex.RenmeVex.Debugger.Debugger(GetDebugAssemblyPath(), Form.ActiveForm ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null)));
         GetDebugger().Run();
         return true;
     }
@@ -573,6 +573,10 @@ public sealed partial class DebugSession : MarshalByRefObject {
             if(!RunClrProcess()) {
                 SetRuntimeState(RuntimeState.NotRunning);
             }
+        }
+        catch {
+            SetRuntimeState(RuntimeState.NotRunning);
+            throw;
         }
         finally {
             _starting = false;
@@ -645,6 +649,7 @@ public sealed partial class DebugSession : MarshalByRefObject {
     private bool CreateCode() {
         List<string> linkedFileNames = _launchConfig.WriteProjectFiles(_projectFolder);
         _buildSession.SetOutputPath(GetDebugAssemblyPath());
+        _buildSession.GetSourceFiles().Clear();
         _buildSession.GetSourceFiles().AddRange(linkedFileNames);
         _buildSession.SetDebugMode(_debugMode);
         OnStatusChanged(StringTable.Lookup(-2117093574));

@@ -365,24 +365,24 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
         // Options are rebuilt from scratch on each call, so a flag cleared in the criteria is
         // cleared here too. EntireScope is always included.
         SearchOptions newOptions = SearchOptions.EntireScope;
-        if (aF.MatchCase())
+        if (aF.MatchCase)
             newOptions |= SearchOptions.CaseSensitive;
-        if (aF.MatchWholeWordOnly())
+        if (aF.MatchWholeWord)
             newOptions |= SearchOptions.WholeWordsOnly;
-        if (aF.UseWildcards())
+        if (aF.UseWildcards)
             newOptions |= SearchOptions.UseWildcards;
-        if (aF.SearchBackward())
+        if (aF.SearchBackward)
             newOptions |= SearchOptions.BackwardSearch;
-        if (aF.Regex())
+        if (aF.UseRegularExpressions)
             newOptions |= SearchOptions.RegularExpressions;
         _searchOptions = newOptions;
-        _findText = aF.GetSearchText();
+        _findText = aF.FindText;
     }
     private void PopulateSearchOptions(ReplaceCriteria aF)
     {
         // The cast picks the FindCriteria overload; without it this method would call itself.
         PopulateSearchOptions((FindCriteria)aF);
-        _replaceText = aF.GetReplaceText();
+        _replaceText = aF.ReplaceText;
     }
 
     private void FindHandler()
@@ -430,7 +430,7 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
         }
     }
 
-    public void ExecuteSearchCommand(FindAction mode, FindCriteria aF)
+    public void HandleFindCommand(FindAction mode, FindCriteria aF)
     {
         // ReplaceCriteria is tested first so the replacement text is captured as well.
         if (aF is ReplaceCriteria)
@@ -488,14 +488,23 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
     {
         // The config item must be an XmlContentFormat; the cast throws for any other ConfigItem.
         var temp = (XmlContentFormat)val;
-        temp.WordWrap(GetWordWrap());
+        temp.WordWrap = GetWordWrap();
     }
     public void ResetViewToStart(ConfigItem val)
     {
         var temp = (XmlContentFormat)val;
-        SetWordWrap(temp.WordWrap());
+        SetWordWrap(temp.WordWrap);
         // Applies the stored wrap setting, then puts the caret at the start of the file.
         syntaxEditor1.MoveFileBegin();
+    }
+
+    void IGridHost.SaveLayout(ConfigItem val)
+    {
+        ApplyWordWrapToView(val);
+    }
+    void IGridHost.RestoreLayout(ConfigItem val)
+    {
+        ResetViewToStart(val);
     }
 
     public override bool Focused

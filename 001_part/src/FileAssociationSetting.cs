@@ -8,16 +8,31 @@ using Microsoft.Win32;
 /// </summary>
 public sealed class FileAssociationSetting : DefaultedSetting
 {
+   public const string CLIENT_IP_ADDRESS_KEY = "ClientIPAddress";
+   public const string PORT_NUMBER_KEY = "PortNumber";
+   public const string REPOSITORY_KEY = "Repository";
+   public const string DISABLE_FILE_CACHING_KEY = "DisableFileCaching";
+
    public FileAssociationSetting()
       : base(StringTable.Lookup(-2117100684))
    {
       providerChosen = false;
+      ApplyCachingDefault();
    }
 
    public override void ResetState()
    {
       base.ResetState();
       providerChosen = false;
+      ApplyCachingDefault();
+   }
+
+   /// <summary>
+   /// SettingsControl reads the caching flag as a bool, so it always has a value (on, as the check box starts).
+   /// </summary>
+   private void ApplyCachingDefault()
+   {
+      base.SetItem(BubbleVisualizer.NAME_BUBBLE_VISUALIZER + "/" + DISABLE_FILE_CACHING_KEY, true);
    }
 
    public override void SetItem(string propertyName, object value)

@@ -84,6 +84,19 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         contentChanged -= handler;
     }
 
+    /// <summary>
+    /// The main window's name for ContentChanged: the table changed, its header flag among it.
+    /// </summary>
+    public void AddHeaderRowChanged(EventHandler<EventArgs> handler)
+    {
+        AddContentChanged(handler);
+    }
+
+    public void RemoveHeaderRowChanged(EventHandler<EventArgs> handler)
+    {
+        RemoveContentChanged(handler);
+    }
+
     public void AddFileLoaded(EventHandler<EventArgs> handler)
     {
         fileLoaded += handler;
@@ -343,6 +356,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
 
     private void TableChanged(object sender, EventArgs e)
     {
+        SyncColumns();
         grid.Refresh();
         RaiseContentChanged();
     }
@@ -352,6 +366,27 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         // Changing the column set resets the selection mode on the grid's thread, so a
         // column-header selection mode does not persist across the change.
         HelpService.InvokeOnControl(grid, new Action(ResetSelectionMode));
+    }
+
+    /// <summary>
+    /// Binds the grid again when its columns no longer match the table's (Mono's grid keeps the
+    /// columns it made first); the widths of columns that stay are kept.
+    /// </summary>
+    private void SyncColumns()
+    {
+        PropertyDescriptorCollection props = bindingSource.GetItemProperties(null);
+        bool same = props.Count == grid.ColumnCount;
+        for (int i = 0; same && i < props.Count; i++)
+            same = grid.Columns[i].DataPropertyName == props[i].Name;
+        if (same || grid.DataSource == null) return;
+
+        Dictionary<string, int> widths = new Dictionary<string, int>();
+        foreach (DataGridViewColumn column in grid.Columns)
+            widths[column.DataPropertyName] = column.Width;
+        grid.DataSource = null;
+        grid.DataSource = bindingSource;
+        foreach (DataGridViewColumn column in grid.Columns)
+            if (widths.ContainsKey(column.DataPropertyName)) column.Width = widths[column.DataPropertyName];
     }
 
     private void ResetSelectionMode()
@@ -527,7 +562,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         if (string.IsNullOrEmpty(content)) return;
 
         // implement a custom paste
-        string[] rows = content.Split(new string[3] { Environment.NewLine, "\n\r", "\n" }, StringSplitOptions.None);
+        string[] rows = content.Split(new string[3] { "\r\n", "\n\r", "\n" }, StringSplitOptions.None);
         List<Point> pasted = new List<Point>();
 
         // lock event firing
@@ -1242,6 +1277,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         // The grid is rebound to the binding source if an earlier call set its DataSource to null.
         if (value != null && grid.DataSource == null)
             grid.DataSource = bindingSource;
+        SyncColumns();
         
         // HookupEvents
 
@@ -1250,6 +1286,8 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
             value.AddCellUpdated(new EventHandler<LocationEventArgs>(TableCellUpdated));
             value.AddChanged(new EventHandler(TableChanged));
             ((CsvColumnCollection)value.Columns).AddCollectionChanged(new EventHandler<EventArgs>(TableColumnsChanged));
+            // Listeners (the ribbon's header check) follow the newly bound table.
+            RaiseContentChanged();
         }
     }
     #endregion

@@ -118,6 +118,45 @@ public sealed class LayoutSettings : ConfigItem
 	}
 
 	/// <summary>
+	/// The grid's names for the same settings: column widths, the open dialog's separator and
+	/// encoding, the save dialog's separator (stored as 引号字符), line end and encoding.
+	/// </summary>
+	public List<int> Widths
+	{
+		get { return 列序号; }
+	}
+
+	public char OpenSeparator
+	{
+		get { return 分隔符; }
+		set { 分隔符 = value; }
+	}
+
+	public Encoding OpenEncoding
+	{
+		get { return 编码; }
+		set { 编码 = value; }
+	}
+
+	public char SaveSeparator
+	{
+		get { return 引号字符; }
+		set { 引号字符 = value; }
+	}
+
+	public LineTerminator SaveTerminator
+	{
+		get { return 行终止符; }
+		set { 行终止符 = value; }
+	}
+
+	public Encoding SaveEncoding
+	{
+		get { return 文件编码; }
+		set { 文件编码 = value; }
+	}
+
+	/// <summary>
 	/// 从XML数据流读取设置
 	/// </summary>
 	public override void ReadFrom(Stream 流, ReadHandler 读取)

@@ -16,4 +16,29 @@ internal sealed class LicenseManager
 	static LicenseManager()
 	{
 	}
+
+	/// <summary>
+	/// The licence state, made on first use (GetInstance and jt are the same).
+	/// </summary>
+	public static db Instance()
+	{
+		lock (typeof(LicenseManager))
+		{
+			if (许可数据 == null)
+			{
+				许可数据 = new db();
+			}
+			return 许可数据;
+		}
+	}
+
+	public static db GetInstance()
+	{
+		return Instance();
+	}
+
+	public static db jt()
+	{
+		return Instance();
+	}
 }

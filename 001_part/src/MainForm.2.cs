@@ -383,7 +383,7 @@ public sealed partial class MainForm : KryptonForm
 		this.closeButtonSpec.Click += new EventHandler(this.OnRunPrimaryClick);
 		this.documentHandler.AllowDrop = true;
 		this.documentHandler.BracketHighlightingVisible = true;
-		this.documentHandler.FilePath(string.Empty);
+		this.documentHandler.FilePath = string.Empty;
 		this.documentHandler.Dock = DockStyle.Fill;
 		document.AutoConvertTabsToSpaces = true;
 		document.FooterText = string.Empty;
@@ -520,7 +520,7 @@ public sealed partial class MainForm : KryptonForm
 		this.outputPage.UniqueName = StringTable.Lookup(-2117087189);
 		this.outputPage.Visible = false;
 		this.dataStore.CutCopyDragWithRtf = false;
-		this.dataStore.FilePath(string.Empty);
+		this.dataStore.FilePath = string.Empty;
 		this.dataStore.Dock = DockStyle.Fill;
 		document2.FooterText = string.Empty;
 		document2.LexicalParsingEnabled = false;

@@ -103,7 +103,7 @@ public sealed partial class MainForm : KryptonForm {
         selectLineItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117083660));
         selectAllItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117083684));
         saveFileItem.Text = string.Format(localizer.ResolveUIString(StringTable.Lookup(-2117083611)), Application.ProductName);
-        saveAsFileItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117083593));
+        docsFileItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117083593));
         exitFileItem.Text = string.Format(localizer.ResolveUIString(StringTable.Lookup(-2117083623)), Application.ProductName);
         contextExitItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117083543));
         helpButtonSpec.Text = localizer.ResolveUIString(StringTable.Lookup(-2117083665));
@@ -249,7 +249,7 @@ public sealed partial class MainForm : KryptonForm {
         dataStore.PrintSettings.DocumentTitle = localizer.ResolveUIString("UI_MESSAGETRANSLATING");
         // The toolbar state is refreshed after the pane text is set, with the current runtime
         // state.
-        UpdateToolbarState(LicenseManager.GetInstance().GetRuntimeState());
+        UpdateToolbarState(DebuggerSession.GetInstance().GetDebugger().GetRuntimeState());
         #endregion
 
         #region Docking
@@ -526,7 +526,7 @@ public sealed partial class MainForm : KryptonForm {
         }
     }
     void ShowAbout() {
-        UpdateToolbarState(LicenseManager.GetInstance().GetRuntimeState());
+        UpdateToolbarState(DebuggerSession.GetInstance().GetDebugger().GetRuntimeState());
     }
     void AttachPrintDocument(object sender, PayloadEventArgs<SyntaxCodeEditor> e) {
         e.SetPayload(documentHandler);

@@ -216,7 +216,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             {
                 // Both cells are cast straight to int. A null or non-integer value throws, and the
                 // empty catch below swallows it, so the double-click then does nothing.
-                int lineNo = (int)resultsTable.Rows[e.RowIndex][lineColumnName];
+                int lineNo = (int)resultsTable.Rows[e.RowIndex][typeDataColumn];
                 int columnNo = (int)resultsTable.Rows[e.RowIndex][sizeDataColumn];
 
                 // Stored line numbers are 1-based. Only values from 1 to the document's line count
@@ -942,7 +942,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // The confirmation appears only when the session reports false and a different group
             // was chosen. Picking the group that is already current applies it without a prompt.
-            if (!DebuggerSession.bwj().bwp().__n138c90106cd0feeb63007670() &&
+            if (!DebuggerSession.bwj().bwp().IsEmpty() &&
                 DebuggerSession.bwj().bwo() != ConfigStore.bxf().bxe()[parserHelper.SelectedIndex] &&
                 MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
@@ -961,7 +961,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         if (syntaxHelper.SelectedIndex >= 0)
         {
             // Same rule as the left side, using the right-hand session values.
-            if (!DebuggerSession.bwj().bwt().__n138c90106cd0feeb63007670() &&
+            if (!DebuggerSession.bwj().bwt().IsEmpty() &&
                 DebuggerSession.bwj().bwu() != ConfigStore.bxf().bxe()[syntaxHelper.SelectedIndex] &&
                 MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
@@ -1159,7 +1159,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         // The dialog is delayed for 5 only for a delayed call with zero remaining days. Otherwise
         // it gets 0.
-        NagDialog dialog = new NagDialog(LicenseManager.jt().GetViewMode(), delayed && LicenseManager.jt().GetRemainingDays() == 0 ? 5 : 0);
+        NagDialog dialog = new NagDialog((byte)LicenseManager.jt().GetRemainingDays(), delayed && LicenseManager.jt().GetRemainingDays() == 0 ? 5 : 0);
         dialog.it(new EventHandler<ResultEventArgs>(OnConnectRequested));
         HelpService.alr(dialog, this);
         dialog.ShowDialog(this);

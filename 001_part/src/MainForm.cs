@@ -106,7 +106,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private System.Data.DataTable resultsTable;
     private System.Data.DataColumn nameDataColumn;
     private System.Data.DataColumn valueDataColumn;
-    private System.Data.DataColumn lineColumnName;
+    private System.Data.DataColumn typeDataColumn;
     private System.Data.DataColumn sizeDataColumn;
     private System.Windows.Forms.OpenFileDialog openFileDialog;
     private System.Windows.Forms.SaveFileDialog saveFileDialog;
@@ -117,7 +117,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem openFileItem;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator fileSeparatorOne;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem saveFileItem;
-    private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem saveAsFileItem;
+    private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem docsFileItem;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator fileSeparatorTwo;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem exitFileItem;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab fileTab;
@@ -225,7 +225,6 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton stepIntoButton;
     private System.Windows.Forms.ToolStripStatusLabel statusMessageLabel;
     private System.Windows.Forms.ToolStripStatusLabel statusPositionLabel;
-    private System.EventHandler<ChangeArgs> themeChangedHandler;
     private ParserHost parserHost;
     private byte[] resourceBytes;
     private bool isBusy;
@@ -263,12 +262,13 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         ApplyPalettes();
         ApplyHeaderFont();
         InitializeEngine();
-        ShowAbout();
         // The view mode is applied before the context menu is rebuilt and the panels are created,
         // so those steps see the chosen mode.
-        ApplyViewMode(Localizer.bht().cbw(StringTable.Lookup(-2117083923)));
+        ApplyViewMode(LicenseManager.jt().GetViewMode());
         RebuildContextMenu();
         BuildPanels();
+        // UpdateToolbarState reads the side panels, so this runs once BuildPanels has made them.
+        ShowAbout();
         RefreshTargetLists();
         RefreshVersionLists();
         AddQatButtons();

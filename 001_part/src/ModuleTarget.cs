@@ -18,7 +18,7 @@ public sealed class ModuleTarget : ConfigGroup
 	/// <summary>
 	/// 获取名称
 	/// </summary>
-	public string Name
+	public override string Name
 	{
 		get
 		{
@@ -29,7 +29,7 @@ public sealed class ModuleTarget : ConfigGroup
 	/// <summary>
 	/// 获取描述
 	/// </summary>
-	public string Description
+	public override string Description
 	{
 		get
 		{
@@ -40,7 +40,7 @@ public sealed class ModuleTarget : ConfigGroup
 	/// <summary>
 	/// 获取图标
 	/// </summary>
-	public Image Image
+	public override Image Image
 	{
 		get
 		{
@@ -48,18 +48,18 @@ public sealed class ModuleTarget : ConfigGroup
 		}
 	}
 
-	public ConfigItem CreateDocument(string 名称)
+	public override ConfigItem CreateDocument(string 名称)
 	{
 		// Creates the ReportContext document that belongs to this target type.
 		return new ReportContext(名称);
 	}
 
-	public SerializableItem CreateItem()
+	public override SerializableItem CreateItem()
 	{
 		return new ReportTemplate();
 	}
 
-	public ControlHolderBase CreateView(SerializableItem 项, Control 控件)
+	public override ControlHolderBase CreateView(SerializableItem 项, Control 控件)
 	{
 		// Precondition: the item must be a ReportTemplate and the control a ProjectHost; otherwise
 		// the cast throws InvalidCastException.
@@ -67,6 +67,11 @@ public sealed class ModuleTarget : ConfigGroup
 	}
 
 	public static ModuleTarget Instance()
+	{
+		return 实例;
+	}
+
+	public static ModuleTarget GetInstance()
 	{
 		return 实例;
 	}

@@ -388,13 +388,13 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
     }
     #endregion
 
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    public TemplateMappings get_Model()
+    public TemplateMappings Model
+    {
+    get
     {
         return variables;
     }
-    [System.Runtime.CompilerServices.SpecialNameAttribute()]
-    public void set_Model(TemplateMappings value)
+    set
     {
         // A null model is rejected; variables is never set to null through here.
         if (value == null)
@@ -402,10 +402,35 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
 
         SetVariables(value);
     }
+    }
+    public TemplateMappings __n4b8a2f743c6fe28fa917a7aa()
+    {
+        return Model;
+    }
+    public void RegisterMappings(TemplateMappings mappings)
+    {
+        Model = mappings;
+    }
+    public void acv()
+    {
+        CommitChanges();
+    }
+    public void acw()
+    {
+        ShowMessage();
+    }
     public void HandleItemAdded(ConfigItem item)
     {
     }
     public void HandleItemRemoved(ConfigItem item)
     {
+    }
+    void IGridHost.SaveLayout(ConfigItem item)
+    {
+        HandleItemAdded(item);
+    }
+    void IGridHost.RestoreLayout(ConfigItem item)
+    {
+        HandleItemRemoved(item);
     }
 }

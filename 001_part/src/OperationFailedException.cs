@@ -1,3 +1,5 @@
+using Lantevex.RenmeVex.App;
+
 internal sealed class OperationFailedException : AppException
 {
 	public OperationFailedException()

@@ -18,7 +18,7 @@ public sealed class ProcessTarget : ConfigGroup
 	/// <summary>
 	/// 获取名称
 	/// </summary>
-	public string Name
+	public override string Name
 	{
 		get
 		{
@@ -30,7 +30,7 @@ public sealed class ProcessTarget : ConfigGroup
 	/// <summary>
 	/// 获取描述
 	/// </summary>
-	public string Description
+	public override string Description
 	{
 		get
 		{
@@ -41,7 +41,7 @@ public sealed class ProcessTarget : ConfigGroup
 	/// <summary>
 	/// 获取图标
 	/// </summary>
-	public Image Image
+	public override Image Image
 	{
 		get
 		{
@@ -49,19 +49,19 @@ public sealed class ProcessTarget : ConfigGroup
 		}
 	}
 
-	public ConfigItem CreateDocument(string 名称)
+	public override ConfigItem CreateDocument(string 名称)
 	{
 		// LayoutSettings.FormatKind returns ProcessTarget.Instance, so a document created here
 		// maps back to this type.
 		return new LayoutSettings(名称);
 	}
 
-	public SerializableItem CreateItem()
+	public override SerializableItem CreateItem()
 	{
 		return new CsvDocument();
 	}
 
-	public ControlHolderBase CreateView(SerializableItem 项, Control 控件)
+	public override ControlHolderBase CreateView(SerializableItem 项, Control 控件)
 	{
 		// Precondition: the item must be a CsvDocument and the control a ControlOwner; otherwise
 		// the cast throws InvalidCastException.
@@ -69,6 +69,16 @@ public sealed class ProcessTarget : ConfigGroup
 	}
 
 	public static ProcessTarget Instance()
+	{
+		return 实例;
+	}
+
+	public static ProcessTarget GetInstance()
+	{
+		return 实例;
+	}
+
+	public static ProcessTarget jv()
 	{
 		return 实例;
 	}

@@ -17,7 +17,7 @@ public sealed class ReferenceProbe : MarshalByRefObject
 	/// </summary>
 	/// <param name="该程序集名字">该程序集名字</param>
 	/// <returns></returns>
-	public string FindAssemblyPath( string 该程序集名字 )
+	public string GetLocationForName( string 该程序集名字 )
 	{
 		// 获取程序集
 		System.Reflection.Assembly 该程序集 = null;

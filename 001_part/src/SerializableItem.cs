@@ -7,6 +7,13 @@ public abstract class SerializableItem : Notifier
 
 	internal abstract void LoadFrom(ConfigItem 配置项);
 
+	internal abstract bool IsEmpty();
+
+	/// <summary>
+	/// The interface a script sees this item through (IPlainText, ICsvFile, ...).
+	/// </summary>
+	internal abstract System.Type GetInterfaceType();
+
 	/// <summary>
 	/// 初始化可保存项
 	/// </summary>

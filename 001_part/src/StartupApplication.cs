@@ -8,6 +8,15 @@ internal sealed class StartupApplication : WindowsFormsApplicationBase
 {
     #region Constructor
 
+    /// <summary>
+    /// The program's entry: the application base shows the splash, builds MainForm and runs it.
+    /// </summary>
+    [STAThread]
+    public static void Main(string[] args)
+    {
+        new StartupApplication().Run(args);
+    }
+
     public StartupApplication()
     {
         //应用程序域程序集载入完成引发事件

@@ -157,6 +157,11 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
             SetBreakpoint(line);
         }
     }
+    // The short names the main form calls.
+    public int[] bxn() { return GetBreakpointLines(); }
+    public void acd(int line) { ToggleBreakpoint(line); }
+    public void acd() { ClearBreakpoints(); }
+
     /// <summary>
     /// 清除所有断点
     /// </summary>

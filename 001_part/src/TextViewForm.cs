@@ -73,6 +73,12 @@ public sealed class TextViewForm : KryptonForm
 
 	protected override void Dispose(bool _disposing)
 	{
+		if (_disposing)
+		{
+			// Detaches the handler added in the constructor, so the localizer does not keep the
+			// closed form alive.
+			Localizer.Instance().RemoveLanguageChangedHandler(new EventHandler<EventArgs>(this.OnLanguageChanged));
+		}
 		if (_disposing && this.components != null)
 		{
 			this.components.Dispose();

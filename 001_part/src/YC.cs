@@ -27,6 +27,31 @@ public sealed class MruList
 		return Items.ToArray();
 	}
 
+	public string[] GetFiles()
+	{
+		return GetItems();
+	}
+
+	public string[] wo()
+	{
+		return GetItems();
+	}
+
+	public void wo(string item)
+	{
+		AddRecent(item);
+	}
+
+	public void bwb()
+	{
+		Load();
+	}
+
+	public void wp()
+	{
+		Save();
+	}
+
 	public void AddRecent(string item)
 	{
 		if (string.IsNullOrEmpty(item))
@@ -364,6 +389,13 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 			this.filePath = value;
 		}
 	}
+
+	// The short names the main form calls: the file name, drop a file, replace, load and save.
+	public string xf() { return this.FilePath; }
+	public void xg(string path) { this.OpenFile(path); }
+	public void xl() { this.ShowReplaceDialog(); }
+	public void xq() { this.ShowOpenDialog(); }
+	public void xr() { this.ShowSaveDialog(); }
 
 	public void ApplyEditorFont()
 	{

@@ -46,4 +46,18 @@ public sealed class ParserHost
 	{
 		this.界面窗体 = 界面窗体;
 	}
+
+	/// <summary>
+	/// Opens the session's remoting channel (ipc://TempWorkFolder/...), through which a running script reaches the
+	/// left and right data and the runtime host registers its debugger.
+	/// </summary>
+	public void Initialize()
+	{
+		DebuggerSession.GetInstance().GetChannelHost().Setup(AppConstants.TempWorkFolder, AppConstants.ReadmeFileName, AppConstants.LicenseFileName);
+	}
+
+	public void Uninitialize()
+	{
+		DebuggerSession.GetInstance().GetChannelHost().释放();
+	}
 }

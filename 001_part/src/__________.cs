@@ -78,12 +78,12 @@ public sealed class BuildSession
 		启动文件 = 路径;
 	}
 
-	public DebugMode GetOptimization()
+	public DebugMode GetDebugMode()
 	{
 		return 调试模式;
 	}
 
-	public void SetOptimization(DebugMode 模式)
+	public void SetDebugMode(DebugMode 模式)
 	{
 		调试模式 = 模式;
 	}
@@ -92,7 +92,7 @@ public sealed class BuildSession
 	/// 编译源文件
 	/// </summary>
 	/// <returns>是否编译成功</returns>
-	public bool Compile()
+	public bool Build()
 	{
 		// There must be at least one source file and an output path; both are checked before the
 		// provider is created.

@@ -23,6 +23,12 @@ namespace Lantevex.RenmeVex.Debugger
 		/// <summary>
 		/// The debuggee is paused by breakpoint, exception or pause function.
 		/// </summary>
-		Paused
+		Paused,
+		// The session's and the main window's names for the same states.
+		NotRunning = Exited,
+		Ready = Exited,
+		Starting = Started,
+		Running = Continued,
+		Stopped = Paused
 	}
 }

@@ -1,0 +1,26 @@
+/// <summary>
+/// The item of the empty target: it holds nothing, saves nothing and loads nothing.
+/// </summary>
+public sealed class ConfigArgument : SerializableItem
+{
+	internal override void SaveTo(ConfigItem 配置项)
+	{
+	}
+
+	internal override void LoadFrom(ConfigItem 配置项)
+	{
+	}
+
+	internal override bool IsEmpty()
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// A script sees no data here, only an object.
+	/// </summary>
+	internal override System.Type GetInterfaceType()
+	{
+		return typeof(object);
+	}
+}

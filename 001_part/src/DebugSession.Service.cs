@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using Lantevex.RenmeVex.Debugger;
+
+/// <summary>
+/// The rest of DebugSession: stepping through IDebugger, the names the main window and the editor call the
+/// run service by, and the launcher that cleans up after the runtime host.
+/// </summary>
+public sealed partial class DebugSession {
+    public void Step() {
+        if(IsDebuggerLifeValid()) {
+            try {
+                StackFrame frame = GetTopStackFrame();
+                StackFrame[] frames = _debugger.CallStack;
+                _debugger.Step(frame ?? (frames.Length > 0 ? frames[0] : null));
+            }
+            catch { }
+        }
+    }
+
+    public void Pause() {
+        if(IsDebuggerLifeValid()) {
+            try {
+                _debugger.Pause();
+            }
+            catch { }
+        }
+    }
+
+    public void Continue() {
+        if(IsDebuggerLifeValid()) {
+            try {
+                _debugger.Continue();
+            }
+            catch { }
+        }
+    }
+
+    /// <summary>
+    /// True when a line of the generated file lies in the user's section, so a compiler error there can be shown
+    /// at the user's line (the line minus GetLineOffset).
+    /// </summary>
+    public bool IsInUserCode(string fileName, int line) {
+        return !string.IsNullOrEmpty(fileName) && MapCodeRange(new CodeRange(fileName, line, 0, line, 0)) != null;
+    }
+
+    #region names used by the main window and the editor
+    public void AddRuntimeStateChanged(EventHandler<RuntimeStateEventArgs> handler) { AddStateHandler(handler); }
+    public void AddSourceLineChanged(EventHandler<CodeRangeEventArgs> handler) { AddCurrentLineHandler(handler); }
+    public void AddBreakpointHit(EventHandler<BreakpointEventArgs> handler) { AddBreakpointHitHandler(handler); }
+    public void AddExceptionThrown(EventHandler<ExceptionEventArgs> handler) { AddExceptionHandler(handler); }
+    public void AddConsoleOutput(EventHandler<ConsoleOutputEventArgs> handler) { AddConsoleOutputHandler(handler); }
+    public int GetHeaderLineCount() { return GetLineOffset(); }
+    public bool IsDebugging() { return IsRunning(); }
+    public RuntimeState GetRuntimeState() { return _runtimeState; }
+    public bool bka() { return IsRunning(); }
+    public bool bkb() { return IsActive(); }
+    public bool bkc() { return IsAtBreak(); }
+    public void bkd() { Step(); }
+    public void bke() { Pause(); }
+    public void bkf() { Continue(); }
+    public void bkg() { Stop(); }
+    public void bkh(string fileName, int lineNumber) { AddBreakpoint(fileName, lineNumber); }
+    public void bkj() { ClearBreakpoints(); }
+    public void bkw() { Start(); }
+    #endregion
+
+    private sealed partial class ThreadLauncher {
+        /// <summary>
+        /// Removes the work folder of a finished run. The runtime host may still hold its files for a moment
+        /// after it exits, so a few tries are made; a folder that stays locked is left for the next Start.
+        /// </summary>
+        public void Run() {
+            for(int i = 0; i < 10 && !string.IsNullOrEmpty(WorkingDirectory) && Directory.Exists(WorkingDirectory); i++) {
+                try {
+                    Directory.Delete(WorkingDirectory, true);
+                }
+                catch {
+                    System.Threading.Thread.Sleep(300);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,317 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Windows.Forms;
+using ActiproSoftware.SyntaxEditor.Addons.DotNet.Dom;
+using Lantevex.RenmeVex.Debugger;
+
+/// <summary>
+/// The session singleton: owns the project document, the left and right targets with their data objects, the
+/// build and run service (DebugSession) and the remoting channel that serves the data to a running script.
+/// Where callers use several names for one member, the first one written does the work and the others forward.
+/// </summary>
+public sealed class DebuggerSession
+{
+    private static DebuggerSession _instance;
+
+    private ProjectDocument _document;
+    private ProjectLaunchConfig _launchConfig = new ProjectLaunchConfig();
+    private BuildSession _buildSession = new BuildSession();
+    private DebugSession _debugSession;
+    private ChannelHost _channelHost = new ChannelHost();
+    private ProjectReferenceManager _references;
+    private SerializableItem _leftData;
+    private SerializableItem _rightData;
+    private ControlHolderBase _leftView;
+    private ControlHolderBase _rightView;
+
+    private EventHandler<PayloadEventArgs<SyntaxCodeEditor>> _documentCreated;
+    private EventHandler<ConfigEventArgs> _configApplied;
+    private EventHandler _leftTargetChanged;
+    private EventHandler _rightTargetChanged;
+    private EventHandler<CompilerErrorsEventArgs> _compileErrors;
+    private EventHandler<MessageEventArgs> _message;
+    private EventHandler<MessageEventArgs2> _outputCleared;
+
+    private DebuggerSession()
+    {
+        _document = new ProjectDocument();
+        _debugSession = new DebugSession(_launchConfig, _buildSession);
+        _buildSession.AddErrorHandler(new EventHandler<CompilerErrorsEventArgs>(OnCompileErrors));
+        _debugSession.AddStatusHandler(new EventHandler<MessageEventArgs>(OnMessage));
+        _debugSession.AddStartingHandler(new EventHandler(OnRunStarting));
+        // A debugger registered by the runtime host (ExternalProcess mode) becomes the session's debugger.
+        _channelHost.GetDebuggerServiceHost().AddDebuggerChanged(new EventHandler(OnDebuggerChanged));
+    }
+
+    public static DebuggerSession GetInstance()
+    {
+        if (_instance == null)
+        {
+            _instance = new DebuggerSession();
+        }
+        return _instance;
+    }
+
+    public static DebuggerSession bwj() { return GetInstance(); }
+
+    #region events
+    public void AddDocumentCreated(EventHandler<PayloadEventArgs<SyntaxCodeEditor>> handler) { _documentCreated += handler; }
+    public void AddConfigApplied(EventHandler<ConfigEventArgs> handler) { _configApplied += handler; }
+    public void AddLeftTargetChanged(EventHandler handler) { _leftTargetChanged += handler; }
+    public void AddRightTargetChanged(EventHandler handler) { _rightTargetChanged += handler; }
+    public void AddCompileErrors(EventHandler<CompilerErrorsEventArgs> handler) { _compileErrors += handler; }
+    public void AddMessage(EventHandler<MessageEventArgs> handler) { _message += handler; }
+    /// <summary>
+    /// Raised with the document's path after it is opened, saved, saved under a new name or renewed.
+    /// </summary>
+    public void AddOutputCleared(EventHandler<MessageEventArgs2> handler) { _outputCleared += handler; }
+
+    private void OnCompileErrors(object sender, CompilerErrorsEventArgs e)
+    {
+        if (_compileErrors != null) _compileErrors(this, e);
+    }
+
+    private void OnMessage(object sender, MessageEventArgs e)
+    {
+        if (_message != null) _message(this, e);
+    }
+
+    private void RaiseDocumentChanged()
+    {
+        if (_outputCleared != null) _outputCleared(this, new MessageEventArgs2(GetProgramSourceFile()));
+    }
+    #endregion
+
+    /// <summary>
+    /// Starts the session when the main window has attached its handlers: shows the (new) document in the editor
+    /// and both panes, and loads the references the editor resolves. The channel is opened by ParserHost.
+    /// </summary>
+    public void Start()
+    {
+        ApplyDocument();
+        GetProjectResolver();
+        _references.AddReferences(_document.GetExtraFiles(), HelpService.GetApplicationFolder());
+    }
+
+    #region run service
+    public DebugSession GetService() { return _debugSession; }
+    public DebugSession GetDebugger() { return GetService(); }
+    public DebugSession bwk() { return GetService(); }
+
+    public ChannelHost GetChannelHost() { return _channelHost; }
+
+    /// <summary>
+    /// True when the error lies in the user's part of the generated file, so its line less the header line count
+    /// is the script line.
+    /// </summary>
+    public bool JumpToError(CompilerError error)
+    {
+        return _debugSession.IsInUserCode(error.FileName, error.Line);
+    }
+
+    /// <summary>
+    /// Runs inside DebugSession.Start before the code is written: the script goes into the template, the line
+    /// offset is taken from it, and the document's extra assemblies are referenced.
+    /// </summary>
+    private void OnRunStarting(object sender, EventArgs e)
+    {
+        SyntaxCodeEditor editor = GetEditor();
+        if (editor != null)
+        {
+            _launchConfig.SetMiddle(editor.Document.Text);
+        }
+        _debugSession.SetLineOffset(_launchConfig.CountContentLines());
+        _buildSession.GetReferencedAssemblies().Clear();
+        _buildSession.GetReferencedAssemblies().AddRange(_document.GetExtraFiles());
+        _channelHost.GetUserCodeHost().InputObj = _leftData;
+        _channelHost.GetUserCodeHost().OutputObj = _rightData;
+    }
+
+    private void OnDebuggerChanged(object sender, EventArgs e)
+    {
+        _debugSession.SetDebugger(_channelHost.GetDebuggerServiceHost().GetDebugger());
+    }
+
+    public DotNetProjectResolver GetProjectResolver()
+    {
+        if (_references == null)
+        {
+            _references = new ProjectReferenceManager();
+            _references.AddReferencesChanged(new EventHandler<MessageEventArgs>(OnMessage));
+        }
+        return _references.GetProjectResolver();
+    }
+
+    public DotNetProjectResolver GetProjectContent() { return GetProjectResolver(); }
+    public DotNetProjectResolver bwi() { return GetProjectResolver(); }
+    #endregion
+
+    #region document
+    public string GetProgramSourceFile() { return _document.GetFilePath(); }
+    public string bww() { return GetProgramSourceFile(); }
+
+    public bool HasChanges()
+    {
+        SyncToDocument();
+        return _document.HasChanges();
+    }
+
+    public bool bwq() { return HasChanges(); }
+
+    public void Open(string path)
+    {
+        _document.Open(path);
+        ApplyDocument();
+    }
+
+    public void zo(string path) { Open(path); }
+
+    public void Save()
+    {
+        SyncToDocument();
+        _document.Save();
+        RaiseDocumentChanged();
+    }
+
+    public void zw() { Save(); }
+
+    public void SaveAs(string path)
+    {
+        SyncToDocument();
+        _document.SaveAs(path);
+        RaiseDocumentChanged();
+    }
+
+    public void zp(string path) { SaveAs(path); }
+
+    public void New()
+    {
+        _document.Reset();
+        ApplyDocument();
+    }
+
+    public void zx() { New(); }
+
+    public string GetNotesUrl() { return _document.GetNotesUrl(); }
+    public string bwz() { return GetNotesUrl(); }
+    public void SetNotesUrl(string value) { _document.SetNotesUrl(value); }
+    public void zm(string value) { SetNotesUrl(value); }
+    public string GetDownloadUrl() { return _document.GetDownloadUrl(); }
+    public string bxa() { return GetDownloadUrl(); }
+    public void SetDownloadUrl(string value) { _document.SetDownloadUrl(value); }
+    public void zn(string value) { SetDownloadUrl(value); }
+
+    /// <summary>
+    /// The main window hands over its script editor through DocumentCreated; null while nobody listens.
+    /// </summary>
+    private SyntaxCodeEditor GetEditor()
+    {
+        PayloadEventArgs<SyntaxCodeEditor> e = new PayloadEventArgs<SyntaxCodeEditor>();
+        if (_documentCreated != null) _documentCreated(this, e);
+        return e.GetPayload();
+    }
+
+    /// <summary>
+    /// The script text and both panes' data go back into the document, which saves and signs them.
+    /// </summary>
+    private void SyncToDocument()
+    {
+        SyntaxCodeEditor editor = GetEditor();
+        if (editor != null)
+        {
+            _document.SetDocumentContent(editor.Document.Text);
+        }
+        if (_leftData != null) _leftData.SaveTo(_document.GetPrimaryItem());
+        if (_rightData != null) _rightData.SaveTo(_document.GetSecondaryItem());
+        if (_leftView != null) _leftView.SaveView(_document.GetPrimaryItem());
+        if (_rightView != null) _rightView.SaveView(_document.GetSecondaryItem());
+    }
+
+    private void ApplyDocument()
+    {
+        SyntaxCodeEditor editor = GetEditor();
+        if (editor != null)
+        {
+            editor.Document.Text = _document.GetDocumentContent();
+        }
+        ApplyTarget(PageSide.Left);
+        ApplyTarget(PageSide.Right);
+        RaiseDocumentChanged();
+    }
+    #endregion
+
+    #region targets
+    public ConfigGroup GetLeftTarget() { return _document.GetPrimaryConfig(); }
+    public ConfigGroup GetPrimaryGroup() { return GetLeftTarget(); }
+    public ConfigGroup bwo() { return GetLeftTarget(); }
+    public ConfigGroup GetRightTarget() { return _document.GetSecondaryConfig(); }
+    public ConfigGroup GetSecondaryGroup() { return GetRightTarget(); }
+    public ConfigGroup bwu() { return GetRightTarget(); }
+
+    /// <summary>
+    /// The data objects shown in the panes; a running script reads them as InputObj and OutputObj.
+    /// </summary>
+    public SerializableItem GetLeftData() { return _leftData; }
+    public SerializableItem bwp() { return GetLeftData(); }
+    public SerializableItem GetRightData() { return _rightData; }
+    public SerializableItem bwt() { return GetRightData(); }
+
+    /// <summary>
+    /// A new target starts with empty data of its kind.
+    /// </summary>
+    public void SetLeftTarget(ConfigGroup group)
+    {
+        _document.SetPrimaryConfig(group);
+        ApplyTarget(PageSide.Left);
+    }
+
+    public void zk(ConfigGroup group) { SetLeftTarget(group); }
+
+    public void SetRightTarget(ConfigGroup group)
+    {
+        _document.SetSecondaryConfig(group);
+        ApplyTarget(PageSide.Right);
+    }
+
+    public void zl(ConfigGroup group) { SetRightTarget(group); }
+
+    /// <summary>
+    /// Makes the side's data object from the document's item, asks the main window for the side's pane control
+    /// (ConfigApplied; none for the empty target or without a window), binds the two, publishes the data on the channel and tells the window the target changed.
+    /// </summary>
+    private void ApplyTarget(PageSide side)
+    {
+        bool left = side == PageSide.Left;
+        ConfigGroup group = left ? _document.GetPrimaryConfig() : _document.GetSecondaryConfig();
+        ConfigItem item = left ? _document.GetPrimaryItem() : _document.GetSecondaryItem();
+        ControlHolderBase oldView = left ? _leftView : _rightView;
+        if (oldView != null) oldView.Dispose();
+
+        SerializableItem data = group.CreateItem();
+        if (data != null)
+        {
+            data.LoadFrom(item);
+        }
+        ConfigEventArgs e = new ConfigEventArgs(group, side);
+        if (_configApplied != null) _configApplied(this, e);
+        Control control = e.GetPayload() as Control;
+        ControlHolderBase view = data != null && control != null ? group.CreateView(data, control) : null;
+        if (view != null) view.RestoreView(item);
+
+        if (left)
+        {
+            _leftData = data;
+            _leftView = view;
+            _channelHost.GetUserCodeHost().InputObj = data;
+            if (_leftTargetChanged != null) _leftTargetChanged(this, EventArgs.Empty);
+        }
+        else
+        {
+            _rightData = data;
+            _rightView = view;
+            _channelHost.GetUserCodeHost().OutputObj = data;
+            if (_rightTargetChanged != null) _rightTargetChanged(this, EventArgs.Empty);
+        }
+    }
+    #endregion
+}
