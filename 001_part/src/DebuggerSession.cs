@@ -34,7 +34,6 @@ public sealed class DebuggerSession
 
     private DebuggerSession()
     {
-        _document = new ProjectDocument();
         _debugSession = new DebugSession(_launchConfig, _buildSession);
         _buildSession.AddErrorHandler(new EventHandler<CompilerErrorsEventArgs>(OnCompileErrors));
         _debugSession.AddStatusHandler(new EventHandler<MessageEventArgs>(OnMessage));
@@ -90,7 +89,7 @@ public sealed class DebuggerSession
     {
         ApplyDocument();
         GetProjectResolver();
-        _references.AddReferences(_document.GetExtraFiles(), HelpService.GetApplicationFolder());
+        _references.AddReferences(GetDocument().GetExtraFiles(), HelpService.GetApplicationFolder());
     }
 
     #region run service
@@ -122,7 +121,7 @@ public sealed class DebuggerSession
         }
         _debugSession.SetLineOffset(_launchConfig.CountContentLines());
         _buildSession.GetReferencedAssemblies().Clear();
-        _buildSession.GetReferencedAssemblies().AddRange(_document.GetExtraFiles());
+        _buildSession.GetReferencedAssemblies().AddRange(GetDocument().GetExtraFiles());
         _channelHost.GetUserCodeHost().InputObj = _leftData;
         _channelHost.GetUserCodeHost().OutputObj = _rightData;
     }
@@ -147,20 +146,32 @@ public sealed class DebuggerSession
     #endregion
 
     #region document
-    public string GetProgramSourceFile() { return _document.GetFilePath(); }
+    /// <summary>
+    /// The project document, made when it is first needed.
+    /// </summary>
+    private ProjectDocument GetDocument()
+    {
+        if (_document == null)
+        {
+            _document = new ProjectDocument();
+        }
+        return _document;
+    }
+
+    public string GetProgramSourceFile() { return GetDocument().GetFilePath(); }
     public string bww() { return GetProgramSourceFile(); }
 
     public bool HasChanges()
     {
         SyncToDocument();
-        return _document.HasChanges();
+        return GetDocument().HasChanges();
     }
 
     public bool bwq() { return HasChanges(); }
 
     public void Open(string path)
     {
-        _document.Open(path);
+        GetDocument().Open(path);
         ApplyDocument();
     }
 
@@ -169,7 +180,7 @@ public sealed class DebuggerSession
     public void Save()
     {
         SyncToDocument();
-        _document.Save();
+        GetDocument().Save();
         RaiseDocumentChanged();
     }
 
@@ -178,7 +189,7 @@ public sealed class DebuggerSession
     public void SaveAs(string path)
     {
         SyncToDocument();
-        _document.SaveAs(path);
+        GetDocument().SaveAs(path);
         RaiseDocumentChanged();
     }
 
@@ -186,19 +197,19 @@ public sealed class DebuggerSession
 
     public void New()
     {
-        _document.Reset();
+        GetDocument().Reset();
         ApplyDocument();
     }
 
     public void zx() { New(); }
 
-    public string GetNotesUrl() { return _document.GetNotesUrl(); }
+    public string GetNotesUrl() { return GetDocument().GetNotesUrl(); }
     public string bwz() { return GetNotesUrl(); }
-    public void SetNotesUrl(string value) { _document.SetNotesUrl(value); }
+    public void SetNotesUrl(string value) { GetDocument().SetNotesUrl(value); }
     public void zm(string value) { SetNotesUrl(value); }
-    public string GetDownloadUrl() { return _document.GetDownloadUrl(); }
+    public string GetDownloadUrl() { return GetDocument().GetDownloadUrl(); }
     public string bxa() { return GetDownloadUrl(); }
-    public void SetDownloadUrl(string value) { _document.SetDownloadUrl(value); }
+    public void SetDownloadUrl(string value) { GetDocument().SetDownloadUrl(value); }
     public void zn(string value) { SetDownloadUrl(value); }
 
     /// <summary>
@@ -219,12 +230,12 @@ public sealed class DebuggerSession
         SyntaxCodeEditor editor = GetEditor();
         if (editor != null)
         {
-            _document.SetDocumentContent(editor.Document.Text);
+            GetDocument().SetDocumentContent(editor.Document.Text);
         }
-        if (_leftData != null) _leftData.SaveTo(_document.GetPrimaryItem());
-        if (_rightData != null) _rightData.SaveTo(_document.GetSecondaryItem());
-        if (_leftView != null) _leftView.SaveView(_document.GetPrimaryItem());
-        if (_rightView != null) _rightView.SaveView(_document.GetSecondaryItem());
+        if (_leftData != null) _leftData.SaveTo(GetDocument().GetPrimaryItem());
+        if (_rightData != null) _rightData.SaveTo(GetDocument().GetSecondaryItem());
+        if (_leftView != null) _leftView.SaveView(GetDocument().GetPrimaryItem());
+        if (_rightView != null) _rightView.SaveView(GetDocument().GetSecondaryItem());
     }
 
     private void ApplyDocument()
@@ -232,7 +243,7 @@ public sealed class DebuggerSession
         SyntaxCodeEditor editor = GetEditor();
         if (editor != null)
         {
-            editor.Document.Text = _document.GetDocumentContent();
+            editor.Document.Text = GetDocument().GetDocumentContent();
         }
         ApplyTarget(PageSide.Left);
         ApplyTarget(PageSide.Right);
@@ -241,10 +252,10 @@ public sealed class DebuggerSession
     #endregion
 
     #region targets
-    public ConfigGroup GetLeftTarget() { return _document.GetPrimaryConfig(); }
+    public ConfigGroup GetLeftTarget() { return GetDocument().GetPrimaryConfig(); }
     public ConfigGroup GetPrimaryGroup() { return GetLeftTarget(); }
     public ConfigGroup bwo() { return GetLeftTarget(); }
-    public ConfigGroup GetRightTarget() { return _document.GetSecondaryConfig(); }
+    public ConfigGroup GetRightTarget() { return GetDocument().GetSecondaryConfig(); }
     public ConfigGroup GetSecondaryGroup() { return GetRightTarget(); }
     public ConfigGroup bwu() { return GetRightTarget(); }
 
@@ -261,7 +272,7 @@ public sealed class DebuggerSession
     /// </summary>
     public void SetLeftTarget(ConfigGroup group)
     {
-        _document.SetPrimaryConfig(group);
+        GetDocument().SetPrimaryConfig(group);
         ApplyTarget(PageSide.Left);
     }
 
@@ -269,7 +280,7 @@ public sealed class DebuggerSession
 
     public void SetRightTarget(ConfigGroup group)
     {
-        _document.SetSecondaryConfig(group);
+        GetDocument().SetSecondaryConfig(group);
         ApplyTarget(PageSide.Right);
     }
 
@@ -282,8 +293,8 @@ public sealed class DebuggerSession
     private void ApplyTarget(PageSide side)
     {
         bool left = side == PageSide.Left;
-        ConfigGroup group = left ? _document.GetPrimaryConfig() : _document.GetSecondaryConfig();
-        ConfigItem item = left ? _document.GetPrimaryItem() : _document.GetSecondaryItem();
+        ConfigGroup group = left ? GetDocument().GetPrimaryConfig() : GetDocument().GetSecondaryConfig();
+        ConfigItem item = left ? GetDocument().GetPrimaryItem() : GetDocument().GetSecondaryItem();
         ControlHolderBase oldView = left ? _leftView : _rightView;
         if (oldView != null) oldView.Dispose();
 

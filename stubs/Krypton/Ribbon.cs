@@ -467,7 +467,7 @@ namespace ComponentFactory.Krypton.Ribbon
 		public ComboBoxStyle DropDownStyle { get { return item.DropDownStyle; } set { item.DropDownStyle = value; } }
 		public int DropDownWidth { get { return item.DropDownWidth; } set { item.DropDownWidth = value; } }
 		public bool FormattingEnabled { get { return item.ComboBox.FormattingEnabled; } set { item.ComboBox.FormattingEnabled = value; } }
-		public int ItemHeight { get { return item.ComboBox.ItemHeight; } set { item.ComboBox.ItemHeight = value; } }
+		public int ItemHeight { get; set; }
 		public Size MinimumSize { get { return min; } set { min = value; Sync(); } }
 		public Size MaximumSize { get { return max; } set { max = value; Sync(); } }
 		public event EventHandler SelectedIndexChanged;
