@@ -776,6 +776,20 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
+    /// <summary>
+    /// The edit boxes and grids take Ctrl+Tab as a move to the next control before the form's
+    /// KeyDown sees it, so it is caught here first.
+    /// </summary>
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+        if (keyData == (Keys.Tab | Keys.Control))
+        {
+            CycleToNextPage();
+            return true;
+        }
+        return base.ProcessCmdKey(ref msg, keyData);
+    }
+
     private void OnExitClick(object sender, EventArgs e)
     {
         this.Close();

@@ -4,6 +4,11 @@ using Microsoft.VisualBasic.ApplicationServices;
 using System.Text;
 using System.IO;
 
+// The names the windows show (Application.ProductName, CompanyName); without them the entry class's name shows.
+[assembly: System.Reflection.AssemblyProduct("RenmeVex")]
+[assembly: System.Reflection.AssemblyCompany("Lantevex")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 internal sealed class StartupApplication : WindowsFormsApplicationBase
 {
     #region Constructor

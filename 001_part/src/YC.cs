@@ -422,7 +422,8 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		this.findReplaceOptions.MatchCase = criteria.MatchCase;
 		this.findReplaceOptions.MatchWholeWord = criteria.MatchWholeWord;
 		this.findReplaceOptions.SearchInSelection = criteria.SearchInSelection;
-		this.findReplaceOptions.SearchType = criteria.UseRegularExpressions ? ActiproSoftware.SyntaxEditor.FindReplaceSearchType.RegularExpression : ActiproSoftware.SyntaxEditor.FindReplaceSearchType.Normal;
+		this.findReplaceOptions.SearchUp = criteria.SearchBackward;
+		this.findReplaceOptions.SearchType = criteria.UseRegularExpressions ? ActiproSoftware.SyntaxEditor.FindReplaceSearchType.RegularExpression : criteria.UseWildcards ? ActiproSoftware.SyntaxEditor.FindReplaceSearchType.Wildcard : ActiproSoftware.SyntaxEditor.FindReplaceSearchType.Normal;
 	}
 
 	private void ApplyReplaceCriteria(ReplaceCriteria criteria)

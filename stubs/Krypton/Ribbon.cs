@@ -186,6 +186,10 @@ namespace ComponentFactory.Krypton.Ribbon
 		protected override void Dispose(bool disposing)
 		{
 			RibbonNotify.Changed -= OnModelChanged;
+			// The groups of tabs not on show are outside the control tree: their hosted controls go with the ribbon.
+			if (disposing)
+				foreach (KryptonRibbonTab t in RibbonTabs)
+					foreach (KryptonRibbonGroup g in t.Groups) g.GetView().Dispose();
 			base.Dispose(disposing);
 		}
 	}

@@ -220,7 +220,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		public KryptonGroup()
 		{
 			BorderStyle = BorderStyle.FixedSingle;
-			Panel = new KryptonPanel { Dock = DockStyle.Fill };
+			Panel = new KryptonPanel();
 			Controls.Add(Panel);
 			StateCommon = new PaletteNode(null);
 		}
@@ -229,6 +229,10 @@ namespace ComponentFactory.Krypton.Toolkit
 		public PaletteBackStyle GroupBackStyle { get; set; }
 		public void BeginInit() { }
 		public void EndInit() { }
+		// The panel is sized at once (not by docking, which waits for the layout), so that the anchors of the
+		// controls the designer code puts on it are taken against its final size.
+		protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); Panel.Bounds = DisplayRectangle; }
+		protected override void OnLayout(LayoutEventArgs e) { Panel.Bounds = DisplayRectangle; base.OnLayout(e); }
 	}
 
 	/// <summary>A group box: Values.Heading is its caption and its content goes into Panel.</summary>
@@ -237,7 +241,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		public KryptonGroupBox()
 		{
 			Values = new ContentValues(this);
-			Panel = new KryptonPanel { Dock = DockStyle.Fill };
+			Panel = new KryptonPanel();
 			Controls.Add(Panel);
 			StateCommon = new PaletteNode(null);
 		}
@@ -248,6 +252,9 @@ namespace ComponentFactory.Krypton.Toolkit
 		public PaletteBackStyle GroupBackStyle { get; set; }
 		public void BeginInit() { }
 		public void EndInit() { }
+		// Sized at once, as in KryptonGroup.
+		protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); Panel.Bounds = DisplayRectangle; }
+		protected override void OnLayout(LayoutEventArgs e) { Panel.Bounds = DisplayRectangle; base.OnLayout(e); }
 	}
 
 	/// <summary>A one-pixel line.</summary>
@@ -315,9 +322,9 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			if (item == null) return;
 			item.Image = image;
-			item.Text = text ?? string.Empty;
-			item.DisplayStyle = string.IsNullOrEmpty(text) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
-			item.ToolTipText = text;
+			// Without a text the unique name is shown, so that a button whose image is blank can still be found.
+			item.Text = string.IsNullOrEmpty(text) ? UniqueName ?? string.Empty : text;
+			item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
 			item.Enabled = enabled != ButtonEnabled.False;
 			item.Available = visible;
 		}
@@ -328,7 +335,7 @@ namespace ComponentFactory.Krypton.Toolkit
 	{
 		sealed class FlatRenderer : ToolStripSystemRenderer
 		{
-			protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e) { }
+			protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e) { if (e.ToolStrip is ToolStripDropDown) base.OnRenderToolStripBorder(e); }
 		}
 		internal static ToolStrip NewStrip(bool vertical)
 		{

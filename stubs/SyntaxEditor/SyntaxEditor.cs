@@ -23,7 +23,7 @@ namespace ActiproSoftware.SyntaxEditor
 	public enum WordWrapType { None, Word }
 	public enum SyntaxEditorHitTestTarget { TextArea, IndicatorMargin }
 	public enum PasteDragDropSource { Paste, DragOver, DragDrop }
-	public enum FindReplaceSearchType { Normal, RegularExpression }
+	public enum FindReplaceSearchType { Normal, RegularExpression, Wildcard }
 
 	public class SyntaxEditor : UserControl
 	{
@@ -237,6 +237,7 @@ namespace ActiproSoftware.SyntaxEditor
 		public bool MatchCase { get; set; }
 		public bool MatchWholeWord { get; set; }
 		public bool SearchInSelection { get; set; }
+		public bool SearchUp { get; set; }
 		public FindReplaceSearchType SearchType { get; set; }
 	}
 
@@ -249,17 +250,18 @@ namespace ActiproSoftware.SyntaxEditor
 	}
 
 	// Successive finds continue one search until the selection is moved by hand: the search remembers where it began
-	// (PastSearchStartOffset once it wraps back past it) and, with SearchInSelection, the selection it was given.
+	// (PastSearchStartOffset once it wraps back past it) and, with SearchInSelection, the selection it was given, which
+	// is searched from its own start (its end when searching up).
 	public class FindReplace
 	{
 		readonly SyntaxEditor ed;
-		int start = -1, scopeStart, scopeEnd, lastStart, lastEnd;
+		int start = -1, scopeStart, scopeEnd, lastStart, lastEnd, from = -1;
 		bool wrappedOnce;
 		internal FindReplace(SyntaxEditor editor) { ed = editor; }
 
-		static Regex Rx(FindReplaceOptions o)
+		static Regex Rx(FindReplaceOptions o, bool up)
 		{
-			return Search.Make(o.FindText, o.SearchType == FindReplaceSearchType.RegularExpression, false, o.MatchCase, o.MatchWholeWord, false);
+			return Search.Make(o.FindText, o.SearchType == FindReplaceSearchType.RegularExpression, o.SearchType == FindReplaceSearchType.Wildcard, o.MatchCase, o.MatchWholeWord, up);
 		}
 
 		void Begin(FindReplaceOptions o)
@@ -267,23 +269,26 @@ namespace ActiproSoftware.SyntaxEditor
 			EditBox b = ed.box;
 			int s = b.SelectionStart, e = s + b.SelectionLength;
 			if (start >= 0 && s == lastStart && e == lastEnd) return;
-			start = s;
+			start = o.SearchUp ? e : s;
 			wrappedOnce = false;
 			bool sel = o.SearchInSelection && e > s;
 			scopeStart = sel ? s : 0;
 			scopeEnd = sel ? e : b.TextLength;
+			from = sel ? start : -1;
 		}
 
 		FindReplaceResultSet Next(FindReplaceOptions o, FindReplaceResultSet r)
 		{
 			EditBox b = ed.box;
 			bool wrapped;
-			Match m = Search.Next(Rx(o), b.Text, b.SelectionStart + b.SelectionLength, scopeStart, Math.Min(scopeEnd, b.TextLength), true, out wrapped);
+			int at = from >= 0 ? from : o.SearchUp ? b.SelectionStart : b.SelectionStart + b.SelectionLength;
+			from = -1;
+			Match m = Search.Next(Rx(o, o.SearchUp), b.Text, at, scopeStart, Math.Min(scopeEnd, b.TextLength), true, out wrapped);
 			r.PastDocumentEnd = wrapped;
 			wrappedOnce |= wrapped;
 			if (m == null) { start = -1; return r; }
 			r.Count = 1;
-			r.PastSearchStartOffset = wrappedOnce && m.Index >= start;
+			r.PastSearchStartOffset = wrappedOnce && (o.SearchUp ? m.Index + m.Length <= start : m.Index >= start);
 			b.Select(m.Index, m.Length);
 			b.ScrollToCaret();
 			lastStart = m.Index;
@@ -304,12 +309,13 @@ namespace ActiproSoftware.SyntaxEditor
 			Begin(options);
 			FindReplaceResultSet r = new FindReplaceResultSet();
 			EditBox b = ed.box;
-			Match m = Search.AtSelection(Rx(options), b);
+			Match m = Search.AtSelection(Rx(options, false), b);
 			if (m != null)
 			{
 				string rep = options.SearchType == FindReplaceSearchType.RegularExpression ? m.Result(options.ReplaceText ?? "") : options.ReplaceText ?? "";
 				int at = b.SelectionStart, d = rep.Length - m.Length;
 				b.SelectedText = rep;
+				if (options.SearchUp) b.Select(at, 0); // searching up goes on left of the replacement
 				scopeEnd += d;
 				if (at < start) start += d;
 				r.ReplaceOccurred = true;
@@ -325,7 +331,7 @@ namespace ActiproSoftware.SyntaxEditor
 			EditBox b = ed.box;
 			string res;
 			FindReplaceResultSet r = new FindReplaceResultSet();
-			r.Count = Search.ReplaceAll(Rx(options), b.Text, scopeStart, scopeEnd, options.ReplaceText ?? "", options.SearchType == FindReplaceSearchType.RegularExpression, out res);
+			r.Count = Search.ReplaceAll(Rx(options, false), b.Text, scopeStart, scopeEnd, options.ReplaceText ?? "", options.SearchType == FindReplaceSearchType.RegularExpression, out res);
 			if (r.Count > 0)
 			{
 				b.Select(scopeStart, scopeEnd - scopeStart);

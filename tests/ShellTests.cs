@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Xunit;
+
+/// <summary>
+/// Splash, language, help, About and the licence dialogs, through their own classes (the main
+/// window needs the project document, which the real StringTable cannot make).
+/// </summary>
+public class ShellTests
+{
+	const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+	static T Field<T>(object o, string name)
+	{
+		return (T)o.GetType().GetField(name, Any).GetValue(o);
+	}
+
+	static object Call(object o, string name, params object[] args)
+	{
+		return o.GetType().GetMethod(name, Any).Invoke(o, args);
+	}
+
+	/// <summary>Runs the action, closing each message box it shows; gives their texts.</summary>
+	static List<string> Boxes(Action action)
+	{
+		List<string> texts = new List<string>();
+		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+		{
+			timer.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					texts.Add(Field<string>(box, "msgbox_text"));
+					box.Close();
+				}
+			};
+			timer.Start();
+			action();
+		}
+		return texts;
+	}
+
+	static Localizer English()
+	{
+		Localizer.GetInstance().ChangeLanguage("en");
+		return Localizer.GetInstance();
+	}
+
+	[Fact]
+	public void SplashShowsStartingThenEachLoadedAssemblyAndTheMainFormsProgress()
+	{
+		English();
+		// Made by name: its base class is in Microsoft.VisualBasic, which the tests do not reference.
+		object app = Activator.CreateInstance(typeof(AboutForm).Assembly.GetType("StartupApplication"));
+		// Only the calls below reach this splash, not the assemblies the runner loads meanwhile.
+		AppDomain.CurrentDomain.AssemblyLoad -= (AssemblyLoadEventHandler)Delegate.CreateDelegate(typeof(AssemblyLoadEventHandler), app, app.GetType().GetMethod("OnAssemblyLoaded", Any));
+		Call(app, "OnCreateSplashScreen");
+		using (AboutForm splash = (AboutForm)app.GetType().GetProperty("SplashScreen").GetValue(app))
+		{
+			Label status = Field<Label>(splash, "状态标签"), detail = Field<Label>(splash, "消息标签");
+			Assert.Equal("Starting...", status.Text);
+			Call(app, "OnAssemblyLoaded", null, new AssemblyLoadEventArgs(typeof(Assert).Assembly));
+			Assert.Equal("Loading xunit.assert.dll...", status.Text);
+			Call(app, "OnProgressChanged", null, new ChangeArgs("Opening the last file...", "a.rvx"));
+			Assert.Equal(new[] { "Opening the last file...", "a.rvx" }, new[] { status.Text, detail.Text });
+		}
+	}
+
+	[Fact]
+	public void LanguageMenuListsTheShippedLanguagesAndASwitchRelabelsOpenWindows()
+	{
+		Localizer localizer = English();
+		Assert.Equal(new[] { "en", "zh-CN" }, localizer.GetLanguages().Select(c => c.GetName()));
+		int changes = 0;
+		EventHandler<EventArgs> count = delegate { changes++; };
+		localizer.AddLanguageChanged(count);
+		try
+		{
+			using (OptionsDialog dialog = new OptionsDialog())
+			{
+				Assert.Equal("Registration", dialog.Text);
+				localizer.ChangeLanguage("zh-CN");
+				Assert.Equal("注册", dialog.Text);
+				Assert.Equal("zh-CN", localizer.cbt().GetName());
+				// A language that is not shipped is refused and leaves the current one.
+				Assert.Throws<ArgumentException>(() => localizer.ChangeLanguage("fr"));
+				Assert.Equal("注册", dialog.Text);
+			}
+		}
+		finally
+		{
+			localizer.ChangeLanguage("en");
+			localizer.RemoveLanguageChanged(count);
+		}
+		Assert.Equal(2, changes);
+	}
+
+	[Fact]
+	public void HelpOpensTheTopicOfTheNearestControlThatHasOne()
+	{
+		HelpNavigator help = new HelpNavigator();
+		ResourceKey paneTopic = null;
+		using (Panel page = new Panel())
+		{
+			TextBox editor = new TextBox(), other = new TextBox();
+			page.Controls.Add(editor);
+			help.RegisterTipGroup(page, ResourceKeys.InfoKey);
+			// A pane asks for its topic each time; with no target it has none and its page's is used.
+			help.RegisterTipGroup(editor, () => paneTopic);
+			Assert.StartsWith(AppConstants.InstallHelpFolder + ResourceKeys.InfoKey.GetValue(), Boxes(() => help.ShowHelp(editor)).Single());
+			paneTopic = ResourceKeys.FooterKey;
+			Assert.StartsWith(AppConstants.InstallHelpFolder + ResourceKeys.FooterKey.GetValue(), Boxes(() => help.ShowHelp(editor)).Single());
+			Assert.Empty(Boxes(() => help.ShowHelp(other)));
+		}
+		// F1 in a registration dialog opens its prompt topic.
+		using (OptionsDialog dialog = new OptionsDialog())
+		{
+			Assert.StartsWith(AppConstants.InstallHelpFolder + ResourceKeys.PromptKey.GetValue(), Boxes(() => typeof(BaseForm).GetMethod("OnHelpKeyDown", Any).Invoke(dialog, new object[] { dialog, new KeyEventArgs(Keys.F1) })).Single());
+		}
+	}
+
+	[Fact]
+	public void ProgramStartsAsATrialWhoseDaysAreGoneAndAboutSaysUnregistered()
+	{
+		Assert.Equal(ViewMode.Trial, LicenseManager.jt().GetViewMode());
+		Assert.Equal(0, LicenseManager.jt().GetRemainingDays());
+		English();
+		using (AboutForm2 about = new AboutForm2())
+		{
+			Assert.Equal("Unregistered", Field<KryptonLabel>(about, "lblLIT").Text);
+			Assert.Equal("Unknown edition", Field<KryptonLabel>(about, "lblEdition").Text);
+		}
+	}
+
+	[Theory]
+	[InlineData(true, "ab", "ABCDE-FGHJK-LMNPQ-RSTUV", false)]
+	[InlineData(true, "alice", "ABCDE-FGHJK-LMNPQ", false)]
+	[InlineData(true, "alice", "ABCDE-FGHJK-LMNPQ-RSTUV", true)]
+	[InlineData(false, "alice", " ", false)]
+	[InlineData(false, "alice", "AAAAABBBBBCCCCCDDDDD", true)]
+	public void RegistrationDialogRefusesEveryCodeAndStaysOpen(bool nag, string account, string code, bool checkedByLicence)
+	{
+		string refused = English().GetString(checkedByLicence ? "REG_CODE_REFUSED" : "REG_CODE_MISSING");
+		int asked = 0;
+		using (BaseForm dialog = nag ? (BaseForm)new NagDialog(0, 0) : new OptionsDialog())
+		{
+			// What MainForm.OnConnectRequested does with a submitted code.
+			dialog.it((s, e) => { asked++; e.SetHandled(LicenseManager.jt().TryActivate(e.GetText(), e.GetSource())); });
+			dialog.Show();
+			Field<KryptonTextBox>(dialog, nag ? "accountIdTextBox" : "项目名称").Text = account;
+			Field<KryptonTextBox>(dialog, nag ? "registrationCodeTextBox" : "项目位置").Text = code;
+			Assert.Equal(new[] { refused }, Boxes(Field<KryptonButton>(dialog, nag ? "submitButton" : "创建").PerformClick));
+			Assert.Equal(checkedByLicence ? 1 : 0, asked);
+			Assert.True(dialog.Visible);
+		}
+		Assert.Equal(ViewMode.Trial, LicenseManager.jt().GetViewMode());
+	}
+
+	[Fact]
+	public void TrialNagLocksCancelAndClosingUntilItsCountdownEnds()
+	{
+		using (NagDialog dialog = new NagDialog(0, 2))
+		{
+			dialog.Show();
+			KryptonButton cancel = Field<KryptonButton>(dialog, "cancelButton");
+			Assert.False(cancel.Enabled);
+			dialog.Close();
+			Assert.True(dialog.Visible);
+			for (DateTime end = DateTime.Now.AddSeconds(10); !cancel.Enabled && DateTime.Now < end; Thread.Sleep(50))
+			{
+				Application.DoEvents();
+			}
+			Assert.True(cancel.Enabled);
+			dialog.Close();
+			Assert.False(dialog.Visible);
+		}
+	}
+}
