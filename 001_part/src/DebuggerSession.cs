@@ -169,10 +169,19 @@ public sealed class DebuggerSession
 
     public bool bwq() { return HasChanges(); }
 
+    /// <summary>
+    /// A file that fails to load leaves the document blank or as it was; the editor and panes show it either way.
+    /// </summary>
     public void Open(string path)
     {
-        GetDocument().Open(path);
-        ApplyDocument();
+        try
+        {
+            GetDocument().Open(path);
+        }
+        finally
+        {
+            ApplyDocument();
+        }
     }
 
     public void zo(string path) { Open(path); }

@@ -532,6 +532,8 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     /// </summary>
     public void CutSelection()
     {
+        // The ribbon's button calls this directly, so the read-only state (a running script) is checked here.
+        if (!CanCut()) return;
         CopySelection();
 
         GetTable().BeginUpdate();
@@ -552,7 +554,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     /// </summary>
     public void PasteFromClipboard()
     {
-        if (grid.CurrentCell == null) return;
+        if (readOnly || grid.CurrentCell == null) return;
 
         int r = grid.CurrentCell.RowIndex;
         int c = grid.CurrentCell.ColumnIndex;
@@ -764,7 +766,8 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     /// </summary>
     public bool CanInsertRowAbove()
     {
-        return !readOnly && grid.SelectedColumns.Count == 0 && grid.SelectedCells.Count > 0;
+        // Mono's grid shows no new-row line, so an empty table takes its first row from here.
+        return !readOnly && (grid.RowCount == 0 || grid.SelectedColumns.Count == 0 && grid.SelectedCells.Count > 0);
     }
     
     /// <summary>
@@ -774,8 +777,8 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     {
         // Inserting below is refused when the lowest selected row is the new-row placeholder.
         // Inserting at that index + 1 would fall past the end of the table.
-        return !readOnly && grid.SelectedColumns.Count == 0 && grid.SelectedCells.Count > 0 && 
-            SelectedRowIndicesLast() != grid.NewRowIndex;
+        return !readOnly && (grid.RowCount == 0 || grid.SelectedColumns.Count == 0 && grid.SelectedCells.Count > 0 && 
+            SelectedRowIndicesLast() != grid.NewRowIndex);
     }
     
     /// <summary>
@@ -801,8 +804,6 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     {
         if (direction == InsertDirection.Before && !CanInsertRowAbove()) return;
         if (direction == InsertDirection.After && !CanInsertRowBelow()) return;
-        if (grid.SelectedCells.Count == 0) return;
-
         // The loop finds the smallest selected row index (for Before) or the largest (for After).
         // After then adds 1, so selecting rows 3 to 5 inserts at 3 or at 6.
         int loc = direction == InsertDirection.Before ? int.MaxValue : int.MinValue;
@@ -811,6 +812,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
                 direction == InsertDirection.After && c.RowIndex > loc)
                 loc = c.RowIndex;
         loc += direction == InsertDirection.After ? 1 : 0;
+        if (grid.RowCount == 0) loc = 0;
 
         // The range check allows insertion at Rows.Count, which appends a row at the end.
         if (loc >= 0 && loc <= GetTable().Rows.Count)

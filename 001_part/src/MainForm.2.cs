@@ -1072,7 +1072,7 @@ public sealed partial class MainForm : KryptonForm
 		this.replaceButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.replaceButton.KryptonContextMenu = this.gotoContextMenu;
 		this.replaceButton.TextLine1 = StringTable.Lookup(-2117086490);
-		this.replaceButton.Click += new EventHandler(this.OnRightPaneRedoClick);
+		this.replaceButton.Click += new EventHandler(this.OnRightPaneUndoClick);
 		KryptonContextMenuCollection items60 = this.gotoContextMenu.Items;
 		KryptonContextMenuItemBase[] items61 = new KryptonContextMenuItemBase[]
 		{
@@ -1398,7 +1398,7 @@ public sealed partial class MainForm : KryptonForm
 		this.insertBookmarkButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.insertBookmarkButton.KryptonContextMenu = this.editContextMenu;
 		this.insertBookmarkButton.TextLine1 = StringTable.Lookup(-2117086490);
-		this.insertBookmarkButton.Click += new EventHandler(this.OnRightDeselectAllClick);
+		this.insertBookmarkButton.Click += new EventHandler(this.OnRightSelectAllClick);
 		KryptonContextMenuCollection items108 = this.editContextMenu.Items;
 		KryptonContextMenuItemBase[] items109 = new KryptonContextMenuItemBase[]
 		{

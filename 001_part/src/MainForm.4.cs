@@ -236,15 +236,15 @@ public sealed partial class MainForm : KryptonForm
     }
 
     /// <summary>
-    /// Marshalled to the UI thread through the output control for the same reason as
-    /// OnSourceLineChanged.
+    /// Marshalled to the UI thread through the form for the same reason as OnSourceLineChanged
+    /// (the hidden output page may have no handle yet, and one made on the event's thread blocks Invoke).
     /// </summary>
     private void OnRuntimeStateChanged(object sender, RuntimeStateEventArgs e)
     {
         RuntimeStateContext context = new RuntimeStateContext();
         context.Args = e;
         context.Owner = this;
-        HelpService.Invoke(dataStore, new Action(context.Run));
+        HelpService.Invoke(this, new Action(context.Run));
     }
 
     private void ShowTextDialog(string text)
@@ -739,7 +739,7 @@ public sealed partial class MainForm : KryptonForm
         OutputUpdate update = new OutputUpdate();
         update.Text = text;
         update.Owner = this;
-        HelpService.Invoke(dataStore, new Action(update.Run));
+        HelpService.Invoke(this, new Action(update.Run));
     }
 
     /// <summary>

@@ -619,9 +619,10 @@ public sealed partial class ProjectDocument
         }
         catch (AppException)
         {
-            // Any format error leaves the document blank rather than half-loaded; other exception
-            // types still propagate.
+            // Any format error leaves the document blank rather than half-loaded, and is still
+            // reported to the caller.
             Reset();
+            throw;
         }
     }
 
