@@ -134,6 +134,8 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         this.groupBoxPropertyGrid.CaptionStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.ItalicPanel;
         this.groupBoxPropertyGrid.GroupBackStyle = ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ControlClient;
         this.groupBoxPropertyGrid.Location = new System.Drawing.Point(3, 3);
+        // Filled as well as anchored: under Mono the anchored box was seen larger than its page, which hid the preview.
+        this.groupBoxPropertyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
         this.groupBoxPropertyGrid.Name = "groupBoxPropertyGrid";
         // 
         // groupBoxPropertyGrid.Panel

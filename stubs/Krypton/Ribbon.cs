@@ -466,7 +466,7 @@ namespace ComponentFactory.Krypton.Ribbon
 			item.SelectedIndexChanged += delegate { if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty); };
 		}
 		public ComboBox.ObjectCollection Items { get { return item.Items; } }
-		public int SelectedIndex { get { return item.SelectedIndex; } set { item.SelectedIndex = value; } }
+		public int SelectedIndex { get { return item.SelectedIndex; } set { item.ComboBox.SelectedIndex = value; } }
 		public string Text { get { return item.Text; } set { item.Text = value; } }
 		public ComboBoxStyle DropDownStyle { get { return item.DropDownStyle; } set { item.DropDownStyle = value; } }
 		public int DropDownWidth { get { return item.DropDownWidth; } set { item.DropDownWidth = value; } }
