@@ -43,8 +43,8 @@ public class FindDialog : Form, FindCriteria
 		AddCheckBox(wholeWordCheckBox, "Match whole word", 12, y + 24);
 		AddCheckBox(backwardCheckBox, "Search up", 12, y + 48);
 		AddCheckBox(selectionCheckBox, "Search in selection", 12, y + 72);
-		AddCheckBox(regexCheckBox, "Use regular expressions", 150, y);
-		AddCheckBox(wildcardsCheckBox, "Use wildcards", 150, y + 24);
+		AddCheckBox(regexCheckBox, "Use regular expressions", 140, y);
+		AddCheckBox(wildcardsCheckBox, "Use wildcards", 140, y + 24);
 		// The two pattern kinds exclude each other.
 		regexCheckBox.CheckedChanged += delegate { if (regexCheckBox.Checked) wildcardsCheckBox.Checked = false; };
 		wildcardsCheckBox.CheckedChanged += delegate { if (wildcardsCheckBox.Checked) regexCheckBox.Checked = false; };
@@ -66,7 +66,7 @@ public class FindDialog : Form, FindCriteria
 	private void AddCheckBox(CheckBox 复选框, string 文本, int x, int y)
 	{
 		复选框.Text = Localizer.GetInstance().Translate(文本);
-		复选框.SetBounds(x, y, 138, 22);
+		复选框.SetBounds(x, y, x < 100 ? 128 : 158, 22);
 		Controls.Add(复选框);
 	}
 

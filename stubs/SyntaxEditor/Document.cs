@@ -95,11 +95,12 @@ namespace ActiproSoftware.SyntaxEditor
 			text = now;
 			starts = null;
 			// The edit is the span between the common head and tail of the old and new text; indicators after it
-			// move by the length change, those inside it shrink, and one shrunk to nothing is dropped.
+			// move by the length change, those inside it shrink, and one shrunk to nothing is dropped. A whole new Text
+			// (toBox) replaces all the text, so it drops them all.
 			int p = 0, n = Math.Min(old.Length, now.Length), s = 0;
 			while (p < n && old[p] == now[p]) p++;
 			while (s < n - p && old[old.Length - 1 - s] == now[now.Length - 1 - s]) s++;
-			foreach (SpanIndicatorLayer l in SpanIndicatorLayers) l.Shift(p, old.Length - s, now.Length - old.Length);
+			foreach (SpanIndicatorLayer l in SpanIndicatorLayers) if (toBox) l.Clear(); else l.Shift(p, old.Length - s, now.Length - old.Length);
 			if (owner == null) return;
 			if (toBox) ToBox();
 			owner.Changed();
