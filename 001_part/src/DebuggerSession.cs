@@ -122,8 +122,6 @@ public sealed class DebuggerSession
         _debugSession.SetLineOffset(_launchConfig.CountContentLines());
         _buildSession.GetReferencedAssemblies().Clear();
         _buildSession.GetReferencedAssemblies().AddRange(GetDocument().GetExtraFiles());
-        _channelHost.GetUserCodeHost().InputObj = _leftData;
-        _channelHost.GetUserCodeHost().OutputObj = _rightData;
     }
 
     private void OnDebuggerChanged(object sender, EventArgs e)
@@ -277,10 +275,12 @@ public sealed class DebuggerSession
     public SerializableItem bwt() { return GetRightData(); }
 
     /// <summary>
-    /// A new target starts with empty data of its kind.
+    /// A new target starts with empty data of its kind; the current target chosen again (as the target combo boxes
+    /// do when they are set back) keeps its data.
     /// </summary>
     public void SetLeftTarget(ConfigGroup group)
     {
+        if (group == GetLeftTarget()) return;
         GetDocument().SetPrimaryConfig(group);
         ApplyTarget(PageSide.Left);
     }
@@ -289,6 +289,7 @@ public sealed class DebuggerSession
 
     public void SetRightTarget(ConfigGroup group)
     {
+        if (group == GetRightTarget()) return;
         GetDocument().SetSecondaryConfig(group);
         ApplyTarget(PageSide.Right);
     }

@@ -952,11 +952,10 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftPageIndexChanged(object sender, EventArgs e)
     {
-        // Choosing the group that is already current does nothing: applying it again would give the pane a new, empty
-        // item (this is also what the combo box's own reset after No, and SyncTargetComboBox, run into).
-        if (parserHelper.SelectedIndex >= 0 && DebuggerSession.bwj().bwo() != ConfigStore.bxf().bxe()[parserHelper.SelectedIndex])
+        if (parserHelper.SelectedIndex >= 0)
         {
-            // The confirmation appears only when the session reports that the pane holds data.
+            // The confirmation appears only when the session reports false and a different group
+            // was chosen. Picking the group that is already current keeps it and its data.
             if (!DebuggerSession.bwj().bwp().IsEmpty() &&
                 DebuggerSession.bwj().bwo() != ConfigStore.bxf().bxe()[parserHelper.SelectedIndex] &&
                 MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
@@ -973,7 +972,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnRightPageIndexChanged(object sender, EventArgs e)
     {
-        if (syntaxHelper.SelectedIndex >= 0 && DebuggerSession.bwj().bwu() != ConfigStore.bxf().bxe()[syntaxHelper.SelectedIndex])
+        if (syntaxHelper.SelectedIndex >= 0)
         {
             // Same rule as the left side, using the right-hand session values.
             if (!DebuggerSession.bwj().bwt().IsEmpty() &&
