@@ -2,17 +2,15 @@ using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
-/// Reads a script file into the script editor, with the encoding FileLoader finds.
+/// Reads a script file into the script editor, with the encoding FileLoader finds (the owner form is not needed).
 /// </summary>
 public sealed class FileLoader2
 {
-	private Form 所有者;
 	private FindReplaceEditor 编辑器;
 	private Stream 流;
 
 	public FileLoader2(Form 所有者, FindReplaceEditor 编辑器, Stream 流)
 	{
-		this.所有者 = 所有者;
 		this.编辑器 = 编辑器;
 		this.流 = 流;
 	}
