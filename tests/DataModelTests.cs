@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -75,50 +74,5 @@ public class DataModelTests
         Assert.Equal("TWO\nthree\nfour", text.Text.Replace("\r\n", "\n"));
         text.Clear();
         Assert.Equal(string.Empty, text.Text);
-    }
-
-    const string HiddenXml = "Hidden strings: the XML declaration version, element names and XPath queries of Save/Load are StringTable lookups (key digits), so no XML can be written or read";
-
-    static Dictionary<string, byte[]> parts = new Dictionary<string, byte[]>();
-
-    static T SaveAndLoad<T>(T item, T into) where T : ConfigItem
-    {
-        MemoryStream stream = new MemoryStream();
-        item.Save(stream, (name, part) => { MemoryStream copy = new MemoryStream(); part.CopyTo(copy); parts[name] = copy.ToArray(); });
-        into.Load(new MemoryStream(stream.ToArray()), name => new MemoryStream(parts[name]));
-        return into;
-    }
-
-    [Fact(Skip = HiddenXml)]
-    public void LayoutSettingsSavedThroughStreamSaverLoadBackThroughReadHandler()
-    {
-        LayoutSettings layout = new LayoutSettings("grid");
-        layout.SetText("a,b\r\nc,d\r\n");
-        layout.SetHasHeader(true);
-        layout.Widths.AddRange(new[] { 80, 120 });
-        layout.OpenSeparator = ';';
-        layout.OpenEncoding = Encoding.Unicode;
-        layout.SaveSeparator = '\t';
-        layout.SaveTerminator = LineTerminator.Lf;
-        layout.SaveEncoding = Encoding.UTF8;
-
-        LayoutSettings back = SaveAndLoad(layout, new LayoutSettings("grid"));
-
-        Assert.Equal(layout.GetText(), back.GetText());
-        Assert.True(back.GetHasHeader());
-        Assert.Equal(new[] { 80, 120 }, back.Widths);
-        Assert.Equal(new object[] { ';', Encoding.Unicode, '\t', LineTerminator.Lf, Encoding.UTF8 },
-            new object[] { back.OpenSeparator, back.OpenEncoding, back.SaveSeparator, back.SaveTerminator, back.SaveEncoding });
-    }
-
-    [Fact(Skip = HiddenXml)]
-    public void XmlContentFormatSavedThroughStreamSaverLoadsBackThroughReadHandler()
-    {
-        XmlContentFormat content = new XmlContentFormat("text") { Text = "first\nsecond <&>", WordWrap = true };
-
-        XmlContentFormat back = SaveAndLoad(content, new XmlContentFormat("text"));
-
-        Assert.Equal(content.Text, back.Text);
-        Assert.True(back.WordWrap);
     }
 }
