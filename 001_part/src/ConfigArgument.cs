@@ -15,12 +15,4 @@ public sealed class ConfigArgument : SerializableItem
 	{
 		return true;
 	}
-
-	/// <summary>
-	/// A script sees no data here, only an object.
-	/// </summary>
-	internal override System.Type GetInterfaceType()
-	{
-		return typeof(object);
-	}
 }

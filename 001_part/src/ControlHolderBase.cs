@@ -6,23 +6,11 @@ using System;
 /// </summary>
 public abstract class ControlHolderBase : IDisposable
 {
-	private SerializableItem 项;
 	private IGridHost 视图;
 
 	protected ControlHolderBase(SerializableItem 项, IGridHost 视图)
 	{
-		this.项 = 项;
 		this.视图 = 视图;
-	}
-
-	public SerializableItem GetItem()
-	{
-		return 项;
-	}
-
-	public IGridHost GetView()
-	{
-		return 视图;
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Lantevex.RenmeVex.Debugger;
 
 /// <summary>
@@ -10,9 +11,8 @@ public sealed partial class DebugSession {
     public void Step() {
         if(IsDebuggerLifeValid()) {
             try {
-                StackFrame frame = GetTopStackFrame();
-                StackFrame[] frames = _debugger.CallStack;
-                _debugger.Step(frame ?? (frames.Length > 0 ? frames[0] : null));
+                // The stack is read again only when no frame lies in the user's code.
+                _debugger.Step(GetTopStackFrame() ?? _debugger.CallStack.FirstOrDefault());
             }
             catch { }
         }

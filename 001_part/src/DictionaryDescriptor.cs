@@ -9,17 +9,10 @@ using System.Data.Common;
 /// </summary>
 public class DictionaryDescriptor : ColumnAccessor, ICustomTypeDescriptor
 {
-	private string 提供程序;
 	private ValueTable 值表 = new ValueTable();
 
 	public DictionaryDescriptor(string 提供程序)
 	{
-		this.提供程序 = 提供程序;
-	}
-
-	public string GetProviderName()
-	{
-		return 提供程序;
 	}
 
 	/// <summary>

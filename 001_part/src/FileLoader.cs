@@ -6,36 +6,32 @@ using System.Windows.Forms;
 /// <summary>
 /// Reads a text file into the plain-text pane, finding its encoding: a byte order mark, else UTF-8 when
 /// the bytes are valid UTF-8, else the system's default code page (Latin-1 where that is UTF-8).
+/// The owner form is not needed: the editor's caller shows the busy cursor (BusyStarted/BusyEnded).
 /// </summary>
 public sealed class FileLoader
 {
-	private Form 所有者;
 	private IEditorSurface 编辑器;
 	private Stream 流;
 
 	public FileLoader(Form 所有者, IEditorSurface 编辑器, Stream 流)
 	{
-		this.所有者 = 所有者;
 		this.编辑器 = 编辑器;
 		this.流 = 流;
 	}
 
 	public void Unpack()
 	{
-		Cursor 原光标 = 所有者 != null ? 所有者.Cursor : null;
-		if (所有者 != null)
-			所有者.Cursor = Cursors.WaitCursor;
-		try
-		{
-			MemoryStream 缓冲 = new MemoryStream();
-			流.CopyTo(缓冲);
-			编辑器.Source.Text = Decode(缓冲.ToArray());
-		}
-		finally
-		{
-			if (所有者 != null)
-				所有者.Cursor = 原光标;
-		}
+		编辑器.Source.Text = ReadText(流);
+	}
+
+	/// <summary>
+	/// Reads the whole stream and decodes it as Decode does.
+	/// </summary>
+	public static string ReadText(Stream 流)
+	{
+		MemoryStream 缓冲 = new MemoryStream();
+		流.CopyTo(缓冲);
+		return Decode(缓冲.ToArray());
 	}
 
 	public static string Decode(byte[] 字节)

@@ -17,8 +17,6 @@ public sealed class FileLoader2
 
 	public void aml()
 	{
-		MemoryStream 缓冲 = new MemoryStream();
-		流.CopyTo(缓冲);
-		编辑器.Document.Text = FileLoader.Decode(缓冲.ToArray());
+		编辑器.Document.Text = FileLoader.ReadText(流);
 	}
 }

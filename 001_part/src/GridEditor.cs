@@ -92,11 +92,6 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         AddContentChanged(handler);
     }
 
-    public void RemoveHeaderRowChanged(EventHandler<EventArgs> handler)
-    {
-        RemoveContentChanged(handler);
-    }
-
     public void AddFileLoaded(EventHandler<EventArgs> handler)
     {
         fileLoaded += handler;
@@ -533,7 +528,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     public void CutSelection()
     {
         // The ribbon's button calls this directly, so the read-only state (a running script) is checked here.
-        if (!CanCut()) return;
+        if (readOnly) return;
         CopySelection();
 
         GetTable().BeginUpdate();
@@ -554,7 +549,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     /// </summary>
     public void PasteFromClipboard()
     {
-        if (readOnly || grid.CurrentCell == null) return;
+        if (!CanPaste()) return;
 
         int r = grid.CurrentCell.RowIndex;
         int c = grid.CurrentCell.ColumnIndex;

@@ -35,9 +35,10 @@ public sealed class HelpNavigator
 		for (; control != null; control = control.Parent)
 		{
 			KeyProvider provider;
-			if (主题表.TryGetValue(control, out provider) && provider() != null)
+			ResourceKey key;
+			if (主题表.TryGetValue(control, out provider) && (key = provider()) != null)
 			{
-				aaq(provider());
+				aaq(key);
 				return;
 			}
 		}

@@ -18,7 +18,7 @@ internal sealed class LicenseManager
 	}
 
 	/// <summary>
-	/// The licence state, made on first use (GetInstance and jt are the same).
+	/// The licence state, made on first use (jt is the same).
 	/// </summary>
 	public static db Instance()
 	{
@@ -30,11 +30,6 @@ internal sealed class LicenseManager
 			}
 			return 许可数据;
 		}
-	}
-
-	public static db GetInstance()
-	{
-		return Instance();
 	}
 
 	public static db jt()

@@ -16,7 +16,6 @@ public sealed class ReplaceDialog : FindDialog, ReplaceCriteria
 		Controls.Add(replaceTextBox);
 		AddButton(replaceButton, "Replace", 38, delegate { Execute(FindAction.Replace); });
 		AddButton(replaceAllButton, "Replace All", 68, delegate { Execute(FindAction.ReplaceAll); });
-		UpdateButtons();
 	}
 
 	protected override void UpdateButtons()

@@ -50,12 +50,4 @@ public sealed class ReportTemplate : SerializableItem
 		}
 		return true;
 	}
-
-	/// <summary>
-	/// The settings have no script interface; a script sees an object.
-	/// </summary>
-	internal override System.Type GetInterfaceType()
-	{
-		return typeof(object);
-	}
 }

@@ -10,9 +10,12 @@ public abstract class SerializableItem : Notifier
 	internal abstract bool IsEmpty();
 
 	/// <summary>
-	/// The interface a script sees this item through (IPlainText, ICsvFile, ...).
+	/// The interface a script sees this item through (IPlainText, ICsvFile, ...); plain object by default.
 	/// </summary>
-	internal abstract System.Type GetInterfaceType();
+	internal virtual System.Type GetInterfaceType()
+	{
+		return typeof(object);
+	}
 
 	/// <summary>
 	/// 初始化可保存项
