@@ -1,12 +1,11 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 using Xunit;
+using static Ui;
 
 /// <summary>
 /// The centre page's script editor jobs through SyntaxCodeEditor and its find/replace dialogs on a form of their own
@@ -14,40 +13,11 @@ using Xunit;
 /// </summary>
 public class ScriptEditorTests
 {
-	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 	const string Script = "let ab = 1;\nlet abc = ab + 2;\nAB = 3;";
-
-	static object Get(object o, string name)
-	{
-		for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
-			if (t.GetField(name, Any) != null)
-				return t.GetField(name, Any).GetValue(o is Type ? null : o);
-		throw new MissingFieldException(name);
-	}
 
 	static string Message(int key)
 	{
 		return Localizer.bht().cbw(StringTable.Lookup(key));
-	}
-
-	/// <summary>Runs the action and gives back the texts of the message boxes it showed (each is closed).</summary>
-	static List<string> Boxes(Action action)
-	{
-		List<string> texts = new List<string>();
-		using (Timer timer = new Timer { Interval = 50 })
-		{
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToArray())
-				{
-					texts.Add((string)Get(box, "msgbox_text"));
-					box.Close();
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
 	}
 
 	static SyntaxCodeEditor OnForm(Form form, string text)

@@ -1,11 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Xunit;
+using static Ui;
 
 /// <summary>
 /// Splash, language, help, About and the licence dialogs, through their own classes (the main
@@ -13,38 +12,6 @@ using Xunit;
 /// </summary>
 public class ShellTests
 {
-	const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-	static T Field<T>(object o, string name)
-	{
-		return (T)o.GetType().GetField(name, Any).GetValue(o);
-	}
-
-	static object Call(object o, string name, params object[] args)
-	{
-		return o.GetType().GetMethod(name, Any).Invoke(o, args);
-	}
-
-	/// <summary>Runs the action, closing each message box it shows; gives their texts.</summary>
-	static List<string> Boxes(Action action)
-	{
-		List<string> texts = new List<string>();
-		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-		{
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-				{
-					texts.Add(Field<string>(box, "msgbox_text"));
-					box.Close();
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
-	}
-
 	static Localizer English()
 	{
 		Localizer.GetInstance().ChangeLanguage("en");
@@ -62,7 +29,7 @@ public class ShellTests
 		Call(app, "OnCreateSplashScreen");
 		using (AboutForm splash = (AboutForm)app.GetType().GetProperty("SplashScreen").GetValue(app))
 		{
-			Label status = Field<Label>(splash, "状态标签"), detail = Field<Label>(splash, "消息标签");
+			Label status = (Label)Get(splash, "状态标签"), detail = (Label)Get(splash, "消息标签");
 			Assert.Equal("Starting...", status.Text);
 			Call(app, "OnAssemblyLoaded", null, new AssemblyLoadEventArgs(typeof(Assert).Assembly));
 			Assert.Equal("Loading xunit.assert.dll...", status.Text);
@@ -132,8 +99,8 @@ public class ShellTests
 		English();
 		using (AboutForm2 about = new AboutForm2())
 		{
-			Assert.Equal("Unregistered", Field<KryptonLabel>(about, "lblLIT").Text);
-			Assert.Equal("Unknown edition", Field<KryptonLabel>(about, "lblEdition").Text);
+			Assert.Equal("Unregistered", ((KryptonLabel)Get(about, "lblLIT")).Text);
+			Assert.Equal("Unknown edition", ((KryptonLabel)Get(about, "lblEdition")).Text);
 		}
 	}
 
@@ -152,9 +119,9 @@ public class ShellTests
 			// What MainForm.OnConnectRequested does with a submitted code.
 			dialog.it((s, e) => { asked++; e.SetHandled(LicenseManager.jt().TryActivate(e.GetText(), e.GetSource())); });
 			dialog.Show();
-			Field<KryptonTextBox>(dialog, nag ? "accountIdTextBox" : "项目名称").Text = account;
-			Field<KryptonTextBox>(dialog, nag ? "registrationCodeTextBox" : "项目位置").Text = code;
-			Assert.Equal(new[] { refused }, Boxes(Field<KryptonButton>(dialog, nag ? "submitButton" : "创建").PerformClick));
+			((KryptonTextBox)Get(dialog, nag ? "accountIdTextBox" : "项目名称")).Text = account;
+			((KryptonTextBox)Get(dialog, nag ? "registrationCodeTextBox" : "项目位置")).Text = code;
+			Assert.Equal(new[] { refused }, Boxes(((KryptonButton)Get(dialog, nag ? "submitButton" : "创建")).PerformClick));
 			Assert.Equal(checkedByLicence ? 1 : 0, asked);
 			Assert.True(dialog.Visible);
 		}
@@ -167,7 +134,7 @@ public class ShellTests
 		using (NagDialog dialog = new NagDialog(0, 2))
 		{
 			dialog.Show();
-			KryptonButton cancel = Field<KryptonButton>(dialog, "cancelButton");
+			KryptonButton cancel = (KryptonButton)Get(dialog, "cancelButton");
 			Assert.False(cancel.Enabled);
 			dialog.Close();
 			Assert.True(dialog.Visible);

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using Lantevex.RenmeVex.UserCodeInterface;
 using Xunit;
+using static Ui;
 
 /// <summary>
 /// The side panes' jobs through their controls on a form of their own, bound to the data their targets make
@@ -15,21 +16,6 @@ using Xunit;
 /// </summary>
 public class SidePaneTests
 {
-	const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-	static object Get(object o, string name)
-	{
-		for (Type t = o.GetType(); t != null; t = t.BaseType)
-			if (t.GetField(name, Any) != null)
-				return t.GetField(name, Any).GetValue(o);
-		throw new MissingFieldException(name);
-	}
-
-	static object Call(object o, string name, params object[] args)
-	{
-		return o.GetType().GetMethod(name, Any).Invoke(o, args);
-	}
-
 	/// <summary>
 	/// Runs the action; each message box it shows is closed (its text is given back), and each other modal
 	/// window (the control's file dialogs, the CSV options) goes to the next reply.
