@@ -29,8 +29,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		public object Caller { get; private set; }
 		public event CancelEventHandler Opening;
 
-		public bool Show(object caller) { return Show(caller, Control.MousePosition); }
-		public bool Show(object caller, Rectangle screenRect) { return Show(caller, new Point(screenRect.Left, screenRect.Bottom)); }
 		public bool Show(object caller, Point screenPt)
 		{
 			if (strip == null) strip = new ContextMenuStrip();
@@ -79,12 +77,10 @@ namespace ComponentFactory.Krypton.Toolkit
 	public class KryptonContextMenuItem : KryptonContextMenuItemBase
 	{
 		public KryptonContextMenuItem() : this(string.Empty) { }
-		public KryptonContextMenuItem(string text) : this(text, null, null) { }
-		public KryptonContextMenuItem(string text, EventHandler clickHandler) : this(text, null, clickHandler) { }
-		KryptonContextMenuItem(string text, Image image, EventHandler clickHandler)
+		public KryptonContextMenuItem(string text) : this(text, null) { }
+		public KryptonContextMenuItem(string text, EventHandler clickHandler)
 		{
 			Text = text;
-			Image = image;
 			Enabled = true;
 			Items = new KryptonContextMenuCollection();
 			StateNormal = new PaletteNode(null);
@@ -94,7 +90,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		public Image Image { get; set; }
 		public bool Enabled { get; set; }
 		public bool Checked { get; set; }
-		public bool CheckOnClick { get; set; }
 		public object Tag { get; set; }
 		/// <summary>Sub menu items.</summary>
 		public KryptonContextMenuCollection Items { get; private set; }
@@ -103,7 +98,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		public void PerformClick()
 		{
-			if (CheckOnClick) Checked = !Checked;
 			if (Click != null) Click(this, EventArgs.Empty);
 		}
 
@@ -122,18 +116,5 @@ namespace ComponentFactory.Krypton.Toolkit
 	public class KryptonContextMenuSeparator : KryptonContextMenuItemBase
 	{
 		internal override void Fill(ToolStripItemCollection into, KryptonContextMenu menu) { into.Add(new ToolStripSeparator()); }
-	}
-
-	public class KryptonContextMenuHeading : KryptonContextMenuItemBase
-	{
-		public KryptonContextMenuHeading() { }
-		public KryptonContextMenuHeading(string text) { Text = text; }
-		public string Text { get; set; }
-		internal override void Fill(ToolStripItemCollection into, KryptonContextMenu menu)
-		{
-			ToolStripLabel l = new ToolStripLabel(Text ?? string.Empty);
-			l.Font = new Font(l.Font, FontStyle.Bold);
-			into.Add(l);
-		}
 	}
 }

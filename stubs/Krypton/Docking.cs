@@ -18,10 +18,7 @@ using ComponentFactory.Krypton.Workspace;
 
 namespace ComponentFactory.Krypton.Docking
 {
-	public interface IDockingElement
-	{
-		string Name { get; }
-	}
+	public interface IDockingElement { }
 
 	public class KryptonDockableWorkspace : KryptonWorkspace
 	{
@@ -55,15 +52,13 @@ namespace ComponentFactory.Krypton.Docking
 
 	public class KryptonDockingWorkspace : IDockingElement
 	{
-		internal KryptonDockingWorkspace(string name, KryptonDockableWorkspace workspace) { Name = name; DockableWorkspaceControl = workspace; }
-		public string Name { get; private set; }
+		internal KryptonDockingWorkspace(KryptonDockableWorkspace workspace) { DockableWorkspaceControl = workspace; }
 		public KryptonDockableWorkspace DockableWorkspaceControl { get; private set; }
 	}
 
 	public class KryptonDockingFloatspace : IDockingElement
 	{
-		internal KryptonDockingFloatspace(string name, KryptonFloatspace floatspace) { Name = name; FloatspaceControl = floatspace; }
-		public string Name { get; private set; }
+		internal KryptonDockingFloatspace(KryptonFloatspace floatspace) { FloatspaceControl = floatspace; }
 		public KryptonFloatspace FloatspaceControl { get; private set; }
 		internal KryptonFloatingWindow Window { get; set; }
 		internal KryptonWorkspaceCell Cell { get; set; }
@@ -104,11 +99,10 @@ namespace ComponentFactory.Krypton.Docking
 		public event EventHandler<FloatspaceEventArgs> FloatspaceAdding;
 		public event EventHandler<FloatingWindowEventArgs> FloatingWindowAdding;
 
-		public KryptonDockingWorkspace ManageWorkspace(KryptonDockableWorkspace w) { return ManageWorkspace("Workspace", w); }
-		public KryptonDockingWorkspace ManageWorkspace(string name, KryptonDockableWorkspace w)
+		public KryptonDockingWorkspace ManageWorkspace(KryptonDockableWorkspace w)
 		{
 			w.Manager = this;
-			return workspace = new KryptonDockingWorkspace(name, w);
+			return workspace = new KryptonDockingWorkspace(w);
 		}
 
 		/// <summary>Floating windows will be owned by this form.</summary>
@@ -149,7 +143,7 @@ namespace ComponentFactory.Krypton.Docking
 		public void MakeFloatingRequest(string[] uniqueNames)
 		{
 			KryptonFloatspace fs = new KryptonFloatspace { Manager = this, Dock = DockStyle.Fill };
-			KryptonDockingFloatspace el = new KryptonDockingFloatspace("Floatspace", fs) { Window = new KryptonFloatingWindow(), Cell = new KryptonWorkspaceCell() };
+			KryptonDockingFloatspace el = new KryptonDockingFloatspace(fs) { Window = new KryptonFloatingWindow(), Cell = new KryptonWorkspaceCell() };
 			el.Window.Controls.Add(fs);
 			el.Window.FormClosing += delegate { el.Closing = true; };
 			if (FloatspaceAdding != null) FloatspaceAdding(this, new FloatspaceEventArgs(fs));

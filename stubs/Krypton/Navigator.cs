@@ -44,9 +44,7 @@ namespace ComponentFactory.Krypton.Navigator
 
 	public class ShowContextMenuArgs : CancelEventArgs
 	{
-		public ShowContextMenuArgs(KryptonPage page, int index) { Page = page; Index = index; KryptonContextMenu = new KryptonContextMenu(); }
-		public KryptonPage Page { get; private set; }
-		public int Index { get; private set; }
+		public ShowContextMenuArgs() { KryptonContextMenu = new KryptonContextMenu(); }
 		public KryptonContextMenu KryptonContextMenu { get; set; }
 	}
 
@@ -134,7 +132,6 @@ namespace ComponentFactory.Krypton.Navigator
 		public bool AllowPageDrag { get; set; }
 		public bool AllowPageReorder { get; set; }
 		public bool AllowTabFocus { get; set; }
-		public event EventHandler SelectedPageChanged;
 		public event EventHandler<ShowContextMenuArgs> ShowContextMenu;
 
 		public KryptonPage SelectedPage
@@ -174,7 +171,6 @@ namespace ComponentFactory.Krypton.Navigator
 			if (selected == page) return;
 			selected = page;
 			RefreshView();
-			if (SelectedPageChanged != null) SelectedPageChanged(this, EventArgs.Empty);
 			OnSelectionChanged();
 		}
 
@@ -232,7 +228,7 @@ namespace ComponentFactory.Krypton.Navigator
 
 		internal void OnTabRightClick(KryptonPage page)
 		{
-			ShowContextMenuArgs e = new ShowContextMenuArgs(page, Pages.IndexOf(page));
+			ShowContextMenuArgs e = new ShowContextMenuArgs();
 			KryptonContextMenuItems first = new KryptonContextMenuItems(), list = new KryptonContextMenuItems();
 			AddMenuItems(page, first);
 			foreach (KryptonPage p in Pages)

@@ -178,7 +178,7 @@ namespace ComponentFactory.Krypton.Ribbon
 				foreach (KryptonRibbonRecentDoc doc in RibbonAppButton.AppButtonRecentDocs)
 				{
 					KryptonRibbonRecentDoc d = doc;
-					appItem.DropDownItems.Add(new ToolStripMenuItem(d.Text, d.Image, delegate { d.PerformClick(); }));
+					appItem.DropDownItems.Add(new ToolStripMenuItem(d.Text, null, delegate { d.PerformClick(); }));
 				}
 			}
 		}
@@ -211,7 +211,6 @@ namespace ComponentFactory.Krypton.Ribbon
 	public class KryptonRibbonRecentDoc : Component
 	{
 		public string Text { get; set; }
-		public Image Image { get; set; }
 		public event EventHandler Click;
 		public void PerformClick() { if (Click != null) Click(this, EventArgs.Empty); }
 	}
@@ -219,11 +218,9 @@ namespace ComponentFactory.Krypton.Ribbon
 	public class KryptonRibbonQATButton : Component
 	{
 		ToolStripButton item;
-		string text; Image image; bool enabled = true, visible = true;
+		string text; Image image;
 		public string Text { get { return text; } set { text = value; Sync(); } }
 		public Image Image { get { return image; } set { image = value; Sync(); } }
-		public bool Enabled { get { return enabled; } set { enabled = value; Sync(); } }
-		public bool Visible { get { return visible; } set { visible = value; Sync(); } }
 		public event EventHandler Click;
 		public void PerformClick() { if (Click != null) Click(this, EventArgs.Empty); }
 		internal ToolStripItem GetItem()
@@ -243,8 +240,6 @@ namespace ComponentFactory.Krypton.Ribbon
 			item.Image = image;
 			item.DisplayStyle = string.IsNullOrEmpty(text) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
 			item.ToolTipText = text;
-			item.Enabled = enabled;
-			item.Available = visible;
 		}
 	}
 
@@ -435,10 +430,8 @@ namespace ComponentFactory.Krypton.Ribbon
 	public class KryptonRibbonGroupLabel : KryptonRibbonGroupItem
 	{
 		ToolStripLabel item;
-		string line1, line2;
+		string line1;
 		public string TextLine1 { get { return line1; } set { line1 = value; Sync(); } }
-		public string TextLine2 { get { return line2; } set { line2 = value; Sync(); } }
-		public Image ImageSmall { get; set; }
 		internal override ToolStripItem GetItem(bool large)
 		{
 			if (item == null) item = new ToolStripLabel();
@@ -448,8 +441,7 @@ namespace ComponentFactory.Krypton.Ribbon
 		internal override void Sync()
 		{
 			if (item == null) return;
-			item.Text = ((line1 ?? string.Empty) + " " + (line2 ?? string.Empty)).Trim();
-			item.Image = ImageSmall;
+			item.Text = (line1 ?? string.Empty).Trim();
 			item.Enabled = Enabled;
 			item.Available = Visible;
 		}

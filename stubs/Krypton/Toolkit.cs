@@ -86,7 +86,6 @@ namespace ComponentFactory.Krypton.Toolkit
 	/// <summary>Global palette manager: the mode is accepted and ignored.</summary>
 	public class KryptonManager : Component
 	{
-		public KryptonManager() { }
 		public KryptonManager(IContainer container) { if (container != null) container.Add(this); }
 		public PaletteModeManager GlobalPaletteMode { get; set; }
 		public PaletteBase GlobalPalette { get { return PaletteBase.Default; } set { } }
@@ -102,7 +101,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		public void PerformNeedPaint(bool needLayout) { if (needLayout) PerformLayout(); Invalidate(true); }
 	}
 
-	/// <summary>Values (text, extra text, image, heading) of a Krypton control, kept on the Windows Forms control.</summary>
+	/// <summary>Values (text, image, heading) of a Krypton control, kept on the Windows Forms control.</summary>
 	public class ContentValues
 	{
 		readonly Control owner;
@@ -110,7 +109,6 @@ namespace ComponentFactory.Krypton.Toolkit
 		internal ContentValues(Control owner) { this.owner = owner; }
 		public string Text { get { return owner.Text; } set { owner.Text = value; } }
 		public string Heading { get { return owner.Text; } set { owner.Text = value; } }
-		public string ExtraText { get; set; }
 		public Image Image
 		{
 			get { return image; }
@@ -125,17 +123,15 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public class KryptonButton : Button
 	{
-		public KryptonButton() { Values = new ContentValues(this); StateCommon = new PaletteNode(null); UseVisualStyleBackColor = true; }
+		public KryptonButton() { Values = new ContentValues(this); UseVisualStyleBackColor = true; }
 		public ContentValues Values { get; private set; }
 		public ButtonStyle ButtonStyle { get; set; }
-		public PaletteNode StateCommon { get; private set; }
 	}
 
 	public class KryptonCheckBox : CheckBox
 	{
 		public KryptonCheckBox() { Values = new ContentValues(this); AutoSize = true; }
 		public ContentValues Values { get; private set; }
-		public LabelStyle LabelStyle { get; set; }
 	}
 
 	/// <summary>A label; KryptonContextMenu opens on a right click with the label as the menu's Caller.</summary>
@@ -192,9 +188,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public class KryptonWrapLabel : Label
 	{
-		public KryptonWrapLabel() { AutoSize = true; BackColor = Color.Transparent; StateCommon = new PaletteNode(null); }
-		public LabelStyle LabelStyle { get; set; }
-		public PaletteNode StateCommon { get; private set; }
+		public KryptonWrapLabel() { AutoSize = true; BackColor = Color.Transparent; }
 	}
 
 	public class KryptonTextBox : TextBox
@@ -222,11 +216,8 @@ namespace ComponentFactory.Krypton.Toolkit
 			BorderStyle = BorderStyle.FixedSingle;
 			Panel = new KryptonPanel();
 			Controls.Add(Panel);
-			StateCommon = new PaletteNode(null);
 		}
 		public KryptonPanel Panel { get; private set; }
-		public PaletteNode StateCommon { get; private set; }
-		public PaletteBackStyle GroupBackStyle { get; set; }
 		public void BeginInit() { }
 		public void EndInit() { }
 		// The panel is sized at once (not by docking, which waits for the layout), so that the anchors of the
@@ -286,11 +277,10 @@ namespace ComponentFactory.Krypton.Toolkit
 	/// <summary>An item of a Krypton combo box: shows ShortText.</summary>
 	public class KryptonListItem
 	{
-		public KryptonListItem(string shortText) : this(shortText, string.Empty, null) { }
-		public KryptonListItem(string shortText, string longText, Image image) { ShortText = shortText; LongText = longText; Image = image; }
+		public KryptonListItem(string shortText) { ShortText = shortText; }
+		/// <summary>The long text and image are accepted and ignored.</summary>
+		public KryptonListItem(string shortText, string longText, Image image) : this(shortText) { }
 		public string ShortText { get; set; }
-		public string LongText { get; set; }
-		public Image Image { get; set; }
 		public override string ToString() { return ShortText; }
 	}
 

@@ -129,8 +129,8 @@ namespace QWhale.Editor
 			box.TextChanged += (s, e) => { if (syncing) return; src.SetLines(TS.Split(box.Text), this); OnTextChanged(e); };
 			box.SelectionChanged += (s, e) =>
 			{
-				int ls = box.LineStart(box.SelectionStart), line = 0;
 				string t = box.Text;
+				int ls = EditBox.LineStart(t, box.SelectionStart), line = 0;
 				for (int i = 0; i < ls; i++) if (t[i] == '\n') line++;
 				src.Position = new Point(box.SelectionStart - ls, line);
 				if (SourceStateChanged != null) SourceStateChanged(this, new NotifyEventArgs(NotifyState.PositionChanged));
@@ -157,7 +157,6 @@ namespace QWhale.Editor
 		// Changes made elsewhere (code, another view) are shown; the caret keeps its offset where it can.
 		void OnSourceChanged(object origin)
 		{
-			box.ReadOnly = src.ReadOnly;
 			if (origin == this) return;
 			int caret = box.SelectionStart;
 			syncing = true;
@@ -183,7 +182,7 @@ namespace QWhale.Editor
 
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); box.Focus(); }
 
-		public void MoveLineBegin() { box.Select(box.LineStart(box.SelectionStart), 0); }
+		public void MoveLineBegin() { box.Select(EditBox.LineStart(box.Text, box.SelectionStart), 0); }
 		public void MoveFileBegin() { box.Select(0, 0); box.ScrollToCaret(); }
 		public void SaveFile(string fileName, Encoding encoding) { File.WriteAllText(fileName, src.Text, encoding); }
 
@@ -211,13 +210,8 @@ namespace QWhale.Editor
 		// Replaces the selection when it is a match, then finds the next one; false when there was neither.
 		public bool Replace(string text, string replaceWith, SearchOptions options)
 		{
-			Match m = Search.AtSelection(Rx(text, options, false), box);
-			if (m != null)
-			{
-				int at = box.SelectionStart;
-				box.SelectedText = Has(options, SearchOptions.RegularExpressions) ? m.Result(replaceWith) : replaceWith;
-				if (Has(options, SearchOptions.BackwardSearch)) box.Select(at, 0);
-			}
+			Match m = Search.ReplaceSelection(Rx(text, options, false), box, replaceWith, Has(options, SearchOptions.RegularExpressions),
+				Has(options, SearchOptions.BackwardSearch), out _);
 			return Find(text, options) || m != null;
 		}
 
@@ -246,7 +240,7 @@ namespace QWhale.Editor
 		void TransposeLine()
 		{
 			string t = box.Text;
-			int s = box.LineStart(box.SelectionStart), e = t.IndexOf('\n', s);
+			int s = EditBox.LineStart(t, box.SelectionStart), e = t.IndexOf('\n', s);
 			if (box.ReadOnly || e < 0) return;
 			int e2 = t.IndexOf('\n', e + 1);
 			if (e2 < 0) e2 = t.Length;

@@ -20,14 +20,13 @@ namespace QWhale.Editor.TextSource
 
 	public class TextSource : ITextSource
 	{
-		bool readOnly;
 		internal event Action<object> Changed; // the argument is the view the change came from, or null
 
 		public TextSource() { Lines = new TextStrings(this); }
 
 		public TextStrings Lines { get; private set; }
 		public Point Position { get; set; }
-		public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnChanged(null); } }
+		public bool ReadOnly { get; set; }
 
 		// Lines are joined with the platform's line end; an empty text has no lines.
 		public string Text

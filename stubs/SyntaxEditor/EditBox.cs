@@ -78,7 +78,8 @@ namespace StandIn.Editing
 			return m;
 		}
 
-		internal int LineStart(int offset) { return offset <= 0 ? 0 : Text.LastIndexOf('\n', Math.Min(offset, TextLength) - 1) + 1; }
+		// The offset at which the line holding 'offset' starts in the text.
+		internal static int LineStart(string text, int offset) { return offset <= 0 ? 0 : text.LastIndexOf('\n', Math.Min(offset, text.Length) - 1) + 1; }
 	}
 
 	internal static class Search
@@ -132,6 +133,21 @@ namespace StandIn.Editing
 		{
 			Match m = b.SelectionLength > 0 ? re.Match(b.Text, b.SelectionStart) : null;
 			return m != null && m.Success && m.Index == b.SelectionStart && m.Length == b.SelectionLength ? m : null;
+		}
+
+		// Replaces the selection when it is a match (see AtSelection) with repl, or with m.Result(repl) for a regular
+		// expression; searching up, the caret then goes left of the replacement. Gives the match (null when nothing was
+		// replaced) and the text put in its place.
+		internal static Match ReplaceSelection(Regex re, TextBoxBase b, string repl, bool regex, bool up, out string replacement)
+		{
+			replacement = null;
+			Match m = AtSelection(re, b);
+			if (m == null) return null;
+			replacement = regex ? m.Result(repl) : repl;
+			int at = b.SelectionStart;
+			b.SelectedText = replacement;
+			if (up) b.Select(at, 0);
+			return m;
 		}
 	}
 }

@@ -147,8 +147,9 @@ namespace ActiproSoftware.SyntaxEditor
 			else if (k == Keys.Return && IndentType != IndentType.None)
 			{
 				// Block indent: the new line starts with the indentation of the line the caret is on.
-				int ls = box.LineStart(box.SelectionStart);
-				box.SelectedText = "\n" + Regex.Match(box.Text.Substring(ls, box.SelectionStart - ls), @"^[ \t]*").Value;
+				string t = box.Text;
+				int ls = EditBox.LineStart(t, box.SelectionStart);
+				box.SelectedText = "\n" + Regex.Match(t.Substring(ls, box.SelectionStart - ls), @"^[ \t]*").Value;
 			}
 			else return false;
 			return true;
@@ -309,13 +310,12 @@ namespace ActiproSoftware.SyntaxEditor
 			Begin(options);
 			FindReplaceResultSet r = new FindReplaceResultSet();
 			EditBox b = ed.box;
-			Match m = Search.AtSelection(Rx(options, false), b);
+			string rep;
+			Match m = Search.ReplaceSelection(Rx(options, false), b, options.ReplaceText ?? "", options.SearchType == FindReplaceSearchType.RegularExpression,
+				options.SearchUp, out rep);
 			if (m != null)
 			{
-				string rep = options.SearchType == FindReplaceSearchType.RegularExpression ? m.Result(options.ReplaceText ?? "") : options.ReplaceText ?? "";
-				int at = b.SelectionStart, d = rep.Length - m.Length;
-				b.SelectedText = rep;
-				if (options.SearchUp) b.Select(at, 0); // searching up goes on left of the replacement
+				int at = m.Index, d = rep.Length - m.Length;
 				scopeEnd += d;
 				if (at < start) start += d;
 				r.ReplaceOccurred = true;
