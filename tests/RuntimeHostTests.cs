@@ -15,6 +15,13 @@ using Xunit;
 /// </summary>
 public class RuntimeHostTests
 {
+    public class SideData : MarshalByRefObject
+    {
+        public string Text = string.Empty;
+        public string GetText() { return Text; }
+        public void SetText(string text) { Text = text; }
+    }
+
     static string NewPort()
     {
         return "rvtest_" + Guid.NewGuid().ToString("N");
@@ -35,18 +42,16 @@ public class RuntimeHostTests
     {
         ChannelHost host = new ChannelHost();
         host.Setup(NewPort(), "user", "debug");
-        PlainTextEditor left = new PlainTextEditor();
-        PlainTextEditor right = new PlainTextEditor();
-        left.Text = "left text";
+        SideData left = new SideData { Text = "in" };
+        SideData right = new SideData();
         host.GetUserCodeHost().InputObj = left;
         host.GetUserCodeHost().OutputObj = right;
 
         IUserCodeService service = (IUserCodeService)Activator.GetObject(typeof(IUserCodeService), host.GetUserCodeAddress());
         Assert.True(RemotingServices.IsTransparentProxy(service));
-        IPlainText input = (IPlainText)service.InputObj;
-        Assert.Equal("left text", input.Text);
-        ((IPlainText)service.OutputObj).Text = input.Text.ToUpperInvariant();
-        Assert.Equal("LEFT TEXT", right.Text);
+        Assert.Equal("in", ((SideData)service.InputObj).GetText());
+        ((SideData)service.OutputObj).SetText("out");
+        Assert.Equal("out", right.Text);
 
         IDebuggerService debuggerService = (IDebuggerService)Activator.GetObject(typeof(IDebuggerService), host.GetDebuggerServiceAddress());
         int changed = 0;
@@ -58,6 +63,31 @@ public class RuntimeHostTests
         host.释放();
         Assert.Equal(string.Empty, host.GetUserCodeAddress());
         Assert.ThrowsAny<Exception>(() => service.InputObj);
+    }
+
+    [Fact]
+    public void ClientReadsAndWritesPlainTextDataThroughTheChannel()
+    {
+        ChannelHost host = new ChannelHost();
+        host.Setup(NewPort(), "user", "debug");
+        try
+        {
+            PlainTextEditor left = new PlainTextEditor();
+            PlainTextEditor right = new PlainTextEditor();
+            left.Text = "left text";
+            host.GetUserCodeHost().InputObj = left;
+            host.GetUserCodeHost().OutputObj = right;
+
+            IUserCodeService service = (IUserCodeService)Activator.GetObject(typeof(IUserCodeService), host.GetUserCodeAddress());
+            IPlainText input = (IPlainText)service.InputObj;
+            Assert.Equal("left text", input.Text);
+            ((IPlainText)service.OutputObj).Text = input.Text.ToUpperInvariant();
+            Assert.Equal("LEFT TEXT", right.Text);
+        }
+        finally
+        {
+            host.释放();
+        }
     }
 
     [Fact]
