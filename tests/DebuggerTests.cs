@@ -22,7 +22,8 @@ public class DebuggerTests
     [Fact]
     public void RunRelaysOutputLinesAndReportsStartAndExit()
     {
-        string exe = CompileConsoleProgram("System.Console.WriteLine(\"first\"); System.Console.WriteLine(\"second\");");
+        // A read of the console gets end of input rather than waiting for input that never comes.
+        string exe = CompileConsoleProgram("System.Console.WriteLine(\"first\"); System.Console.ReadLine(); System.Console.WriteLine(\"second\");");
         var debugger = new Lantevex.RenmeVex.Debugger.Debugger(exe);
         var lines = new List<string>();
         var states = new List<RuntimeState>();
@@ -37,6 +38,19 @@ public class DebuggerTests
         Assert.Equal(RuntimeState.Started, states[0]);
         Assert.Equal(RuntimeState.Exited, states[states.Count - 1]);
         lock (lines) Assert.Equal(new[] { "first", "second" }, lines.ToArray());
+        Assert.False(debugger.IsAlive());
+    }
+
+    [Fact]
+    public void KillEndsTheProgramOfADebuggerMadeWithoutAControl()
+    {
+        var debugger = new Lantevex.RenmeVex.Debugger.Debugger(CompileConsoleProgram("System.Threading.Thread.Sleep(60000);"));
+        var exited = new ManualResetEvent(false);
+        debugger.RuntimeStateChanged += (s, e) => { if (e.RuntimeState == RuntimeState.Exited) exited.Set(); };
+        debugger.Run();
+        Assert.True(debugger.IsAlive());
+        debugger.Kill();
+        Assert.True(exited.WaitOne(10000));
         Assert.False(debugger.IsAlive());
     }
 

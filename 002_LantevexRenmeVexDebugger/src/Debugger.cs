@@ -16,8 +16,7 @@ namespace Lantevex.RenmeVex.Debugger
 	{
 		/// <summary>
 		/// Control used to marshal calls to the debugger engine onto its UI thread; it is null when
-		/// built with the one-argument constructor, so Step, Pause, Continue, Kill and breakpoint
-		/// edits while running need a control.
+		/// built with the one-argument constructor, and then the calls run on the calling thread.
 		/// </summary>
 		private Control _ctl;
 
@@ -32,6 +31,17 @@ namespace Lantevex.RenmeVex.Debugger
 		/// captured frame lies inside one of them.
 		/// </summary>
 		private List<CodeRange> _myCode = new List<CodeRange>();
+
+		/// <summary>
+		/// Runs the engine call through the control when there is one, else on the calling thread.
+		/// </summary>
+		private void Invoke(Action action)
+		{
+			if (_ctl != null)
+				_ctl.Invoke(action);
+			else
+				action();
+		}
 
 		#region Constructors
 		public Debugger(string fileName, Control ctl)
@@ -357,6 +367,9 @@ namespace Lantevex.RenmeVex.Debugger
 			process.OutputDataReceived += process_OutputDataReceived;
 			process.ErrorDataReceived += process_ErrorDataReceived;
 			process.Start();
+			// Nothing is ever typed into the debuggee, so its input is closed: a read gets end of
+			// input instead of waiting forever.
+			process.StandardInput.Close();
 			process.BeginOutputReadLine();
 			process.BeginErrorReadLine();
 
@@ -395,13 +408,13 @@ namespace Lantevex.RenmeVex.Debugger
 			{
 				OnRuntimeStateChanged(RuntimeState.Continued);
 
-				_ctl.Invoke(new Action(delegate(){ UpdateBreakpoints(); }));
+				Invoke(new Action(delegate(){ UpdateBreakpoints(); }));
 
 				// Engine failures during stepping are swallowed; the Continued state has already
 				// been raised.
 				try
 				{
-					_ctl.Invoke(new Action(delegate(){
+					Invoke(new Action(delegate(){
 					_process.AsyncStepInto();
 					}));
 				}
@@ -421,7 +434,7 @@ namespace Lantevex.RenmeVex.Debugger
 			{
 				try
 				{
-					_ctl.Invoke(new Action(delegate(){_process.Break();}));
+					Invoke(new Action(delegate(){_process.Break();}));
 				}
 				catch
 				{
@@ -438,11 +451,11 @@ namespace Lantevex.RenmeVex.Debugger
 			{
 				OnRuntimeStateChanged(RuntimeState.Continued);
 
-				_ctl.Invoke(new Action(delegate(){UpdateBreakpoints();}));
+				Invoke(new Action(delegate(){UpdateBreakpoints();}));
 
 				try
 				{
-					_ctl.Invoke(new Action(delegate(){_process.AsyncContinue();}));
+					Invoke(new Action(delegate(){_process.AsyncContinue();}));
 				}
 				catch
 				{
@@ -458,7 +471,7 @@ namespace Lantevex.RenmeVex.Debugger
 			{
 				try
 				{
-					_ctl.Invoke(new Action(delegate() {
+					Invoke(new Action(delegate() {
 					_process.Terminate();
 					}));
 				}
@@ -497,7 +510,7 @@ namespace Lantevex.RenmeVex.Debugger
 
 				if (IsRunning())
 				{
-					_ctl.Invoke(new Action(delegate(){UpdateBreakpoints();}));
+					Invoke(new Action(delegate(){UpdateBreakpoints();}));
 				}
 			}
 		}
@@ -511,7 +524,7 @@ namespace Lantevex.RenmeVex.Debugger
 			if (_breakpoints.RemoveAll(bpt => bpt.FileName == fileName && bpt.LineNumber == lineNumber) > 0)
 			{
 				if (IsRunning())
-					_ctl.Invoke(new Action(delegate(){UpdateBreakpoints();}));
+					Invoke(new Action(delegate(){UpdateBreakpoints();}));
 			}
 		}
 		/// <summary>
@@ -521,9 +534,8 @@ namespace Lantevex.RenmeVex.Debugger
 		{
 			_breakpoints.Clear();
 
-			// Unlike Add and Remove, this calls UpdateBreakpoints on the calling thread without
-			// going through the control.
-			if (IsRunning()) UpdateBreakpoints();
+			// Like Add and Remove, the engine is updated through the control.
+			if (IsRunning()) Invoke(new Action(delegate(){UpdateBreakpoints();}));
 		}
 		#endregion
 
@@ -545,7 +557,7 @@ namespace Lantevex.RenmeVex.Debugger
 		/// </summary>
 		~Debugger()
 		{
-			// Kill needs the control and a live process; exceptions from the Invoke are swallowed.
+			// Kill needs a live process; exceptions from the Invoke are swallowed.
 			Kill();
 		}
 	}
