@@ -30,11 +30,18 @@ public class DataModelTests
         Assert.Equal(new[] { "x|||", "a||b|c" }, InStep(csv));
         columns.Move(0, 2);
         Assert.Equal(new[] { "||x|", "|b|a|c" }, InStep(csv));
+        // A column and a row can be moved to the last place.
+        columns.Move(0, 3);
+        Assert.Equal(new[] { "|x||", "b|a|c|" }, InStep(csv));
+        columns.Move(3, 0);
         columns.RemoveAt(1);
         columns.Remove(columns[0]);
         columns.Add();
         rows.Move(1, 0);
         Assert.Equal(new[] { "a|c|", "x||" }, InStep(csv));
+        rows.Move(0, 1);
+        Assert.Equal(new[] { "x||", "a|c|" }, InStep(csv));
+        rows.Move(0, 1);
         rows.RemoveAt(0);
         Assert.Equal(new[] { "x||" }, InStep(csv));
         columns.Clear();

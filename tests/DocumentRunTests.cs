@@ -37,6 +37,16 @@ public class DocumentRunTests
     }
 
     [Fact]
+    public void ReferenceIsResolvedBesideTheProgramWhileAnEmittedAssemblyIsLoaded()
+    {
+        AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("rvrefs"), System.Reflection.Emit.AssemblyBuilderAccess.Run);
+        string folder = Path.GetDirectoryName(typeof(Assert).Assembly.Location);
+        ProjectReferenceManager references = new ProjectReferenceManager();
+        references.AddReferences(new[] { "xunit.assert.dll" }, folder);
+        Assert.Contains(references.GetResolvedReferences(), r => r.GetName() == "xunit.assert.dll" && r.GetFileName() == Path.Combine(folder, "xunit.assert.dll"));
+    }
+
+    [Fact]
     public void RunFromTheSessionStopsAtTheScriptTemplateEveryTime()
     {
         // The window's F5 path: the session fills the template before anything is written or compiled.

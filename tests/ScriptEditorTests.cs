@@ -147,7 +147,9 @@ public class ScriptEditorTests
 		editor.AddFileOperationCompleted(delegate { seen.Add("completed " + editor.Text); });
 		string path = Path.GetTempFileName();
 		File.WriteAllText(path, "// gr\u00f6\u00dfe\r\nint a = 2;", new UTF8Encoding(false));
-		editor.xg(path);
+		// Another program holding the file open for writing does not stop the load.
+		using (new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.Read))
+			Assert.Empty(Boxes(() => editor.xg(path)));
 		File.Delete(path);
 		Assert.Equal(new[] { "started old", "completed // gr\u00f6\u00dfe\nint a = 2;" }, seen);
 	}

@@ -33,6 +33,9 @@ public class ShellTests
 			Assert.Equal("Starting...", status.Text);
 			Call(app, "OnAssemblyLoaded", null, new AssemblyLoadEventArgs(typeof(Assert).Assembly));
 			Assert.Equal("Loading xunit.assert.dll...", status.Text);
+			// An emitted assembly has no file.
+			Call(app, "OnAssemblyLoaded", null, new AssemblyLoadEventArgs(AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("rvsplash"), System.Reflection.Emit.AssemblyBuilderAccess.Run)));
+			Assert.Equal("Loading ...", status.Text);
 			Call(app, "OnProgressChanged", null, new ChangeArgs("Opening the last file...", "a.rvx"));
 			Assert.Equal(new[] { "Opening the last file...", "a.rvx" }, new[] { status.Text, detail.Text });
 		}

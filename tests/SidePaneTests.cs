@@ -141,8 +141,10 @@ public class SidePaneTests
 		Assert.Equal("gr\u00fcn\nzwei\n", text.Text.Replace("\r\n", "\n"));
 		Assert.Empty(Modal(editor, editor.SaveFile, Pick(saved)));
 		Assert.Equal(File.ReadAllText(first), File.ReadAllText(saved).Replace("\r\n", "\n"));
-		// A dropped file is opened too; bytes that are not UTF-8 are read in the single-byte code page.
-		Call(editor, "syntaxEditor1_DragDrop", null, Drop(second));
+		// A dropped file is opened too, also while another program writes to it; bytes that are not
+		// UTF-8 are read in the single-byte code page.
+		using (new FileStream(second, FileMode.Open, FileAccess.Write, FileShare.Read))
+			Assert.Empty(Modal(editor, () => Call(editor, "syntaxEditor1_DragDrop", null, Drop(second))));
 		Assert.Equal("\u00ff latin-1", text.Text);
 		Assert.Equal(0, busy);
 		editor.FindForm().Dispose();
@@ -405,6 +407,8 @@ public class SidePaneTests
 		Assert.Same(item.GetMappings(), panel.Model);
 		Control settings = (Control)Get(panel, "toolBoxPanel");
 		Assert.IsType<SettingsControl>(settings);
+		// With nothing stored the port box shows the default port and the address box stays empty.
+		Assert.Equal(new[] { "", "8888" }, new[] { ((Control)Get(settings, "clientIpAddressTextBox")).Text, ((Control)Get(settings, "portNumberTextBox")).Text });
 		ColumnAccessor accessor = panel.Model.Accessors[DefaultPlugin.GetInstance()];
 		Assert.Same(accessor, ((PropertyGrid)Get(panel, "gridProperty")).SelectedObject);
 		((Control)Get(settings, "repositoryTextBox")).Text = " /tmp/repo.zip ";

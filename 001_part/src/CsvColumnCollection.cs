@@ -145,10 +145,9 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   
   public void Move(int oldIndex,int newIndex) {
     HelpService.ValidateIndex(oldIndex,this.columns.Count,"oldIndex");
-    // A move is a remove followed by an insert, so when moving right the upper bound is one less.
-    // With 4 columns, moving from 1 allows newIndex 0..3 but moving right from 0 allows only up to
-    // 2 by this check.
-    HelpService.ValidateIndex(newIndex,this.columns.Count - ((newIndex > oldIndex) ? 1 : 0),"newIndex");
+    // A move is a remove followed by an insert at newIndex, so any position of the list is a valid
+    // target: with 4 columns, moving from 0 allows newIndex 0..3.
+    HelpService.ValidateIndex(newIndex,this.columns.Count,"newIndex");
     // Changing and Changed pass newIndex in the index slot and oldIndex in the third, so handlers
     // see the target first.
     this.OnChanging(ColumnAction.ColumnMove,newIndex,oldIndex);

@@ -94,6 +94,7 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
 
    public ICsvRow Add(params string[] values)
    {
+      bool added = false;
       BeginBatch();
       try
       {
@@ -104,6 +105,7 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
             csvColumns.Add();
 
          ICsvRow row = Add();
+         added = true;
          ((CsvCellCollection)row.Cells).SetLocked(true);
          try
          {
@@ -119,8 +121,10 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
       finally
       {
          EndBatch();
-         // Raised after EndBatch because inside the batch RaiseChanged is suppressed.
-         RaiseChanged(ColumnAction.Add, csvRows.Count - 1);
+         // Raised after EndBatch because inside the batch RaiseChanged is suppressed, and only
+         // when the row was really added.
+         if (added)
+            RaiseChanged(ColumnAction.Add, csvRows.Count - 1);
       }
    }
 
@@ -170,9 +174,9 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
    public void Move(int source, int destination)
    {
       HelpService.CheckIndex(source, csvRows.Count, StringTable.Lookup(-2117076495));
-      // When moving down the row is removed first, so the largest valid destination is one less;
-      // with 5 rows and source 1, destination may be 0 to 3.
-      HelpService.CheckIndex(destination, csvRows.Count - (destination > source ? 1 : 0), StringTable.Lookup(-2117076538));
+      // The row is removed and inserted again at the destination, so any position is valid; with
+      // 5 rows and source 1, destination may be 0 to 4.
+      HelpService.CheckIndex(destination, csvRows.Count, StringTable.Lookup(-2117076538));
 
       RaiseChanging(ColumnAction.Move, destination, source);
 

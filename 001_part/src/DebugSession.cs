@@ -511,6 +511,10 @@ public sealed partial class DebugSession : MarshalByRefObject {
             return false;
         }
         OnStatusChanged(StringTable.Lookup(-2117093723));
+        // Start runs this only when the previous host process has exited, so its handles can go.
+        if(_runtimeProcess != null) {
+            _runtimeProcess.Dispose();
+        }
         _runtimeProcess = new System.Diagnostics.Process();
         _runtimeProcess.StartInfo.FileName = RuntimeHostPath;
         _runtimeProcess.StartInfo.Arguments = string.Format(StringTable.Lookup(-2117093652), string.Format(StringTable.Lookup(-2117093646),
@@ -644,7 +648,7 @@ public sealed partial class DebugSession : MarshalByRefObject {
     /// <summary>
     /// The generated files only feed the build. They are deleted in finally whether the build
     /// succeeds, fails or throws, so stale sources never linger between runs. The source list is
-    /// appended to, not replaced, on every call.
+    /// replaced on every call, so a second run never compiles the first run's deleted files.
     /// </summary>
     private bool CreateCode() {
         List<string> linkedFileNames = _launchConfig.WriteProjectFiles(_projectFolder);

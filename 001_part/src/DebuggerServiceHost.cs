@@ -54,8 +54,10 @@ public sealed class DebuggerServiceHost : MarshalByRefObject, IDebuggerService
     #region ChangedEvent
     protected void RaiseDebuggerChanged()
     {
-        if (this._Event != null)
-            this._Event(this, EventArgs.Empty);
+        // Read once, so a handler removed on another thread meanwhile cannot leave it null.
+        EventHandler handler = this._Event;
+        if (handler != null)
+            handler(this, EventArgs.Empty);
     }
     #endregion
     public void RegisterDebugger(IDebugger debugger)

@@ -308,8 +308,9 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
         try
         {
             // FileMode.Open throws if the file does not exist. The catch below turns that, and any
-            // load error, into an error message.
-            using (FileStream stream = new FileStream(fileName, FileMode.Open))
+            // load error, into an error message. The file is only read, so a read-only file or one
+            // that another program holds open can still be loaded.
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 FileLoader fileLoader = new FileLoader(this.ParentForm, this, stream);
                 fileLoader.Unpack();

@@ -182,10 +182,13 @@ public sealed class LayoutSettings : ConfigItem
 			if (来源属性 != null)
 			{
 				// When the text node has a source attribute, the text lives in a separate stream
-				// opened through the read handler. WriteTo stores it as UTF-8.
+				// opened through the read handler. WriteTo stores it as UTF-8. The reader closes the
+				// stream with it.
 				Stream 内容流 = 读取(来源属性.Value);
-				StreamReader 内容读取器 = new StreamReader(内容流);
-				文本 = 内容读取器.ReadToEnd();
+				using (StreamReader 内容读取器 = new StreamReader(内容流))
+				{
+					文本 = 内容读取器.ReadToEnd();
+				}
 			}
 			else if (文本节点.ChildNodes.Count > 0)
 			{

@@ -375,8 +375,8 @@ public sealed partial class MainForm : KryptonForm {
                     return;
                 }
             }
-            // 2. Open the default file.
-            else if (File.Exists(AppConstants.UserCacheFolder)) {
+            // 2. Open the default file, also when the last file is gone.
+            if (File.Exists(AppConstants.UserCacheFolder)) {
                 RaiseMessage(Localizer.GetInstance().ResolveUIString("UI_SOURCE_DIRECTORY"));
                 SaveDocumentToPath(AppConstants.UserCacheFolder);
             }
@@ -508,16 +508,18 @@ public sealed partial class MainForm : KryptonForm {
     void LoadSettings() {
         try {
             byte[] buffer = null;
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(AppConstants.ShortcutPath);
-            if (key != null) {
-                // If the marker value is missing, the default passed in equals the marker, so a
-                // stored layout is still loaded. An unreadable or corrupt buffer is dropped by the
-                // catch, and the current layout stays as it is.
-                string willZip = (string)key.GetValue(StringTable.Lookup(-2117088158), StringTable.Lookup(-2117076895));
-                if (willZip == StringTable.Lookup(-2117076895)) {
-                    buffer = key.GetValue(StringTable.Lookup(-2117088185), null) as byte[];
-                    if (buffer != null) {
-                        dockingManager.LoadConfigFromArray(HelpService.Decompress(buffer));
+            // The key is closed on every path, also when the buffer cannot be read.
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(AppConstants.ShortcutPath)) {
+                if (key != null) {
+                    // If the marker value is missing, the default passed in equals the marker, so a
+                    // stored layout is still loaded. An unreadable or corrupt buffer is dropped by the
+                    // catch, and the current layout stays as it is.
+                    string willZip = (string)key.GetValue(StringTable.Lookup(-2117088158), StringTable.Lookup(-2117076895));
+                    if (willZip == StringTable.Lookup(-2117076895)) {
+                        buffer = key.GetValue(StringTable.Lookup(-2117088185), null) as byte[];
+                        if (buffer != null) {
+                            dockingManager.LoadConfigFromArray(HelpService.Decompress(buffer));
+                        }
                     }
                 }
             }

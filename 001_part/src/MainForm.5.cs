@@ -138,12 +138,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             }
             catch (Lantevex.RenmeVex.App.AppException exp)
             {
-                // Application errors are shown to the user. Any other exception is swallowed
-                // without a message.
+                // Application errors are shown to the user, and so is any other exception.
                 MessageService.bsy(exp.Message);
             }
-            catch (Exception)
+            catch (Exception exp)
             {
+                MessageService.bsy(exp.Message);
             }
         }
         else if (DebuggerSession.bwj().bwk().bkc())
@@ -883,10 +883,13 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // without a ContextCommand tag are always unchecked.
             item.Checked = command != null && command.aba() == Localizer.bht().cbt().nd();
             // A new Font is created on each opening, bold for the checked item and regular for the
-            // others.
+            // others; the one made at the last opening is disposed.
+            Font oldFont = item.StateNormal.ItemTextStandard.ShortText.Font;
             item.StateNormal.ItemTextStandard.ShortText.Font = new Font(
                 paletteManager.GlobalPalette.GetContentShortTextFont(PaletteContentStyle.ContextMenuItemTextStandard, PaletteState.Normal),
                 item.Checked ? FontStyle.Bold : FontStyle.Regular);
+            if (oldFont != null)
+                oldFont.Dispose();
         }
     }
 

@@ -339,9 +339,11 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         toolBoxSelectedObject = selectedKey;
         if (toolBoxPanel != null)
         {
-            // The old settings panel is taken off the page before a new one is generated.
+            // The old settings panel is taken off the page and disposed before a new one is
+            // generated.
             if (pageA.Controls.Contains(toolBoxPanel))
                 pageA.Controls.Remove(toolBoxPanel);
+            toolBoxPanel.Dispose();
         }
         toolBoxPanel = GenerateControl(toolBoxSelectedObject);
 

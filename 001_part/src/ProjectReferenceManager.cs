@@ -212,8 +212,8 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         foreach (Assembly assembly in assemblies)
         {
             // Assemblies already loaded win. They match by full location, or by simple name with a
-            // version starting at 2.0.
-            if (assembly.Location == assemblyFileName || assembly.FullName.StartsWith(assemblyFileName + ", Version=2.0.", StringComparison.InvariantCultureIgnoreCase))
+            // version starting at 2.0. Emitted assemblies have no location and are passed over.
+            if (!assembly.IsDynamic && (assembly.Location == assemblyFileName || assembly.FullName.StartsWith(assemblyFileName + ", Version=2.0.", StringComparison.InvariantCultureIgnoreCase)))
             {
                 try
                 {

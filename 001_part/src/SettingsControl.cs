@@ -301,12 +301,12 @@ public sealed class SettingsControl : UserControl, ISettingsView {
 
             repositoryTextBox.Text = pp[REPOSITORY_KEY] as string;
             clientIpAddressTextBox.Text = pp[CLIENT_IP_ADDRESS_KEY] as string;
-            // A missing or non-string stored value leaves the box empty. In that case it shows
-            // BubbleVisualizer.PORT_NUMBER as the default.
-            if(clientIpAddressTextBox.Text.Length == 0) {
-                clientIpAddressTextBox.Text = BubbleVisualizer.PORT_NUMBER.ToString();
-            }
             portNumberTextBox.Text = pp[PORT_NUMBER_KEY] as string;
+            // A missing or non-string stored port leaves the box empty. In that case it shows
+            // BubbleVisualizer.PORT_NUMBER as the default.
+            if(portNumberTextBox.Text.Length == 0) {
+                portNumberTextBox.Text = BubbleVisualizer.PORT_NUMBER.ToString();
+            }
             // The stored value must be a bool. A null or other type makes the cast throw, and
             // _inUpdate then stays true, blocking every later handler.
             cacheCheckBox.Checked = (bool)pp[BubbleVisualizer.NAME_BUBBLE_VISUALIZER + "/" + FileAssociationSetting.DISABLE_FILE_CACHING_KEY];
@@ -352,12 +352,6 @@ public sealed class SettingsControl : UserControl, ISettingsView {
 
             // Blank or whitespace-only input is stored as null rather than an empty string.
             pp[CLIENT_IP_ADDRESS_KEY] = (clientIpAddressTextBox.Text.Trim().Length > 0) ? clientIpAddressTextBox.Text.Trim() : null;
-            // A value equal to the displayed default is stored as null, so the default is not
-            // saved as an explicit setting. For example, if PORT_NUMBER were 8080, typing "8080"
-            // clears the key.
-            if(BubbleVisualizer.PORT_NUMBER.ToString().Equals(pp[CLIENT_IP_ADDRESS_KEY] as string)) {
-                pp[CLIENT_IP_ADDRESS_KEY] = null;
-            }
 
             _inUpdate = false;
         }
@@ -370,6 +364,12 @@ public sealed class SettingsControl : UserControl, ISettingsView {
             // This masked field is stored untrimmed. Trimming happens only on Leave, and that is
             // not hooked for this box.
             pp[PORT_NUMBER_KEY] = (portNumberTextBox.Text.Length > 0) ? portNumberTextBox.Text : null;
+            // A value equal to the displayed default is stored as null, so the default is not
+            // saved as an explicit setting. For example, if PORT_NUMBER were 8080, typing "8080"
+            // clears the key.
+            if(BubbleVisualizer.PORT_NUMBER.ToString().Equals(pp[PORT_NUMBER_KEY] as string)) {
+                pp[PORT_NUMBER_KEY] = null;
+            }
             portNumberTextBox.Text = portNumberTextBox.Text;
 
             _inUpdate = false;

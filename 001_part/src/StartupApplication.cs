@@ -66,8 +66,9 @@ internal sealed class StartupApplication : WindowsFormsApplicationBase
     //程序集载入事件
     protected void OnAssemblyLoaded(Object sender, AssemblyLoadEventArgs e)
     {
-        // Location is empty for assemblies loaded from bytes, giving an empty file name.
-        UpdateSplash(string.Format(Localizer.Instance().GetString("LOADING_ASSEMBLY"), Path.GetFileName(e.LoadedAssembly.Location)), null);
+        // Location is empty for assemblies loaded from bytes, and emitted assemblies have none (it
+        // throws), giving an empty file name.
+        UpdateSplash(string.Format(Localizer.Instance().GetString("LOADING_ASSEMBLY"), e.LoadedAssembly.IsDynamic ? string.Empty : Path.GetFileName(e.LoadedAssembly.Location)), null);
     }
     #endregion
 }

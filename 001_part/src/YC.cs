@@ -191,8 +191,10 @@ public sealed class XmlContentFormat : ConfigItem
 			if (xmlAttribute != null)
 			{
 				Stream partStream = openPart.Invoke(xmlAttribute.Value);
-				StreamReader streamReader = new StreamReader(partStream);
-				text = streamReader.ReadToEnd();
+				using (StreamReader streamReader = new StreamReader(partStream))
+				{
+					text = streamReader.ReadToEnd();
+				}
 			}
 			else if (xmlNode.ChildNodes.Count > 0)
 			{
@@ -674,7 +676,9 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		this.RaiseFileOperationStarted();
 		try
 		{
-			using (FileStream fileStream = new FileStream(path, FileMode.Open))
+			// Opened for reading only, so a read-only file or one that another program holds open
+			// still loads.
+			using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				new FileLoader2(base.FindForm(), this, fileStream).aml();
 			}

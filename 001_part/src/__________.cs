@@ -106,9 +106,10 @@ public sealed class BuildSession
 		}
 
 		CompilerResults 结果 = null;
+		CodeDomProvider 编译器 = null;
 		try
 		{
-			CodeDomProvider 编译器 = CodeDomProvider.CreateProvider(StringTable.Lookup(-2117077992));
+			编译器 = CodeDomProvider.CreateProvider(StringTable.Lookup(-2117077992));
 			CompilerParameters 参数 = new CompilerParameters();
 			参数.GenerateExecutable = true;
 			// Only Debug and Release set compiler options; any other mode compiles with none.
@@ -144,14 +145,24 @@ public sealed class BuildSession
 			// original kept as the inner exception.
 			throw new Lantevex.RenmeVex.App.AppException(Localizer.获取事实().获取文本(StringTable.Lookup(-2117077850)), 异常);
 		}
+		finally
+		{
+			// The provider is released after every build, whether it succeeds or fails.
+			if (编译器 != null)
+			{
+				编译器.Dispose();
+			}
+		}
 
 		// Warnings never fail the build; only errors make it return false, after the handlers
 		// receive the full error collection.
 		if (结果 != null && 结果.Errors.HasErrors)
 		{
-			if (编译错误 != null)
+			// Read once, so a handler removed on another thread meanwhile cannot leave it null.
+			EventHandler<CompilerErrorsEventArgs> 处理程序 = 编译错误;
+			if (处理程序 != null)
 			{
-				编译错误(this, new CompilerErrorsEventArgs(结果.Errors));
+				处理程序(this, new CompilerErrorsEventArgs(结果.Errors));
 			}
 			return false;
 		}
