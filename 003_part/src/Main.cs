@@ -15,7 +15,7 @@ sealed class PairFilters
     public PairFilters()
     {
     }
-    static string text = ResourceTable.y(-57761828);
+    static string usage = ResourceTable.Lookup(-57761828);
 
     /// <summary>
     /// The runtime host: RenmeVexHost ADDRESS ASSEMBLY, where ADDRESS is the program's IDebuggerService
@@ -32,7 +32,7 @@ sealed class PairFilters
         KeyValueEntry assembly = pairs.Find(secondFilter);
         if (address == null || assembly == null)
         {
-            Console.Error.WriteLine(text);
+            Console.Error.WriteLine(usage);
             return 1;
         }
         host = new DebugHost(address.Value, assembly.Value);
@@ -58,10 +58,10 @@ public sealed class KeyValueEntry
     /// </summary>
     string key = string.Empty;
     string value = string.Empty;
-    public KeyValueEntry(string id, string hj)
+    public KeyValueEntry(string key, string value)
     {
-        key = id;
-        value = hj;
+        this.key = key;
+        this.value = value;
     }
 
     public string Key { get { return key; } }
@@ -72,19 +72,19 @@ public sealed class KeyValueEntry
 public sealed partial class PairCollection
 {
     List<KeyValueEntry> entries = new List<KeyValueEntry>();
-    public PairCollection(string[] ids)
+    public PairCollection(string[] args)
     {
-        r(ids);
+        Parse(args);
     }
 
     /// <summary>
     /// Reads "/name:value", "-name=value" or "name=value" as a named pair; any other argument is a
     /// positional pair keyed by its position among the positional ones ("0", "1", ...).
     /// </summary>
-    void r(string[] ids)
+    void Parse(string[] args)
     {
         int position = 0;
-        foreach (string arg in ids)
+        foreach (string arg in args)
         {
             int i = arg.IndexOfAny(new char[] { ':', '=' });
             bool named = i > 0 && (arg[0] == '/' || arg[0] == '-' || arg[i] == '=')
@@ -117,7 +117,7 @@ internal static class ResourceTable
     /// The host's hidden strings: the text is not part of this source, so each key gives a placeholder made from
     /// the key alone (its decimal text), as StringTable.Lookup does in the program.
     /// </summary>
-    public static string y(int key)
+    public static string Lookup(int key)
     {
         return key.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
@@ -132,12 +132,12 @@ sealed class DebugHost
     /// <summary>
     /// The constructor always overwrites both defaults, so a null argument stays null.
     /// </summary>
-    string id = String.Empty;
-    string argument = String.Empty;
-    public DebugHost(string id, string hj)
+    string address = String.Empty;
+    string assemblyPath = String.Empty;
+    public DebugHost(string address, string assemblyPath)
     {
-        this.id = id;
-        argument = hj;
+        this.address = address;
+        this.assemblyPath = assemblyPath;
         form = new Form();
         // Reading Handle makes Windows Forms create the native window now, on this thread, without
         // showing the form.
@@ -156,7 +156,7 @@ sealed class DebugHost
         server.TypeFilterLevel = TypeFilterLevel.Full;
         channel = new IpcChannel(properties, new BinaryClientFormatterSinkProvider(), server);
         ChannelServices.RegisterChannel(channel, false);
-        debuggerService = (IDebuggerService)Activator.GetObject(typeof(IDebuggerService), id);
+        debuggerService = (IDebuggerService)Activator.GetObject(typeof(IDebuggerService), address);
     }
 
     /// <summary>
@@ -166,7 +166,7 @@ sealed class DebugHost
     /// </summary>
     public void Run()
     {
-        Lantevex.RenmeVex.Debugger.Debugger debugger = new Lantevex.RenmeVex.Debugger.Debugger(argument, form);
+        Lantevex.RenmeVex.Debugger.Debugger debugger = new Lantevex.RenmeVex.Debugger.Debugger(assemblyPath, form);
         debuggerService.RegisterDebugger(debugger);
         // Added after the program's handlers, so the program has heard of the exit before the loop ends.
         debugger.RuntimeStateChanged += (s, e) =>
