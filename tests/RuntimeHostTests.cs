@@ -9,7 +9,7 @@ using Lantevex.RenmeVex.UserCodeInterface;
 using Xunit;
 
 /// <summary>
-/// The remoting channel (ChannelHost) and the external runtime host (RenmeVexHost, 003_part).
+/// The remoting channel (ChannelHost) and the external runtime host (RenmeVexHost).
 /// The host is started from this test's output folder, where RenmeVex.exe lies beside it, so it can load the
 /// session types whose event handlers it calls back. It opens a (hidden) form, so DISPLAY must be set.
 /// </summary>
