@@ -176,7 +176,7 @@ public class SidePaneTests
 		Point caret = Point.Empty;
 		editor.AddCaretMoved(delegate { caret = editor.GetCursorLocation(); });
 		editor.ShowReplaceDialog();
-		ReplaceDialog dialog = (ReplaceDialog)typeof(EditorControl).GetField("fDlg1", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		ReplaceDialog dialog = (ReplaceDialog)typeof(EditorControl).GetField("replaceDialog", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 		((TextBox)Get(dialog, "findTextBox")).Text = "gamma";
 		((Button)Get(dialog, "findNextButton")).PerformClick();
 		Assert.Equal(new Point(1, 2), caret);
@@ -264,8 +264,8 @@ public class SidePaneTests
 		GridEditor grid = GridPane("", out table);
 		string source = Temp("name;note\napple;\"red; sweet\"\npear;gr\u00fcn\n"), saved = Temp();
 		int loaded = 0, ended = 0;
-		grid.AddFileLoaded(delegate { loaded++; });
-		grid.AddFileSaved(delegate { ended++; });
+		grid.AddBusyStarted(delegate { loaded++; });
+		grid.AddBusyEnded(delegate { ended++; });
 		Assert.Empty(Modal(grid, grid.ShowOpenDialog, Pick(source), Options(';', Encoding.UTF8)));
 		Assert.Equal("name,note\napple,red; sweet\npear,gr\u00fcn\n", Text(table));
 		Assert.Empty(Modal(grid, grid.ShowSaveDialog, Pick(saved), Options('\t', Encoding.Unicode, LineTerminator.Lf)));
@@ -359,8 +359,8 @@ public class SidePaneTests
 		CsvDocument table;
 		GridEditor grid = GridPane("h1,h2\na,b\n", out table);
 		int changes = 0, selections = 0;
-		grid.AddHeaderRowChanged(delegate { changes++; });
-		grid.AddCleared(delegate { selections++; });
+		grid.AddContentChanged(delegate { changes++; });
+		grid.AddSelectionChanged(delegate { selections++; });
 		table.FirstRowIsHeader = true;
 		Assert.Equal(1, changes);
 		Assert.Equal(Color.FromArgb(234, 234, 234), Call(grid, "GetRowDefaultBackground", 0));

@@ -6,26 +6,26 @@ using System;
 public abstract class ColumnAccessor
 {
 	/// <summary>
-	/// Raised whenever a value changes; addUpdateDelegate subscribes to the same event.
+	/// Raised whenever a value changes; AddObjectChanged subscribes to the same event.
 	/// </summary>
-	public event EventHandler DispatchObjectChanged;
+	public event EventHandler ObjectChanged;
 
-	public void addUpdateDelegate(EventHandler 处理程序)
+	public void AddObjectChanged(EventHandler 处理程序)
 	{
-		DispatchObjectChanged += 处理程序;
+		ObjectChanged += 处理程序;
 	}
 
 	protected void RaiseObjectChanged()
 	{
-		if (DispatchObjectChanged != null)
-			DispatchObjectChanged(this, EventArgs.Empty);
+		if (ObjectChanged != null)
+			ObjectChanged(this, EventArgs.Empty);
 	}
 
 	public abstract object GetItem(string 键);
 
 	public abstract void SetItem(string 键, object 值);
 
-	public abstract void ItemRemoved(string 键);
+	public abstract void RemoveItem(string 键);
 
 	/// <summary>
 	/// Setting a key to null removes it.
@@ -39,7 +39,7 @@ public abstract class ColumnAccessor
 		set
 		{
 			if (value == null)
-				ItemRemoved(键);
+				RemoveItem(键);
 			else
 				SetItem(键, value);
 		}

@@ -2,8 +2,7 @@ using System.Drawing;
 
 /// <summary>
 /// 语言描述类: one language the program ships, as the language menu shows it. Its name is the
-/// culture name of its language file (e.g. "en", "zh-CN"); aba and nd are GetName, GetBrief is
-/// GetText and GetImage is GetBitmap under the names their callers use.
+/// culture name of its language file (e.g. "en", "zh-CN").
 /// </summary>
 public sealed class ContextCommand
 {
@@ -25,24 +24,9 @@ public sealed class ContextCommand
 		return 名称;
 	}
 
-	public string aba()
-	{
-		return GetName();
-	}
-
-	public string nd()
-	{
-		return GetName();
-	}
-
 	public string GetText()
 	{
 		return 文本;
-	}
-
-	public string GetBrief()
-	{
-		return GetText();
 	}
 
 	public string GetDetail()
@@ -53,10 +37,5 @@ public sealed class ContextCommand
 	public Bitmap GetBitmap()
 	{
 		return 图标;
-	}
-
-	public Bitmap GetImage()
-	{
-		return GetBitmap();
 	}
 }

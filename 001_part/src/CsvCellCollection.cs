@@ -43,7 +43,7 @@ public sealed class CsvCellCollection : MarshalByRefObject, ICsvCells
 	/// <summary>
 	/// A column was inserted: an empty cell goes in at its index.
 	/// </summary>
-	public void ResetCell(int column)
+	public void InsertCell(int column)
 	{
 		cells.Insert(column, string.Empty);
 	}
@@ -51,7 +51,7 @@ public sealed class CsvCellCollection : MarshalByRefObject, ICsvCells
 	/// <summary>
 	/// A column was removed: its cell goes.
 	/// </summary>
-	public void ClearCell(int column)
+	public void RemoveCell(int column)
 	{
 		cells.RemoveAt(column);
 	}

@@ -5,14 +5,14 @@
 public sealed class CsvChangeRange
 {
 	private readonly ColumnAction action;
-	private readonly int startLine;
-	private readonly int endLine;
+	private readonly int primaryIndex;
+	private readonly int secondaryIndex;
 
-	public CsvChangeRange(ColumnAction action, int startLine, int endLine)
+	public CsvChangeRange(ColumnAction action, int primaryIndex, int secondaryIndex)
 	{
 		this.action = action;
-		this.startLine = startLine;
-		this.endLine = endLine;
+		this.primaryIndex = primaryIndex;
+		this.secondaryIndex = secondaryIndex;
 	}
 
 	public ColumnAction GetAction()
@@ -20,13 +20,13 @@ public sealed class CsvChangeRange
 		return action;
 	}
 
-	public int GetStartLine()
+	public int GetPrimaryIndex()
 	{
-		return startLine;
+		return primaryIndex;
 	}
 
-	public int GetEndLine()
+	public int GetSecondaryIndex()
 	{
-		return endLine;
+		return secondaryIndex;
 	}
 }

@@ -10,7 +10,7 @@ public sealed partial class CsvColumn : MarshalByRefObject, ICsvColumn
     /// <summary>
     /// The accessor for the column's fields.
     /// </summary>
-    private CsvColumnDescriptor columnAccessor;
+    private CsvColumnDescriptor descriptor;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="CsvColumn"/> class.
@@ -23,8 +23,8 @@ public sealed partial class CsvColumn : MarshalByRefObject, ICsvColumn
         {
             throw new ArgumentNullException("InParentFile can not be null");
         }
-        _ParentFile = InParentFile;
-        columnAccessor = new CsvColumnDescriptor(this);
+        owner = InParentFile;
+        descriptor = new CsvColumnDescriptor(this);
     }
 
     /// <summary>
@@ -42,12 +42,12 @@ public sealed partial class CsvColumn : MarshalByRefObject, ICsvColumn
         get
         {
             // With no collection, or no header row, the name is empty and no exception is thrown.
-            if(_ParentFile != null && _ParentFile.GetHeader().HeaderRow != null)
+            if(owner != null && owner.GetDocument().HeaderRow != null)
             {
                 int i = this.Index;
                 if (i >= 0)
                 {
-                    return _ParentFile.GetHeader().HeaderRow[this.Index];
+                    return owner.GetDocument().HeaderRow[this.Index];
                 }
                 else
                 {
@@ -61,26 +61,26 @@ public sealed partial class CsvColumn : MarshalByRefObject, ICsvColumn
         }
         set
         {
-            if(this._ParentFile == null)
+            if(this.owner == null)
             {
                 throw new CsvException("ParentFile can not be null.");
             }
             else
             {
-                if(this._ParentFile.GetHeader().FirstRowIsHeader == false)
+                if(this.owner.GetDocument().FirstRowIsHeader == false)
                 {
                     throw new CsvException("FirstRowHeader is false.");
                 }
 
                 // Creates a first row when the header has none, so that HeaderRow can exist before
                 // it is written.
-                if(this._ParentFile.GetHeader().Rows.Count == 0)
+                if(this.owner.GetDocument().Rows.Count == 0)
                 {
-                    this._ParentFile.GetHeader().Rows.Add();
+                    this.owner.GetDocument().Rows.Add();
                 }
-                if(this._ParentFile.GetHeader().HeaderRow != null)
+                if(this.owner.GetDocument().HeaderRow != null)
                 {
-                    this._ParentFile.GetHeader().HeaderRow[this.Index] = value;
+                    this.owner.GetDocument().HeaderRow[this.Index] = value;
                 }
             }
 
@@ -97,11 +97,11 @@ public sealed partial class CsvColumn : MarshalByRefObject, ICsvColumn
     {
         get
         {
-            if(_ParentFile != null)
+            if(owner != null)
             {
                 // The index comes from the owning collection on every call, so it follows
                 // reordering. It is -1 when the column is not in the collection.
-                return _ParentFile.IndexOf(this);
+                return owner.IndexOf(this);
             }
             else
             {
@@ -113,25 +113,25 @@ public sealed partial class CsvColumn : MarshalByRefObject, ICsvColumn
     /// <summary>
     /// Gets the owning column collection.
     /// </summary>
-    public CsvColumnCollection GetTable()
+    public CsvColumnCollection GetOwner()
     {
-        return _ParentFile;
+        return owner;
     }
 
     /// <summary>
     /// Sets the owning column collection.
     /// </summary>
-    public void SetTable(CsvColumnCollection value)
+    public void SetOwner(CsvColumnCollection value)
     {
-        _ParentFile = value;
+        owner = value;
     }
 
     /// <summary>
     /// Gets the accessor for the column's fields.
     /// </summary>
-    public CsvColumnDescriptor GetColumnAccessor()
+    public CsvColumnDescriptor GetDescriptor()
     {
-        return columnAccessor;
+        return descriptor;
     }
 
     public override System.Object InitializeLifetimeService()

@@ -41,7 +41,7 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
     get {
       // Name lookup needs FirstRowIsHeader; the first column whose Name matches exactly
       // (case-sensitive) is returned.
-      if(!this.GetSettings().FirstRowIsHeader)
+      if(!this.GetDocument().FirstRowIsHeader)
       {
         throw new Lantevex.RenmeVex.UserCodeInterface.CsvException("Returning a Column by it\'s name is only avaliable if OptionsProvider.FirstRowIsHeader is set to true.");
       }
@@ -86,7 +86,7 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   
   public Lantevex.RenmeVex.UserCodeInterface.ICsvColumn Add(string name) {
     // Checked before adding, so a refused call leaves the list unchanged.
-    if(!this.owner.GetSettings().FirstRowIsHeader)
+    if(!this.owner.GetDocument().FirstRowIsHeader)
     {
       throw new Lantevex.RenmeVex.UserCodeInterface.CsvException("Adding a Column by it\'s name is only avaliable if OptionsProvider.FirstRowIsHeader is set to true.");
     }
@@ -125,7 +125,7 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
     bool result = this.columns.Remove(column);
     if(result)
     {
-      ((CsvColumn)column).SetTable(null);
+      ((CsvColumn)column).SetOwner(null);
       this.OnChanged(ColumnAction.ColumnRemove,index);
       this.EnsureColumn();
     }
@@ -137,7 +137,7 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   public void RemoveAt(int index) {
     HelpService.ValidateIndex(index,this.columns.Count,"index");
     this.OnChanging(ColumnAction.ColumnRemove,index);
-    ((CsvColumn)this.columns[index]).SetTable(null);
+    ((CsvColumn)this.columns[index]).SetOwner(null);
     this.columns.RemoveAt(index);
     this.OnChanged(ColumnAction.ColumnRemove,index);
     this.EnsureColumn();
@@ -175,13 +175,8 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
     }
   }
 
-  public CsvDocument GetSettings() {
-    return this.owner.GetSettings();
-  }
-
-  // The document is also reached under the name of its header.
-  public CsvDocument GetHeader() {
-    return this.GetSettings();
+  public CsvDocument GetDocument() {
+    return this.owner.GetDocument();
   }
 
   // The row collection and the grid subscribe to the events under these names.

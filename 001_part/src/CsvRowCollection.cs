@@ -273,7 +273,7 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
       } while (oldHandler != assumedHandler);
    }
 
-   public CsvDocument GetSettings()
+   public CsvDocument GetDocument()
    {
       return parent;
    }
@@ -427,14 +427,14 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
       return toReturn;
    }
 
-   private void ResetCells(int column)
+   private void InsertCells(int column)
    {
       foreach (CsvRowItem row in csvRows)
-         ((CsvCellCollection)row.Cells).ResetCell(column);
+         ((CsvCellCollection)row.Cells).InsertCell(column);
 
    }
 
-   private void ClearCells(int column)
+   private void RemoveCells(int column)
    {
       // When the last column goes, the rows have no cells left and are all dropped.
       if (csvColumns.Count == 0)
@@ -443,7 +443,7 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
          return;
       }
       foreach (CsvRowItem row in csvRows)
-         ((CsvCellCollection)row.Cells).ClearCell(column);
+         ((CsvCellCollection)row.Cells).RemoveCell(column);
    }
 
    private void MoveCells(int sourceColumn, int destinationColumn)
@@ -470,10 +470,10 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
       switch (e.GetDocument())
       {
          case ColumnAction.ColumnInsert:
-            ResetCells(e.GetStartLine());
+            InsertCells(e.GetStartLine());
             break;
          case ColumnAction.ColumnRemove:
-            ClearCells(e.GetStartLine());
+            RemoveCells(e.GetStartLine());
             break;
          case ColumnAction.ColumnMove:
             // The move event carries the destination first and the source second, so the arguments

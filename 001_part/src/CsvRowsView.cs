@@ -32,16 +32,16 @@ public sealed class CsvRowsView : MarshalByRefObject, ICsvRows, IBindingList, IT
 			switch (items[0].GetAction())
 			{
 				case ColumnAction.Add:
-					args = new ListChangedEventArgs(ListChangedType.ItemAdded, items[0].GetStartLine());
+					args = new ListChangedEventArgs(ListChangedType.ItemAdded, items[0].GetPrimaryIndex());
 					break;
 				case ColumnAction.Remove:
-					args = new ListChangedEventArgs(ListChangedType.ItemDeleted, items[0].GetStartLine());
+					args = new ListChangedEventArgs(ListChangedType.ItemDeleted, items[0].GetPrimaryIndex());
 					break;
 				case ColumnAction.Move:
-					args = new ListChangedEventArgs(ListChangedType.ItemMoved, items[0].GetStartLine(), items[0].GetEndLine());
+					args = new ListChangedEventArgs(ListChangedType.ItemMoved, items[0].GetPrimaryIndex(), items[0].GetSecondaryIndex());
 					break;
 				case ColumnAction.Update:
-					args = new ListChangedEventArgs(ListChangedType.ItemChanged, items[0].GetStartLine());
+					args = new ListChangedEventArgs(ListChangedType.ItemChanged, items[0].GetPrimaryIndex());
 					break;
 				case ColumnAction.ColumnInsert:
 				case ColumnAction.ColumnRemove:
@@ -211,7 +211,7 @@ public sealed class CsvRowsView : MarshalByRefObject, ICsvRows, IBindingList, IT
 		ICsvColumns columns = rows.GetColumns();
 		PropertyDescriptor[] properties = new PropertyDescriptor[columns.Count];
 		for (int i = 0; i < properties.Length; i++)
-			properties[i] = ((CsvColumn)columns[i]).GetColumnAccessor();
+			properties[i] = ((CsvColumn)columns[i]).GetDescriptor();
 		return new PropertyDescriptorCollection(properties);
 	}
 

@@ -100,7 +100,7 @@ public sealed class DescriptorWrapper : PropertyDescriptor
 		if (内部 != null)
 			内部.ResetValue(component);
 		else
-			((DictionaryDescriptor)component).ItemChanged(Name);
+			((DictionaryDescriptor)component).ResetItem(Name);
 		OnValueChanged(component, EventArgs.Empty);
 	}
 

@@ -37,7 +37,7 @@ public class DictionaryDescriptor : ColumnAccessor, ICustomTypeDescriptor
 		RaiseObjectChanged();
 	}
 
-	public override void ItemRemoved(string 键)
+	public override void RemoveItem(string 键)
 	{
 		值表.Remove(键);
 		RaiseObjectChanged();
@@ -46,7 +46,7 @@ public class DictionaryDescriptor : ColumnAccessor, ICustomTypeDescriptor
 	/// <summary>
 	/// Resets one value: it goes back to unset.
 	/// </summary>
-	public virtual void ItemChanged(string 键)
+	public virtual void ResetItem(string 键)
 	{
 		值表.Remove(键);
 		RaiseObjectChanged();

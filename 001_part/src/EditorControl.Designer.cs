@@ -13,10 +13,10 @@ partial class EditorControl
     {
         if (disposing && (components != null))
         {
-            if(fDlg != null)
-                fDlg.Dispose();
-            if (fDlg1 != null)
-                fDlg1.Dispose();
+            if(findDialog != null)
+                findDialog.Dispose();
+            if (replaceDialog != null)
+                replaceDialog.Dispose();
             components.Dispose();
         }
         base.Dispose(disposing);

@@ -20,8 +20,8 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
     /// These dialogs are static, so all instances share them. Init(this) rebinds the dialog to
     /// whichever control opened it last.
     /// </summary>
-    private static FindDialog fDlg;
-    private static ReplaceDialog fDlg1;
+    private static FindDialog findDialog;
+    private static ReplaceDialog replaceDialog;
     private SearchOptions _searchOptions;
 
     private string _searchText = string.Empty;
@@ -361,29 +361,29 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
             base.Select();
         }
     }
-    private void PopulateSearchOptions(FindCriteria aF)
+    private void PopulateSearchOptions(FindCriteria criteria)
     {
         // Options are rebuilt from scratch on each call, so a flag cleared in the criteria is
         // cleared here too. EntireScope is always included.
         SearchOptions newOptions = SearchOptions.EntireScope;
-        if (aF.MatchCase)
+        if (criteria.MatchCase)
             newOptions |= SearchOptions.CaseSensitive;
-        if (aF.MatchWholeWord)
+        if (criteria.MatchWholeWord)
             newOptions |= SearchOptions.WholeWordsOnly;
-        if (aF.UseWildcards)
+        if (criteria.UseWildcards)
             newOptions |= SearchOptions.UseWildcards;
-        if (aF.SearchBackward)
+        if (criteria.SearchBackward)
             newOptions |= SearchOptions.BackwardSearch;
-        if (aF.UseRegularExpressions)
+        if (criteria.UseRegularExpressions)
             newOptions |= SearchOptions.RegularExpressions;
         _searchOptions = newOptions;
-        _findText = aF.FindText;
+        _findText = criteria.FindText;
     }
-    private void PopulateSearchOptions(ReplaceCriteria aF)
+    private void PopulateSearchOptions(ReplaceCriteria criteria)
     {
         // The cast picks the FindCriteria overload; without it this method would call itself.
-        PopulateSearchOptions((FindCriteria)aF);
-        _replaceText = aF.ReplaceText;
+        PopulateSearchOptions((FindCriteria)criteria);
+        _replaceText = criteria.ReplaceText;
     }
 
     private void FindHandler()
@@ -431,31 +431,31 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
         }
     }
 
-    public void HandleFindCommand(FindAction mode, FindCriteria aF)
+    public void HandleFindCommand(FindAction mode, FindCriteria criteria)
     {
         // ReplaceCriteria is tested first so the replacement text is captured as well.
-        if (aF is ReplaceCriteria)
-            PopulateSearchOptions((ReplaceCriteria)aF);
+        if (criteria is ReplaceCriteria)
+            PopulateSearchOptions((ReplaceCriteria)criteria);
         else
-            PopulateSearchOptions(aF);
+            PopulateSearchOptions(criteria);
         SearchHandler(mode);
     }
     public void ShowFindDialog()
     {
-        if (fDlg == null)
-            fDlg = new FindDialog();
-        fDlg.Init(this);
-        fDlg.Init(GetSearchText());
+        if (findDialog == null)
+            findDialog = new FindDialog();
+        findDialog.Init(this);
+        findDialog.Init(GetSearchText());
         // A dialog already on screen is only brought to the front, not repositioned.
-        if (fDlg.Visible)
+        if (findDialog.Visible)
         {
-            fDlg.Activate();
+            findDialog.Activate();
         }
         else
         {
             Form parentWindow = this.FindForm();
-            HelpService.SetFindWindowPos(fDlg, parentWindow);
-            fDlg.Show(parentWindow);
+            HelpService.SetFindWindowPos(findDialog, parentWindow);
+            findDialog.Show(parentWindow);
         }
     }
     public void ShowReplaceDialog()
@@ -463,19 +463,19 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
         // A read-only source gets no replace dialog. The find dialog is still available.
         if (this.syntaxEditor1.Source.ReadOnly)
             return;
-        if (fDlg1 == null)
-            fDlg1 = new ReplaceDialog();
-        fDlg1.Init(this);
-        fDlg1.Init(GetSearchText());
-        if (fDlg1.Visible)
+        if (replaceDialog == null)
+            replaceDialog = new ReplaceDialog();
+        replaceDialog.Init(this);
+        replaceDialog.Init(GetSearchText());
+        if (replaceDialog.Visible)
         {
-            fDlg1.Activate();
+            replaceDialog.Activate();
         }
         else
         {
             Form parentWindow = this.FindForm();
-            HelpService.SetFindWindowPos(fDlg1, parentWindow);
-            fDlg1.Show(this);
+            HelpService.SetFindWindowPos(replaceDialog, parentWindow);
+            replaceDialog.Show(this);
         }
     }
 
@@ -485,7 +485,7 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
         set { syntaxEditor1.Source = value; }
     }
 
-    public void ApplyWordWrapToView(ConfigItem val)
+    public void SaveWordWrap(ConfigItem val)
     {
         // The config item must be an XmlContentFormat; the cast throws for any other ConfigItem.
         var temp = (XmlContentFormat)val;
@@ -501,7 +501,7 @@ public sealed partial class EditorControl : UserControl, IEditorSurface, IGridHo
 
     void IGridHost.SaveLayout(ConfigItem val)
     {
-        ApplyWordWrapToView(val);
+        SaveWordWrap(val);
     }
     void IGridHost.RestoreLayout(ConfigItem val)
     {

@@ -53,9 +53,9 @@ public sealed class FileAssociationSetting : DefaultedSetting
          OnFileNameChanged(GetValues(), EventArgs.Empty);
    }
 
-   public override void ItemRemoved(string propertyName)
+   public override void RemoveItem(string propertyName)
    {
-      base.ItemRemoved(propertyName);
+      base.RemoveItem(propertyName);
 
       if (string.Equals(propertyName, StringTable.Lookup(-2117100924), StringComparison.OrdinalIgnoreCase))
          providerChosen = false;
@@ -63,9 +63,9 @@ public sealed class FileAssociationSetting : DefaultedSetting
          OnFileNameChanged(GetValues(), EventArgs.Empty);
    }
 
-   public override void ItemChanged(string propertyName)
+   public override void ResetItem(string propertyName)
    {
-      base.ItemChanged(propertyName);
+      base.ResetItem(propertyName);
 
       if (string.Equals(propertyName, StringTable.Lookup(-2117100924), StringComparison.OrdinalIgnoreCase))
          providerChosen = false;

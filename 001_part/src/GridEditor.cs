@@ -69,10 +69,10 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     #region Events
 
     private event EventHandler<EventArgs> contentChanged;
-    private event EventHandler<EventArgs> fileLoaded;
-    private event EventHandler<EventArgs> fileSaved;
+    private event EventHandler<EventArgs> busyStarted;
+    private event EventHandler<EventArgs> busyEnded;
     private event EventHandler<FileDialogEventArgs> fileDialogShowing;
-    private event EventHandler cleared;
+    private event EventHandler selectionChanged;
 
     public void AddContentChanged(EventHandler<EventArgs> handler)
     {
@@ -84,32 +84,24 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         contentChanged -= handler;
     }
 
-    /// <summary>
-    /// The main window's name for ContentChanged: the table changed, its header flag among it.
-    /// </summary>
-    public void AddHeaderRowChanged(EventHandler<EventArgs> handler)
+    public void AddBusyStarted(EventHandler<EventArgs> handler)
     {
-        AddContentChanged(handler);
+        busyStarted += handler;
     }
 
-    public void AddFileLoaded(EventHandler<EventArgs> handler)
+    public void RemoveBusyStarted(EventHandler<EventArgs> handler)
     {
-        fileLoaded += handler;
+        busyStarted -= handler;
     }
 
-    public void RemoveFileLoaded(EventHandler<EventArgs> handler)
+    public void AddBusyEnded(EventHandler<EventArgs> handler)
     {
-        fileLoaded -= handler;
+        busyEnded += handler;
     }
 
-    public void AddFileSaved(EventHandler<EventArgs> handler)
+    public void RemoveBusyEnded(EventHandler<EventArgs> handler)
     {
-        fileSaved += handler;
-    }
-
-    public void RemoveFileSaved(EventHandler<EventArgs> handler)
-    {
-        fileSaved -= handler;
+        busyEnded -= handler;
     }
 
     public void AddFileDialogShowing(EventHandler<FileDialogEventArgs> handler)
@@ -122,14 +114,14 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         fileDialogShowing -= handler;
     }
 
-    public void AddCleared(EventHandler handler)
+    public void AddSelectionChanged(EventHandler handler)
     {
-        cleared += handler;
+        selectionChanged += handler;
     }
 
-    public void RemoveCleared(EventHandler handler)
+    public void RemoveSelectionChanged(EventHandler handler)
     {
-        cleared -= handler;
+        selectionChanged -= handler;
     }
 
     #endregion
@@ -1027,7 +1019,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
 
     private void grid_SelectionChanged(object sender, EventArgs e)
     {
-        RaiseCleared();
+        RaiseSelectionChanged();
     }
     
     #endregion
@@ -1044,21 +1036,21 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     }
 
     /// <summary>
-    /// Fires the file loaded event
+    /// Fires the busy-started event
     /// </summary>
-    protected void RaiseFileLoaded()
+    protected void RaiseBusyStarted()
     {
-        if (fileLoaded != null)
-            fileLoaded(this, EventArgs.Empty);
+        if (busyStarted != null)
+            busyStarted(this, EventArgs.Empty);
     }
 
     /// <summary>
-    /// Fires the file saved event
+    /// Fires the busy-ended event
     /// </summary>
-    protected void RaiseFileSaved()
+    protected void RaiseBusyEnded()
     {
-        if (fileSaved != null)
-            fileSaved(this, EventArgs.Empty);
+        if (busyEnded != null)
+            busyEnded(this, EventArgs.Empty);
     }
 
     /// <summary>
@@ -1072,12 +1064,12 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     }
 
     /// <summary>
-    /// Fires the cleared event
+    /// Fires the selection-changed event
     /// </summary>
-    protected void RaiseCleared()
+    protected void RaiseSelectionChanged()
     {
-        if (cleared != null)
-            cleared(this, EventArgs.Empty);
+        if (selectionChanged != null)
+            selectionChanged(this, EventArgs.Empty);
     }
     
     /// <summary>
@@ -1132,11 +1124,11 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
 
             if (settings.ShowDialog(this) != DialogResult.OK) return; // cancelled
 
-            // The loaded event fires before the load is attempted, and the saved event in the
+            // The busy-started event fires before the load is attempted, and the busy-ended event in the
             // finally block fires even when loading throws. Listeners therefore always see both
             // events as a pair once the options dialog is confirmed, whether or not the load
             // succeeds.
-            RaiseFileLoaded();
+            RaiseBusyStarted();
 
             try
             {
@@ -1155,7 +1147,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
             }
             finally
             {
-                RaiseFileSaved();
+                RaiseBusyEnded();
             }
         }
     }
@@ -1197,9 +1189,9 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
                 return; // cancelled
             }
 
-            // As in OpenFile, the loaded and saved events bracket the save and fire in that order
+            // As in OpenFile, the busy-started and busy-ended events bracket the save and fire in that order
             // whether or not SaveToFile succeeds.
-            RaiseFileLoaded();
+            RaiseBusyStarted();
 
             try
             {
@@ -1219,7 +1211,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
             }
             finally
             {
-                RaiseFileSaved();
+                RaiseBusyEnded();
             }
 
             options.Dispose();

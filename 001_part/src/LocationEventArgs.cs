@@ -15,10 +15,10 @@ public sealed class LocationEventArgs : EventArgs {
     }
 
     public int GetStartLine() {
-        return _range.GetStartLine();
+        return _range.GetPrimaryIndex();
     }
 
     public int GetEndLine() {
-        return _range.GetEndLine();
+        return _range.GetSecondaryIndex();
     }
 }

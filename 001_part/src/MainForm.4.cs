@@ -345,7 +345,7 @@ public sealed partial class MainForm : KryptonForm
 
             menuItem.Tag = command;
 
-            menuItem.Image = command.GetImage();
+            menuItem.Image = command.GetBitmap();
             menuItem.Click += new EventHandler(OnContextCommandClicked);
 
             selectContextItems.Items.Add(menuItem);
@@ -441,10 +441,10 @@ public sealed partial class MainForm : KryptonForm
         primaryCollection = new GridEditor();
         primaryCollection.Dock = DockStyle.Fill;
         primaryCollection.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        primaryCollection.AddHeaderRowChanged(new EventHandler<EventArgs>(OnLeftHeaderCheckSync));
-        primaryCollection.AddFileLoaded(new EventHandler<EventArgs>(OnBeginBusyClick));
-        primaryCollection.AddFileSaved(new EventHandler<EventArgs>(OnEndBusyClick));
-        primaryCollection.AddCleared(new EventHandler(OnTreeEditorActivated));
+        primaryCollection.AddContentChanged(new EventHandler<EventArgs>(OnLeftHeaderCheckSync));
+        primaryCollection.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
+        primaryCollection.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
+        primaryCollection.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
         primaryCollection.Enter += new EventHandler(OnTreeEditorActivated);
         primaryCollection.Leave += new EventHandler(OnClearStatusClick);
         // Starts editable; UpdateToolbarState later makes it read-only while a script runs.
@@ -453,10 +453,10 @@ public sealed partial class MainForm : KryptonForm
         secondaryCollection = new GridEditor();
         secondaryCollection.Dock = DockStyle.Fill;
         secondaryCollection.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        secondaryCollection.AddHeaderRowChanged(new EventHandler<EventArgs>(OnRightHeaderCheckSync));
-        secondaryCollection.AddFileLoaded(new EventHandler<EventArgs>(OnBeginBusyClick));
-        secondaryCollection.AddFileSaved(new EventHandler<EventArgs>(OnEndBusyClick));
-        secondaryCollection.AddCleared(new EventHandler(OnTreeEditorActivated));
+        secondaryCollection.AddContentChanged(new EventHandler<EventArgs>(OnRightHeaderCheckSync));
+        secondaryCollection.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
+        secondaryCollection.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
+        secondaryCollection.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
         secondaryCollection.Enter += new EventHandler(OnTreeEditorActivated);
         secondaryCollection.Leave += new EventHandler(OnClearStatusClick);
         secondaryCollection.SetReadOnly(false);

@@ -881,7 +881,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             command = item.Tag as ContextCommand;
             // Only the item whose command matches the current localizer value is checked. Items
             // without a ContextCommand tag are always unchecked.
-            item.Checked = command != null && command.aba() == Localizer.bht().cbt().nd();
+            item.Checked = command != null && command.GetName() == Localizer.bht().cbt().GetName();
             // A new Font is created on each opening, bold for the checked item and regular for the
             // others; the one made at the last opening is disposed.
             Font oldFont = item.StateNormal.ItemTextStandard.ShortText.Font;
@@ -1315,29 +1315,29 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftPaneCloseClick(object sender, EventArgs e)
     {
-        primaryState.acv();
+        primaryState.CommitChanges();
     }
 
     private void OnLeftPaneResetClick(object sender, EventArgs e)
     {
-        primaryState.acw();
+        primaryState.ShowMessage();
     }
 
     private void OnRightPaneCloseClick(object sender, EventArgs e)
     {
-        secondaryState.acv();
+        secondaryState.CommitChanges();
     }
 
     private void OnRightPaneResetClick(object sender, EventArgs e)
     {
-        secondaryState.acw();
+        secondaryState.ShowMessage();
     }
 
     private void OnLeftObjectSelected(object sender, EventArgs e)
     {
         if (debugComboBox.SelectedIndex >= 0)
         {
-            primaryState.__n4b8a2f743c6fe28fa917a7aa().bik(PluginRegistry.GetInstance().GetPlugins()[debugComboBox.SelectedIndex]);
+            primaryState.GetModel().bik(PluginRegistry.GetInstance().GetPlugins()[debugComboBox.SelectedIndex]);
         }
     }
 
@@ -1345,7 +1345,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         if (watchComboBox.SelectedIndex >= 0)
         {
-            secondaryState.__n4b8a2f743c6fe28fa917a7aa().bik(PluginRegistry.GetInstance().GetPlugins()[watchComboBox.SelectedIndex]);
+            secondaryState.GetModel().bik(PluginRegistry.GetInstance().GetPlugins()[watchComboBox.SelectedIndex]);
         }
     }
 

@@ -19,8 +19,8 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
     private System.ComponentModel.IContainer components;
     KryptonNavigator pageSelect;
 
-    KryptonPage pageA;
-    KryptonPage pageB;
+    KryptonPage pageMap;
+    KryptonPage pageDetails;
 
     KryptonGroupBox groupBoxPropertyGrid;
     DetailsPropertyGrid gridProperty;
@@ -61,17 +61,17 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
     {
         this.components = new System.ComponentModel.Container();
         this.pageSelect = new ComponentFactory.Krypton.Navigator.KryptonNavigator();
-        this.pageA = new ComponentFactory.Krypton.Navigator.KryptonPage();
-        this.pageB = new ComponentFactory.Krypton.Navigator.KryptonPage();
+        this.pageMap = new ComponentFactory.Krypton.Navigator.KryptonPage();
+        this.pageDetails = new ComponentFactory.Krypton.Navigator.KryptonPage();
         this.groupBoxPropertyGrid = new ComponentFactory.Krypton.Toolkit.KryptonGroupBox();
         this.valueLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
         this.valueTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
         this.gridProperty = new DetailsPropertyGrid();
         ((System.ComponentModel.ISupportInitialize)(this.pageSelect)).BeginInit();
         this.pageSelect.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.pageA)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.pageB)).BeginInit();
-        this.pageB.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.pageMap)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.pageDetails)).BeginInit();
+        this.pageDetails.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.groupBoxPropertyGrid)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.groupBoxPropertyGrid.Panel)).BeginInit();
         this.groupBoxPropertyGrid.Panel.SuspendLayout();
@@ -90,8 +90,8 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         this.pageSelect.Location = new System.Drawing.Point(0, 0);
         this.pageSelect.Name = "pageSelect";
         this.pageSelect.Pages.AddRange(new ComponentFactory.Krypton.Navigator.KryptonPage[] {
-        this.pageA,
-        this.pageB});
+        this.pageMap,
+        this.pageDetails});
         this.pageSelect.SelectedIndex = 1;
         this.pageSelect.Size = new System.Drawing.Size(400, 400);
         this.pageSelect.StateNormal.HeaderGroup.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.Bottom;
@@ -99,32 +99,32 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         // 
         // pageA
         // 
-        this.pageA.AutoHiddenSlideSize = new System.Drawing.Size(200, 200);
-        this.pageA.Flags = 65534;
-        this.pageA.LastVisibleSet = true;
-        this.pageA.MinimumSize = new System.Drawing.Size(50, 50);
-        this.pageA.Name = "pageMap";
-        this.pageA.Size = new System.Drawing.Size(400, 377);
-        this.pageA.Text = "TABLE";
-        this.pageA.TextDescription = "";
-        this.pageA.TextTitle = "";
-        this.pageA.ToolTipTitle = "Page ToolTip";
-        this.pageA.UniqueName = "ce1e95168a074d7b8f9ca301bcc57999";
+        this.pageMap.AutoHiddenSlideSize = new System.Drawing.Size(200, 200);
+        this.pageMap.Flags = 65534;
+        this.pageMap.LastVisibleSet = true;
+        this.pageMap.MinimumSize = new System.Drawing.Size(50, 50);
+        this.pageMap.Name = "pageMap";
+        this.pageMap.Size = new System.Drawing.Size(400, 377);
+        this.pageMap.Text = "TABLE";
+        this.pageMap.TextDescription = "";
+        this.pageMap.TextTitle = "";
+        this.pageMap.ToolTipTitle = "Page ToolTip";
+        this.pageMap.UniqueName = "ce1e95168a074d7b8f9ca301bcc57999";
         // 
         // pageB
         // 
-        this.pageB.AutoHiddenSlideSize = new System.Drawing.Size(200, 200);
-        this.pageB.Controls.Add(this.groupBoxPropertyGrid);
-        this.pageB.Flags = 65534;
-        this.pageB.LastVisibleSet = true;
-        this.pageB.MinimumSize = new System.Drawing.Size(50, 50);
-        this.pageB.Name = "pageDetails";
-        this.pageB.Size = new System.Drawing.Size(400, 377);
-        this.pageB.Text = "DETAILS";
-        this.pageB.TextDescription = "";
-        this.pageB.TextTitle = "";
-        this.pageB.ToolTipTitle = "Page ToolTip";
-        this.pageB.UniqueName = "480d91d23b3b411f9759aa7d77910416";
+        this.pageDetails.AutoHiddenSlideSize = new System.Drawing.Size(200, 200);
+        this.pageDetails.Controls.Add(this.groupBoxPropertyGrid);
+        this.pageDetails.Flags = 65534;
+        this.pageDetails.LastVisibleSet = true;
+        this.pageDetails.MinimumSize = new System.Drawing.Size(50, 50);
+        this.pageDetails.Name = "pageDetails";
+        this.pageDetails.Size = new System.Drawing.Size(400, 377);
+        this.pageDetails.Text = "DETAILS";
+        this.pageDetails.TextDescription = "";
+        this.pageDetails.TextTitle = "";
+        this.pageDetails.ToolTipTitle = "Page ToolTip";
+        this.pageDetails.UniqueName = "480d91d23b3b411f9759aa7d77910416";
         // 
         // groupBoxPropertyGrid
         // 
@@ -196,9 +196,9 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         this.Size = new System.Drawing.Size(400, 400);
         ((System.ComponentModel.ISupportInitialize)(this.pageSelect)).EndInit();
         this.pageSelect.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(this.pageA)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.pageB)).EndInit();
-        this.pageB.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(this.pageMap)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.pageDetails)).EndInit();
+        this.pageDetails.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.groupBoxPropertyGrid.Panel)).EndInit();
         this.groupBoxPropertyGrid.Panel.ResumeLayout(false);
         this.groupBoxPropertyGrid.Panel.PerformLayout();
@@ -341,8 +341,8 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         {
             // The old settings panel is taken off the page and disposed before a new one is
             // generated.
-            if (pageA.Controls.Contains(toolBoxPanel))
-                pageA.Controls.Remove(toolBoxPanel);
+            if (pageMap.Controls.Contains(toolBoxPanel))
+                pageMap.Controls.Remove(toolBoxPanel);
             toolBoxPanel.Dispose();
         }
         toolBoxPanel = GenerateControl(toolBoxSelectedObject);
@@ -350,10 +350,10 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         // The handler is detached from the previous accessor so edits on it no longer refresh this
         // grid.
         if (selectedAccessor != null)
-            selectedAccessor.DispatchObjectChanged -= new EventHandler(OnRefreshRequested);
+            selectedAccessor.ObjectChanged -= new EventHandler(OnRefreshRequested);
         // Throws if the key has no accessor in the current mappings.
         selectedAccessor = variables.Accessors[toolBoxSelectedObject];
-        selectedAccessor.DispatchObjectChanged += new EventHandler(OnRefreshRequested);
+        selectedAccessor.ObjectChanged += new EventHandler(OnRefreshRequested);
 
         ((ISettingsView)toolBoxPanel).BindStore(selectedAccessor);
         ((ISettingsView)toolBoxPanel).LoadSettings();
@@ -362,7 +362,7 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         gridProperty.Refresh();
         UpdatePropertyGridAndPrviewBox();
 
-        pageA.Controls.Add(toolBoxPanel);
+        pageMap.Controls.Add(toolBoxPanel);
         toolBoxPanel.Dock = DockStyle.Fill;
 
         // Raised after the grid, preview and settings panel are all rebound.
@@ -407,7 +407,7 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         SetVariables(value);
     }
     }
-    public TemplateMappings __n4b8a2f743c6fe28fa917a7aa()
+    public TemplateMappings GetModel()
     {
         return Model;
     }
@@ -415,26 +415,18 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
     {
         Model = mappings;
     }
-    public void acv()
-    {
-        CommitChanges();
-    }
-    public void acw()
-    {
-        ShowMessage();
-    }
-    public void HandleItemAdded(ConfigItem item)
+    public void SaveLayout(ConfigItem item)
     {
     }
-    public void HandleItemRemoved(ConfigItem item)
+    public void RestoreLayout(ConfigItem item)
     {
     }
     void IGridHost.SaveLayout(ConfigItem item)
     {
-        HandleItemAdded(item);
+        SaveLayout(item);
     }
     void IGridHost.RestoreLayout(ConfigItem item)
     {
-        HandleItemRemoved(item);
+        RestoreLayout(item);
     }
 }

@@ -35,7 +35,7 @@ public sealed class ResourceCatalog
     /// <returns>标题</returns>
     public string GetTitle()
     {
-        return _provider.GetBrief();
+        return _provider.GetText();
     }
 
     /// <summary>

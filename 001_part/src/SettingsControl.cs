@@ -276,7 +276,7 @@ public sealed class SettingsControl : UserControl, ISettingsView {
         _propertyPage = propertyPage;
         // Every store update calls HandleLoad. Changes this control writes are skipped there
         // because _inUpdate is set.
-        _propertyPage.addUpdateDelegate(new EventHandler(HandleLoad));
+        _propertyPage.AddObjectChanged(new EventHandler(HandleLoad));
     }
 
     /// <summary>

@@ -680,7 +680,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 			// still loads.
 			using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
-				new FileLoader2(base.FindForm(), this, fileStream).aml();
+				new ScriptFileLoader(base.FindForm(), this, fileStream).Unpack();
 			}
 		}
 		catch (Exception ex)

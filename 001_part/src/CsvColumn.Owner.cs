@@ -3,5 +3,5 @@
 /// </summary>
 public sealed partial class CsvColumn
 {
-	private CsvColumnCollection _ParentFile;
+	private CsvColumnCollection owner;
 }
