@@ -20,7 +20,7 @@ public class DocumentRunTests
         for (int i = 0; i < 12; i++) list.AddRecent("f" + i);
         list.AddRecent("f5");
         list.AddRecent(string.Empty);
-        Assert.Equal(new[] { "f5", "f11", "f10", "f9", "f8", "f7", "f6", "f4", "f3", "f2" }, list.GetFiles());
+        Assert.Equal(new[] { "f5", "f11", "f10", "f9", "f8", "f7", "f6", "f4", "f3", "f2" }, list.GetItems());
         try
         {
             list.Save();
@@ -28,7 +28,7 @@ public class DocumentRunTests
             list.Save();
             MruList loaded = new MruList(key);
             loaded.Load();
-            Assert.Equal(new[] { "f5", "f11", "f10", "f9", "f8", "f7", "f6", "f4", "f3" }, loaded.GetFiles());
+            Assert.Equal(new[] { "f5", "f11", "f10", "f9", "f8", "f7", "f6", "f4", "f3" }, loaded.GetItems());
         }
         finally
         {
@@ -109,7 +109,7 @@ public class DocumentRunTests
         Assert.Equal(StringTable.Lookup(-2117077960), Assert.Throws<AppException>(() => build.Build()).Message);
         build.SetOutputPath("script.exe");
         AppException error = Assert.Throws<AppException>(() => build.Build());
-        Assert.Equal(Localizer.获取事实().获取文本(StringTable.Lookup(-2117077850)), error.Message);
+        Assert.Equal(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117077850)), error.Message);
         Assert.NotNull(error.InnerException);
         Assert.Equal(0, errorEvents);
     }

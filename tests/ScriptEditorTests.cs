@@ -17,7 +17,7 @@ public class ScriptEditorTests
 
 	static string Message(int key)
 	{
-		return Localizer.bht().cbw(StringTable.Lookup(key));
+		return Localizer.GetInstance().ResolveUIString(StringTable.Lookup(key));
 	}
 
 	static SyntaxCodeEditor OnForm(Form form, string text)
@@ -149,7 +149,7 @@ public class ScriptEditorTests
 		File.WriteAllText(path, "// gr\u00f6\u00dfe\r\nint a = 2;", new UTF8Encoding(false));
 		// Another program holding the file open for writing does not stop the load.
 		using (new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.Read))
-			Assert.Empty(Boxes(() => editor.xg(path)));
+			Assert.Empty(Boxes(() => editor.OpenFile(path)));
 		File.Delete(path);
 		Assert.Equal(new[] { "started old", "completed // gr\u00f6\u00dfe\nint a = 2;" }, seen);
 	}

@@ -48,7 +48,7 @@ public class ShellTests
 		Assert.Equal(new[] { "en", "zh-CN" }, localizer.GetLanguages().Select(c => c.GetName()));
 		int changes = 0;
 		EventHandler<EventArgs> count = delegate { changes++; };
-		localizer.AddLanguageChanged(count);
+		localizer.AddLanguageChangedHandler(count);
 		try
 		{
 			using (OptionsDialog dialog = new OptionsDialog())
@@ -56,7 +56,7 @@ public class ShellTests
 				Assert.Equal("Registration", dialog.Text);
 				localizer.ChangeLanguage("zh-CN");
 				Assert.Equal("注册", dialog.Text);
-				Assert.Equal("zh-CN", localizer.cbt().GetName());
+				Assert.Equal("zh-CN", localizer.GetCurrentLanguage().GetName());
 				// A language that is not shipped is refused and leaves the current one.
 				Assert.Throws<ArgumentException>(() => localizer.ChangeLanguage("fr"));
 				Assert.Equal("注册", dialog.Text);
@@ -65,7 +65,7 @@ public class ShellTests
 		finally
 		{
 			localizer.ChangeLanguage("en");
-			localizer.RemoveLanguageChanged(count);
+			localizer.RemoveLanguageChangedHandler(count);
 		}
 		Assert.Equal(2, changes);
 	}
@@ -115,7 +115,7 @@ public class ShellTests
 	[InlineData(false, "alice", "AAAAABBBBBCCCCCDDDDD", true)]
 	public void RegistrationDialogRefusesEveryCodeAndStaysOpen(bool nag, string account, string code, bool checkedByLicence)
 	{
-		string refused = English().GetString(checkedByLicence ? "REG_CODE_REFUSED" : "REG_CODE_MISSING");
+		string refused = English().ResolveUIString(checkedByLicence ? "REG_CODE_REFUSED" : "REG_CODE_MISSING");
 		int asked = 0;
 		using (BaseForm dialog = nag ? (BaseForm)new NagDialog(0, 0) : new OptionsDialog())
 		{

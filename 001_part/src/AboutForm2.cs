@@ -394,7 +394,7 @@ public sealed class AboutForm2 : KryptonForm
 
     private void InitializeHelp()
     {
-        shp.SetHelpKeyword(this, ResourceKeys.FallbackKey);
+        shp.RegisterTipGroup(this, ResourceKeys.FallbackKey);
     }
 
     private void LanguageChangeUpdateHandler(object sender, EventArgs e)
@@ -415,7 +415,7 @@ public sealed class AboutForm2 : KryptonForm
         // InitializeComponent.
         if (key == Keys.F1)
         {
-            shp.ShowHelp(HelpService.ActivateSuperUrl(this));
+            shp.ShowHelp(HelpService.GetFocusedControl(this));
         }
     }
 

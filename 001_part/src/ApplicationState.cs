@@ -16,7 +16,7 @@ public sealed class ApplicationState : ConfigGroup
 	{
 		get
 		{
-			return Localizer.GetInstance().GetString(StringTable.Lookup(-2117076913));
+			return Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
 		}
 	}
 

@@ -16,7 +16,7 @@ public partial class BaseForm
 
 	private void 初始化界面()
 	{
-		帮助导航.SetHelpKeyword(this, ResourceKeys.PromptKey);
+		帮助导航.RegisterTipGroup(this, ResourceKeys.PromptKey);
 	}
 
 	/// <summary>
@@ -55,7 +55,7 @@ public partial class BaseForm
 	{
 		if (e.KeyData == Keys.F1)
 		{
-			帮助导航.ShowHelp(HelpService.ActivateSuperUrl(this));
+			帮助导航.ShowHelp(HelpService.GetFocusedControl(this));
 		}
 	}
 }

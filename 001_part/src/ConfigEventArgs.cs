@@ -9,14 +9,14 @@ public sealed class ConfigEventArgs : PayloadEventArgs<object>
     /// <summary>
     /// 依据指定的配置组和视图构造事件参数
     /// </summary>
-    /// <param name="value">配置组</param>
-    /// <param name="skin">视图</param>
-    public ConfigEventArgs(ConfigGroup value, PageSide skin)
+    /// <param name="group">配置组</param>
+    /// <param name="side">视图</param>
+    public ConfigEventArgs(ConfigGroup group, PageSide side)
     {
         // The payload inherited from the base class stays at its default value until SetPayload is
         // called.
-        config = value;
-        view = skin;
+        config = group;
+        view = side;
     }
 
     /// <summary>

@@ -19,14 +19,6 @@ public abstract class ConfigGroup
 	public abstract ControlHolderBase CreateView(SerializableItem 项, Control 控件);
 
 	/// <summary>
-	/// The project document names its items this way; it is the same as CreateDocument.
-	/// </summary>
-	public ConfigItem CreateCustomPackage(string 名称)
-	{
-		return CreateDocument(名称);
-	}
-
-	/// <summary>
 	/// The name stored in the project document, by which ConfigStore.GetPackage finds the group again.
 	/// </summary>
 	public string GetTypeName()

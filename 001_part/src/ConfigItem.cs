@@ -22,11 +22,6 @@ public abstract class ConfigItem
 		return 名称;
 	}
 
-	public string wj()
-	{
-		return 名称;
-	}
-
 	public string GetKind()
 	{
 		return 种类;

@@ -18,11 +18,6 @@ public sealed class ConfigStore
 		return 实例;
 	}
 
-	public static ConfigStore bxf()
-	{
-		return 实例;
-	}
-
 	/// <summary>
 	/// Built on first use, so the group singletons are created before they are listed.
 	/// </summary>
@@ -33,11 +28,6 @@ public sealed class ConfigStore
 			组列表 = new List<ConfigGroup>(new ConfigGroup[] { ApplicationState.GetInstance(), ProcessTarget.GetInstance(), ModuleTarget.GetInstance(), EmptyTarget.GetInstance() });
 		}
 		return 组列表;
-	}
-
-	public List<ConfigGroup> bxe()
-	{
-		return GetGroups();
 	}
 
 	/// <summary>

@@ -33,7 +33,7 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   }
   public Lantevex.RenmeVex.UserCodeInterface.ICsvColumn this[int index] {
     get {
-      HelpService.ValidateIndex(index,this.columns.Count,"index");
+      HelpService.CheckIndex(index,this.columns.Count,"index");
       return this.columns[index];
     }
   }
@@ -135,7 +135,7 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
 
   
   public void RemoveAt(int index) {
-    HelpService.ValidateIndex(index,this.columns.Count,"index");
+    HelpService.CheckIndex(index,this.columns.Count,"index");
     this.OnChanging(ColumnAction.ColumnRemove,index);
     ((CsvColumn)this.columns[index]).SetOwner(null);
     this.columns.RemoveAt(index);
@@ -144,10 +144,10 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   }
   
   public void Move(int oldIndex,int newIndex) {
-    HelpService.ValidateIndex(oldIndex,this.columns.Count,"oldIndex");
+    HelpService.CheckIndex(oldIndex,this.columns.Count,"oldIndex");
     // A move is a remove followed by an insert at newIndex, so any position of the list is a valid
     // target: with 4 columns, moving from 0 allows newIndex 0..3.
-    HelpService.ValidateIndex(newIndex,this.columns.Count,"newIndex");
+    HelpService.CheckIndex(newIndex,this.columns.Count,"newIndex");
     // Changing and Changed pass newIndex in the index slot and oldIndex in the third, so handlers
     // see the target first.
     this.OnChanging(ColumnAction.ColumnMove,newIndex,oldIndex);

@@ -488,7 +488,7 @@ public sealed partial class DebugSession : MarshalByRefObject {
 
     private string RuntimeHostPath {
         get {
-            return Path.Combine(HelpService.GetApplicationFolder(), StringTable.Lookup(-2117093750));
+            return Path.Combine(HelpService.GetInstallDirectory(), StringTable.Lookup(-2117093750));
         }
     }
 
@@ -520,7 +520,7 @@ public sealed partial class DebugSession : MarshalByRefObject {
         _runtimeProcess.StartInfo.Arguments = string.Format(StringTable.Lookup(-2117093652), string.Format(StringTable.Lookup(-2117093646),
             AppConstants.TempWorkFolder, AppConstants.VendorName, AppConstants.LicenseFileName),
             GetDebugAssemblyPath());
-        _runtimeProcess.StartInfo.WorkingDirectory = HelpService.GetApplicationFolder();
+        _runtimeProcess.StartInfo.WorkingDirectory = HelpService.GetInstallDirectory();
         _runtimeProcess.StartInfo.CreateNoWindow = true;
         _runtimeProcess.StartInfo.UseShellExecute = false;
         _runtimeProcess.Exited += new EventHandler(FinishRuntimeProcess);

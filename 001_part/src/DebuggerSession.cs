@@ -89,7 +89,7 @@ public sealed class DebuggerSession
     {
         ApplyDocument();
         GetProjectResolver();
-        _references.AddReferences(GetDocument().GetExtraFiles(), HelpService.GetApplicationFolder());
+        _references.AddReferences(GetDocument().GetExtraFiles(), HelpService.GetInstallDirectory());
     }
 
     #region run service

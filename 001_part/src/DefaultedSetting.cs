@@ -25,12 +25,12 @@ public class DefaultedSetting : ProviderSettingBase
       bool previousMode = IsReadOnlyMode();
       try
       {
-         IsReadOnlyMode(true);
+         SetReadOnlyMode(true);
          return base.GetProperties(attributes);
       }
       finally
       {
-         IsReadOnlyMode(previousMode);
+         SetReadOnlyMode(previousMode);
       }
    }
 

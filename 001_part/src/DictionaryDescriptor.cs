@@ -66,7 +66,7 @@ public class DictionaryDescriptor : ColumnAccessor, ICustomTypeDescriptor
 	public virtual void Validate()
 	{
 		if (!IsComplete())
-			throw new InvalidOperationException(Localizer.GetInstance().GetString("The settings are not complete."));
+			throw new InvalidOperationException(Localizer.GetInstance().ResolveUIString("The settings are not complete."));
 	}
 
 	public virtual string GetConnectionString()

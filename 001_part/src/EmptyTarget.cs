@@ -16,7 +16,7 @@ public sealed class EmptyTarget : ConfigGroup
 	{
 		get
 		{
-			return Localizer.GetInstance().GetString("None");
+			return Localizer.GetInstance().ResolveUIString("None");
 		}
 	}
 

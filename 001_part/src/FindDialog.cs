@@ -105,16 +105,6 @@ public class FindDialog : Form, FindCriteria
 		Text = string.IsNullOrEmpty(名称) ? 标题 : 标题 + " - " + 名称;
 	}
 
-	public void uy(IEditorHost 宿主)
-	{
-		Init(宿主);
-	}
-
-	public void uy(string 名称)
-	{
-		Init(名称);
-	}
-
 	/// <summary>
 	/// The dialog is shared, so closing only hides it.
 	/// </summary>

@@ -154,7 +154,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
 
         // This subscription is removed in Dispose, so the localizer does not keep calling into a
         // disposed control.
-        Localizer.GetInstance().AddLanguageChanged(new EventHandler<EventArgs>(LocalizerLanguageChanged));
+        Localizer.GetInstance().AddLanguageChangedHandler(new EventHandler<EventArgs>(LocalizerLanguageChanged));
         RefreshStrings();
     }
 
@@ -164,7 +164,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         {
             // Removal uses a new delegate for the same method and instance, which matches the one
             // added in the constructor.
-            Localizer.GetInstance().RemoveLanguageChanged(new EventHandler<EventArgs>(LocalizerLanguageChanged));
+            Localizer.GetInstance().RemoveLanguageChangedHandler(new EventHandler<EventArgs>(LocalizerLanguageChanged));
 
             if (components != null)
                 components.Dispose();
@@ -338,7 +338,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
         handler.Owner = this;
         // Cell updates may arrive from another thread, so the work is marshalled to the grid's
         // thread.
-        HelpService.InvokeOnControl(grid, new Action(handler.Apply));
+        HelpService.Invoke(grid, new Action(handler.Apply));
     }
 
     private void TableChanged(object sender, EventArgs e)
@@ -352,7 +352,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     {
         // Changing the column set resets the selection mode on the grid's thread, so a
         // column-header selection mode does not persist across the change.
-        HelpService.InvokeOnControl(grid, new Action(ResetSelectionMode));
+        HelpService.Invoke(grid, new Action(ResetSelectionMode));
     }
 
     /// <summary>
@@ -1113,7 +1113,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
     {
         // Files larger than 52428800 bytes (50 × 1024 × 1024, i.e. 50 MB) are rejected before the
         // options dialog is shown; when the check fails nothing is loaded and no event is raised.
-        if (!HelpService.CheckFileSizeLimit(filename, 52428800L)) return;
+        if (!HelpService.CheckFileSize(filename, 52428800L)) return;
 
         using (ExportOptionsDialog settings = new ExportOptionsDialog())
         {
@@ -1143,7 +1143,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
             }
             catch (Exception e)
             {
-                MessageService.AlertError(Localizer.GetInstance().Translate(StringTable.Lookup(-2117076277)), e.Message);
+                MessageService.ShowError(Localizer.GetInstance().Translate(StringTable.Lookup(-2117076277)), e.Message);
             }
             finally
             {
@@ -1207,7 +1207,7 @@ public sealed partial class GridEditor : UserControl, IGridHost, ControlOwner
             }
             catch (Exception e)
             {
-                MessageService.AlertError(Localizer.GetInstance().Translate(StringTable.Lookup(-2117076269)), e.Message);
+                MessageService.ShowError(Localizer.GetInstance().Translate(StringTable.Lookup(-2117076269)), e.Message);
             }
             finally
             {

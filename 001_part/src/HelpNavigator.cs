@@ -22,11 +22,6 @@ public sealed class HelpNavigator
 		RegisterTipGroup(control, () => key);
 	}
 
-	public void SetHelpKeyword(Control control, ResourceKey key)
-	{
-		RegisterTipGroup(control, key);
-	}
-
 	/// <summary>
 	/// Shows the topic of the control, or of its nearest parent that has one.
 	/// </summary>
@@ -38,24 +33,14 @@ public sealed class HelpNavigator
 			ResourceKey key;
 			if (主题表.TryGetValue(control, out provider) && (key = provider()) != null)
 			{
-				aaq(key);
+				ShowTopic(key);
 				return;
 			}
 		}
 	}
 
-	public void bxg(Control control)
-	{
-		ShowHelp(control);
-	}
-
 	public static void ShowTopic(ResourceKey key)
 	{
 		HelpService.OpenLink(AppConstants.InstallHelpFolder + key.GetValue());
-	}
-
-	public static void aaq(ResourceKey key)
-	{
-		ShowTopic(key);
 	}
 }

@@ -26,16 +26,6 @@ internal static class HelpService
 		return Path.GetDirectoryName(new Uri(typeof(HelpService).Assembly.CodeBase).LocalPath);
 	}
 
-	public static string GetApplicationFolder()
-	{
-		return GetInstallDirectory();
-	}
-
-	public static string GetCommonPath()
-	{
-		return GetInstallDirectory();
-	}
-
 	/// <summary>
 	/// The user's own folder of this program (configuration, backup), created when missing.
 	/// </summary>
@@ -89,20 +79,10 @@ internal static class HelpService
 		return false;
 	}
 
-	public static bool CheckFileSizeLimit(string fileName, long maxBytes)
-	{
-		return CheckFileSize(fileName, maxBytes);
-	}
-
-	public static bool alr(string fileName, long maxBytes)
-	{
-		return CheckFileSize(fileName, maxBytes);
-	}
-
 	/// <summary>
 	/// True when the file exists and is read-only, so it cannot be saved in place.
 	/// </summary>
-	public static bool alv(string fileName)
+	public static bool IsReadOnlyFile(string fileName)
 	{
 		return File.Exists(fileName) && (File.GetAttributes(fileName) & FileAttributes.ReadOnly) != 0;
 	}
@@ -181,11 +161,6 @@ internal static class HelpService
 		}
 	}
 
-	public static void ValidateIndex(int index, int count, string name)
-	{
-		CheckIndex(index, count, name);
-	}
-
 	#endregion
 
 	#region 外部程序与剪贴板
@@ -203,11 +178,6 @@ internal static class HelpService
 		{
 			MessageService.ShowError(target, ex.Message);
 		}
-	}
-
-	public static void alu(string target)
-	{
-		OpenLink(target);
 	}
 
 	public static void EasyExec(string target)
@@ -260,11 +230,6 @@ internal static class HelpService
 		return null;
 	}
 
-	public static FontFamily bzb(string name)
-	{
-		return GetFontFamily(name);
-	}
-
 	/// <summary>
 	/// Centres a dialog over its owner (or the screen when there is none).
 	/// </summary>
@@ -277,16 +242,6 @@ internal static class HelpService
 		form.Location = new Point(
 			Math.Max(screen.Left, Math.Min(area.Left + (area.Width - form.Width) / 2, screen.Right - form.Width)),
 			Math.Max(screen.Top, Math.Min(area.Top + (area.Height - form.Height) / 2, screen.Bottom - form.Height)));
-	}
-
-	public static void alr(Form form, Form owner)
-	{
-		CenterForm(form, owner);
-	}
-
-	public static void ApplyStyle(Form form, Form owner)
-	{
-		CenterForm(form, owner);
 	}
 
 	/// <summary>
@@ -306,7 +261,7 @@ internal static class HelpService
 	/// <summary>
 	/// The innermost focused control of a form, the one that F1 asks help for.
 	/// </summary>
-	public static Control ActivateSuperUrl(ContainerControl container)
+	public static Control GetFocusedControl(ContainerControl container)
 	{
 		Control active = container;
 		while (active is ContainerControl && ((ContainerControl)active).ActiveControl != null)
@@ -314,11 +269,6 @@ internal static class HelpService
 			active = ((ContainerControl)active).ActiveControl;
 		}
 		return active;
-	}
-
-	public static Control alr(ContainerControl container)
-	{
-		return ActivateSuperUrl(container);
 	}
 
 	/// <summary>
@@ -334,11 +284,6 @@ internal static class HelpService
 		{
 			action();
 		}
-	}
-
-	public static void InvokeOnControl(Control control, Action action)
-	{
-		Invoke(control, action);
 	}
 
 	#endregion

@@ -13,10 +13,10 @@ public sealed class LayoutSettings : ConfigItem
 	private bool 含标题行;
 	private LineTerminator 行终止符;
 	private string 文本 = string.Empty;
-	private List<int> 列序号 = new List<int>();
+	private List<int> columnWidths = new List<int>();
 	private char 分隔符 = ',';
 	private Encoding 编码 = Encoding.Default;
-	private char 引号字符 = ',';
+	private char saveSeparator = ',';
 	private Encoding 文件编码 = Encoding.Default;
 
 	/// <summary>
@@ -62,9 +62,9 @@ public sealed class LayoutSettings : ConfigItem
 		含标题行 = 值;
 	}
 
-	public List<int> GetColumnIndices()
+	public List<int> GetColumnWidths()
 	{
-		return 列序号;
+		return columnWidths;
 	}
 
 	public char GetSeparator()
@@ -87,14 +87,14 @@ public sealed class LayoutSettings : ConfigItem
 		编码 = 值;
 	}
 
-	public char GetQuoteChar()
+	public char GetSaveSeparator()
 	{
-		return 引号字符;
+		return saveSeparator;
 	}
 
-	public void SetQuoteChar(char 值)
+	public void SetSaveSeparator(char 值)
 	{
-		引号字符 = 值;
+		saveSeparator = 值;
 	}
 
 	public LineTerminator GetLineTerminator()
@@ -123,7 +123,7 @@ public sealed class LayoutSettings : ConfigItem
 	/// </summary>
 	public List<int> Widths
 	{
-		get { return 列序号; }
+		get { return columnWidths; }
 	}
 
 	public char OpenSeparator
@@ -140,8 +140,8 @@ public sealed class LayoutSettings : ConfigItem
 
 	public char SaveSeparator
 	{
-		get { return 引号字符; }
-		set { 引号字符 = value; }
+		get { return saveSeparator; }
+		set { saveSeparator = value; }
 	}
 
 	public LineTerminator SaveTerminator
@@ -207,7 +207,7 @@ public sealed class LayoutSettings : ConfigItem
 			含标题行 = Convert.ToBoolean(标题节点.InnerText);
 		}
 
-		列序号.Clear();
+		columnWidths.Clear();
 		XmlNode 列节点 = 文档.SelectSingleNode(StringTable.Lookup(-2117099419), 命名空间管理器);
 		if (列节点 != null)
 		{
@@ -215,7 +215,7 @@ public sealed class LayoutSettings : ConfigItem
 			// throw OverflowException.
 			foreach (string 项 in 列节点.InnerText.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
 			{
-				列序号.Add(Convert.ToInt16(项));
+				columnWidths.Add(Convert.ToInt16(项));
 			}
 		}
 
@@ -236,11 +236,11 @@ public sealed class LayoutSettings : ConfigItem
 			编码 = Encoding.GetEncoding(编码节点.InnerText);
 		}
 
-		引号字符 = ',';
+		saveSeparator = ',';
 		XmlNode 引号节点 = 文档.SelectSingleNode(StringTable.Lookup(-2117099364), 命名空间管理器);
 		if (引号节点 != null)
 		{
-			引号字符 = Convert.ToChar(引号节点.InnerText);
+			saveSeparator = Convert.ToChar(引号节点.InnerText);
 		}
 
 		行终止符 = LineTerminator.CrLf;
@@ -297,7 +297,7 @@ public sealed class LayoutSettings : ConfigItem
 		根元素.AppendChild(标题元素);
 
 		XmlElement 列元素 = 文档.CreateElement(StringTable.Lookup(-2117099141), 命名空间);
-		列元素.AppendChild(文档.CreateTextNode(string.Join(StringTable.Lookup(-2117099196), 列序号.ConvertAll<string>(delegate(int 序号) { return Convert.ToString(序号); }).ToArray())));
+		列元素.AppendChild(文档.CreateTextNode(string.Join(StringTable.Lookup(-2117099196), columnWidths.ConvertAll<string>(delegate(int 序号) { return Convert.ToString(序号); }).ToArray())));
 		根元素.AppendChild(列元素);
 
 		XmlElement 读取组元素 = 文档.CreateElement(StringTable.Lookup(-2117081621), 命名空间);
@@ -314,7 +314,7 @@ public sealed class LayoutSettings : ConfigItem
 		XmlElement 文件组元素 = 文档.CreateElement(StringTable.Lookup(-2117086490), 命名空间);
 		根元素.AppendChild(文件组元素);
 		XmlElement 引号元素 = 文档.CreateElement(StringTable.Lookup(-2117099172), 命名空间);
-		引号元素.AppendChild(文档.CreateCDataSection(引号字符.ToString()));
+		引号元素.AppendChild(文档.CreateCDataSection(saveSeparator.ToString()));
 		文件组元素.AppendChild(引号元素);
 		XmlElement 行尾元素 = 文档.CreateElement(StringTable.Lookup(-2117092954), 命名空间);
 		行尾元素.AppendChild(文档.CreateTextNode(行终止符.ToString()));

@@ -52,16 +52,6 @@ public sealed class Localizer
 		return GetInstance();
 	}
 
-	public static Localizer bht()
-	{
-		return GetInstance();
-	}
-
-	public static Localizer 获取事实()
-	{
-		return GetInstance();
-	}
-
 	#endregion
 
 	#region 语言
@@ -130,7 +120,7 @@ public sealed class Localizer
 	/// <summary>
 	/// The current language (null when no language file was found).
 	/// </summary>
-	public ContextCommand cbt()
+	public ContextCommand GetCurrentLanguage()
 	{
 		return 当前语言;
 	}
@@ -161,32 +151,12 @@ public sealed class Localizer
 		return 文本 ?? key;
 	}
 
-	public string GetString(string key)
-	{
-		return ResolveUIString(key);
-	}
-
 	public string Translate(string key)
 	{
 		return ResolveUIString(key);
 	}
 
-	public string Get(string key)
-	{
-		return ResolveUIString(key);
-	}
-
-	public string cbw(string key)
-	{
-		return ResolveUIString(key);
-	}
-
 	public string GetMessageInfo(string key)
-	{
-		return ResolveUIString(key);
-	}
-
-	public string 获取文本(string key)
 	{
 		return ResolveUIString(key);
 	}
@@ -201,36 +171,6 @@ public sealed class Localizer
 	}
 
 	public void RemoveLanguageChangedHandler(EventHandler<EventArgs> handler)
-	{
-		LanguageChangeEvent -= handler;
-	}
-
-	public void AddLanguageChanged(EventHandler<EventArgs> handler)
-	{
-		LanguageChangeEvent += handler;
-	}
-
-	public void RemoveLanguageChanged(EventHandler<EventArgs> handler)
-	{
-		LanguageChangeEvent -= handler;
-	}
-
-	public void 增(EventHandler<EventArgs> handler)
-	{
-		LanguageChangeEvent += handler;
-	}
-
-	public void 减(EventHandler<EventArgs> handler)
-	{
-		LanguageChangeEvent -= handler;
-	}
-
-	public void bht(EventHandler<EventArgs> handler)
-	{
-		LanguageChangeEvent += handler;
-	}
-
-	public void bhu(EventHandler<EventArgs> handler)
 	{
 		LanguageChangeEvent -= handler;
 	}

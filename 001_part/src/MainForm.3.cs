@@ -367,8 +367,8 @@ public sealed partial class MainForm : KryptonForm {
         // replaces a file that came from the command line.
         if (UserSettings.GetInstance().IsEnabled() && string.IsNullOrEmpty(DebuggerSession.GetInstance().GetProgramSourceFile())) {
             // 1. Reopen the file opened last.
-            if (resourceCatalog.GetFiles().Length > 0) {
-                string openedFileName = resourceCatalog.GetFiles()[0];
+            if (resourceCatalog.GetItems().Length > 0) {
+                string openedFileName = resourceCatalog.GetItems()[0];
                 if (System.IO.File.Exists(openedFileName)) {
                     RaiseMessage(Localizer.GetInstance().ResolveUIString("UI_OPENLASTFILE"));
                     SaveDocumentToPath(openedFileName);

@@ -34,7 +34,7 @@ public sealed partial class MainForm : KryptonForm
         // object that is not one of these four instances falls through to the exception below.
         if (DebuggerSession.GetInstance().GetLeftTarget() == ApplicationState.GetInstance())
         {
-            secondWorkspacePage.Text = Localizer.GetInstance().GetString(StringTable.Lookup(-2117076913));
+            secondWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
             if (!selected)
             {
                 secondWorkspacePage.Controls.Add(primaryAdapter);
@@ -44,7 +44,7 @@ public sealed partial class MainForm : KryptonForm
         }
         else if (DebuggerSession.GetInstance().GetLeftTarget() == ProcessTarget.GetInstance())
         {
-            secondWorkspacePage.Text = Localizer.GetInstance().GetString(StringTable.Lookup(-2117078065));
+            secondWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
             if (!selected)
             {
                 secondWorkspacePage.Controls.Add(primaryCollection);
@@ -87,7 +87,7 @@ public sealed partial class MainForm : KryptonForm
 
         if (DebuggerSession.GetInstance().GetRightTarget() == ApplicationState.GetInstance())
         {
-            thirdWorkspacePage.Text = Localizer.GetInstance().GetString(StringTable.Lookup(-2117076913));
+            thirdWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
             if (!selected)
             {
                 thirdWorkspacePage.Controls.Add(secondaryAdapter);
@@ -97,7 +97,7 @@ public sealed partial class MainForm : KryptonForm
         }
         else if (DebuggerSession.GetInstance().GetRightTarget() == ProcessTarget.GetInstance())
         {
-            thirdWorkspacePage.Text = Localizer.GetInstance().GetString(StringTable.Lookup(-2117078065));
+            thirdWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
             if (!selected)
             {
                 thirdWorkspacePage.Controls.Add(secondaryCollection);
@@ -251,7 +251,7 @@ public sealed partial class MainForm : KryptonForm
     {
         TextViewForm form = new TextViewForm();
         form.SetDetailsText(text);
-        HelpService.ApplyStyle(form, this);
+        HelpService.CenterForm(form, this);
         // ShowDialog blocks until the dialog closes, so Dispose runs only after the user dismisses
         // it.
         form.ShowDialog(this);
@@ -277,7 +277,7 @@ public sealed partial class MainForm : KryptonForm
     /// </summary>
     private void AttachSessionEvents()
     {
-        RaiseMessage(Localizer.GetInstance().GetString(StringTable.Lookup(-2117088031)));
+        RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117088031)));
 
         DebuggerSession.GetInstance().AddDocumentCreated(new EventHandler<PayloadEventArgs<SyntaxCodeEditor>>(AttachPrintDocument));
         DebuggerSession.GetInstance().AddConfigApplied(new EventHandler<ConfigEventArgs>(ApplyWorkspaceState));
@@ -301,7 +301,7 @@ public sealed partial class MainForm : KryptonForm
         }
         catch (Exception e)
         {
-            MessageService.ShowError(Localizer.GetInstance().GetString(StringTable.Lookup(-2117088034)), e.Message);
+            MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117088034)), e.Message);
         }
     }
 
@@ -325,7 +325,7 @@ public sealed partial class MainForm : KryptonForm
         }
         catch (Exception error)
         {
-            MessageService.ShowError(Localizer.GetInstance().GetString(StringTable.Lookup(-2117087965)), error.Message);
+            MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087965)), error.Message);
         }
     }
 
@@ -675,7 +675,7 @@ public sealed partial class MainForm : KryptonForm
 
     private void OnAboutClicked(object sender, EventArgs e)
     {
-        RaiseMessage(Localizer.GetInstance().GetString(StringTable.Lookup(-2117087969)));
+        RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087969)));
         Activate();
     }
 
@@ -711,7 +711,7 @@ public sealed partial class MainForm : KryptonForm
             KryptonContextMenuItems items = (KryptonContextMenuItems)menu.Items[1];
 
             items.Items.Clear();
-            items.Items.Add(new KryptonContextMenuItem(Localizer.GetInstance().GetString(StringTable.Lookup(-2117087878)), new EventHandler(OnNewTabRequested)));
+            items.Items.Add(new KryptonContextMenuItem(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087878)), new EventHandler(OnNewTabRequested)));
         }
     }
 
@@ -808,8 +808,8 @@ public sealed partial class MainForm : KryptonForm
     private string BuildAboutText()
     {
         return string.Format(StringTable.Lookup(-2117087906),
-            string.Format(Localizer.GetInstance().GetString(StringTable.Lookup(-2117087820)), Application.ProductName),
-            Localizer.GetInstance().GetString(StringTable.Lookup(-2117076334)));
+            string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087820)), Application.ProductName),
+            Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076334)));
     }
 
     private void OnEditorOneNextClicked(object sender, EventArgs e)

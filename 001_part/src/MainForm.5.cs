@@ -33,7 +33,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnSourceFormatClick(object sender, EventArgs e)
     {
-        documentHandler.xl();
+        documentHandler.ShowReplaceDialog();
     }
 
     private void OnClearSourceFindClick(object sender, EventArgs e)
@@ -44,12 +44,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void ResetSourceFind()
     {
-        documentHandler.xq();
+        documentHandler.ShowOpenDialog();
     }
 
     private void HideSourceFind()
     {
-        documentHandler.xr();
+        documentHandler.ShowSaveDialog();
     }
 
     private void OnResetSourceFindClick(object sender, EventArgs e)
@@ -139,11 +139,11 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             catch (Lantevex.RenmeVex.App.AppException exp)
             {
                 // Application errors are shown to the user, and so is any other exception.
-                MessageService.bsy(exp.Message);
+                MessageService.ShowError(exp.Message);
             }
             catch (Exception exp)
             {
-                MessageService.bsy(exp.Message);
+                MessageService.ShowError(exp.Message);
             }
         }
         else if (DebuggerSession.bwj().bwk().bkc())
@@ -252,13 +252,13 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void ShowHelpTopic()
     {
-        HelpNavigator.aaq(ResourceKeys.TitleKey);
+        HelpNavigator.ShowTopic(ResourceKeys.TitleKey);
     }
 
     private void ShowOptionsDialog()
     {
         AboutForm2 dialog = new AboutForm2();
-        HelpService.alr(dialog, this);
+        HelpService.CenterForm(dialog, this);
         dialog.ShowDialog(this);
         dialog.Dispose();
     }
@@ -302,11 +302,11 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void ShowStartupPage()
     {
-        RaiseMessage(Localizer.bht().cbw(StringTable.Lookup(-2117087845)));
+        RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087845)));
 
         try
         {
-            resourceCatalog.bwb();
+            resourceCatalog.Load();
         }
         catch
         {
@@ -316,11 +316,11 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private void AddRecentFile(string path)
     {
         // A failure in wo propagates to the caller. Only a failure in wp is ignored.
-        resourceCatalog.wo(path);
+        resourceCatalog.AddRecent(path);
 
         try
         {
-            resourceCatalog.wp();
+            resourceCatalog.Save();
         }
         catch
         {
@@ -360,7 +360,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             }
             catch (Exception exp)
             {
-                MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117087752)), exp.Message);
+                MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087752)), exp.Message);
                 // The finally block still runs after this return, so the busy state always ends.
                 return false;
             }
@@ -379,7 +379,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         // The in-place path is taken only when the session has a path and alv reports false for
         // it. Every other case goes through the dialog in OpenDocument.
-        if (DebuggerSession.bwj().bww() != string.Empty && !HelpService.alv(DebuggerSession.bwj().bww()))
+        if (DebuggerSession.bwj().bww() != string.Empty && !HelpService.IsReadOnlyFile(DebuggerSession.bwj().bww()))
         {
             BeginBusyState();
             try
@@ -391,7 +391,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             }
             catch (Exception exp)
             {
-                MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117087752)), exp.Message);
+                MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087752)), exp.Message);
                 return false;
             }
             finally
@@ -412,7 +412,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             return DebuggerSession.bwj().bww();
         }
 
-        return Localizer.bht().cbw(StringTable.Lookup(-2117087807));
+        return Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087807));
     }
 
     private bool ConfirmDiscardChanges()
@@ -421,7 +421,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // YesNoCancel gives three outcomes. Cancel keeps the document open, No drops the
             // changes, and Yes goes on only if the save succeeds.
-            DialogResult result = MessageService.bsz(string.Format(Localizer.bht().cbw(StringTable.Lookup(-2117087704)), GetDocumentDisplayName()), MessageBoxButtons.YesNoCancel);
+            DialogResult result = MessageService.ShowInfo(string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087704)), GetDocumentDisplayName()), MessageBoxButtons.YesNoCancel);
 
             if (result == DialogResult.Cancel)
             {
@@ -485,7 +485,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // Errors here are only reported. The method returns nothing, so callers cannot tell
             // that it failed.
-            MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117087695)), exp.Message);
+            MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087695)), exp.Message);
         }
         finally
         {
@@ -585,7 +585,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         List<KryptonPage> pgList = new List<KryptonPage>();
         KryptonPage pg;
 
-        foreach (ConfigGroup group in ConfigStore.bxf().bxe())
+        foreach (ConfigGroup group in ConfigStore.GetInstance().GetGroups())
         {
             pg = ResolvePage(group, side);
 
@@ -735,7 +735,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         switch (e.KeyData)
         {
             case Keys.F1:
-                optionStore.bxg(HelpService.alr(this));
+                optionStore.ShowHelp(HelpService.GetFocusedControl(this));
                 break;
 
             case Keys.F5:
@@ -840,7 +840,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
                     // Cancelling stops the editor's own mouse-down handling, so the click does not
                     // move the caret or the selection.
                     e.Cancel = true;
-                    HelpService.alu(documentHandler.Document.GetTokenText(e.HitTestResult.Token));
+                    HelpService.OpenLink(documentHandler.Document.GetTokenText(e.HitTestResult.Token));
                 }
             }
         }
@@ -865,7 +865,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         this.ribbon.RibbonAppButton.AppButtonRecentDocs.Clear();
 
         ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc kryptonRibbonRecentDoc;
-        foreach (string mruItem in resourceCatalog.wo())
+        foreach (string mruItem in resourceCatalog.GetItems())
         {
             kryptonRibbonRecentDoc = new ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc();
             kryptonRibbonRecentDoc.Text = mruItem;
@@ -881,7 +881,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             command = item.Tag as ContextCommand;
             // Only the item whose command matches the current localizer value is checked. Items
             // without a ContextCommand tag are always unchecked.
-            item.Checked = command != null && command.GetName() == Localizer.bht().cbt().GetName();
+            item.Checked = command != null && command.GetName() == Localizer.GetInstance().GetCurrentLanguage().GetName();
             // A new Font is created on each opening, bold for the checked item and regular for the
             // others; the one made at the last opening is disposed.
             Font oldFont = item.StateNormal.ItemTextStandard.ShortText.Font;
@@ -910,12 +910,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnDocsLinkClick(object sender, EventArgs e)
     {
-        HelpService.alu(AppConstants.InstallVersionFolder);
+        HelpService.OpenLink(AppConstants.InstallVersionFolder);
     }
 
     private void OnSupportLinkClick(object sender, EventArgs e)
     {
-        HelpService.alu(AppConstants.InstallFolder);
+        HelpService.OpenLink(AppConstants.InstallFolder);
     }
 
     private void OnPageSelectedClick(object sender, EventArgs e)
@@ -934,20 +934,20 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
         if (!string.IsNullOrEmpty(DebuggerSession.bwj().bww()))
         {
-            dialog.im(DebuggerSession.bwj().bww());
+            dialog.SetFileName(DebuggerSession.bwj().bww());
         }
         else
         {
-            dialog.im(Localizer.bht().cbw(StringTable.Lookup(-2117083956)));
+            dialog.SetFileName(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117083956)));
         }
 
-        dialog.io(DebuggerSession.bwj().bwz());
-        dialog.ip(DebuggerSession.bwj().bxa());
+        dialog.SetNotesUrl(DebuggerSession.bwj().bwz());
+        dialog.SetDownloadUrl(DebuggerSession.bwj().bxa());
 
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
-            DebuggerSession.bwj().zm(dialog.io());
-            DebuggerSession.bwj().zn(dialog.ip());
+            DebuggerSession.bwj().zm(dialog.GetNotesUrl());
+            DebuggerSession.bwj().zn(dialog.GetDownloadUrl());
         }
 
         dialog.Dispose();
@@ -960,16 +960,16 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // The confirmation appears only when the session reports false and a different group
             // was chosen. Picking the group that is already current keeps it and its data.
             if (!DebuggerSession.bwj().bwp().IsEmpty() &&
-                DebuggerSession.bwj().bwo() != ConfigStore.bxf().bxe()[parserHelper.SelectedIndex] &&
-                MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
+                DebuggerSession.bwj().bwo() != ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex] &&
+                MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
                 // On No, the combo box goes back to the index of the current group. If that group
                 // is not in the list, IndexOf gives -1.
-                parserHelper.SelectedIndex = ConfigStore.bxf().bxe().IndexOf(DebuggerSession.bwj().bwo());
+                parserHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.bwj().bwo());
                 return;
             }
 
-            DebuggerSession.bwj().zk(ConfigStore.bxf().bxe()[parserHelper.SelectedIndex]);
+            DebuggerSession.bwj().zk(ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex]);
         }
     }
 
@@ -979,14 +979,14 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // Same rule as the left side, using the right-hand session values.
             if (!DebuggerSession.bwj().bwt().IsEmpty() &&
-                DebuggerSession.bwj().bwu() != ConfigStore.bxf().bxe()[syntaxHelper.SelectedIndex] &&
-                MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
+                DebuggerSession.bwj().bwu() != ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex] &&
+                MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
-                syntaxHelper.SelectedIndex = ConfigStore.bxf().bxe().IndexOf(DebuggerSession.bwj().bwu());
+                syntaxHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.bwj().bwu());
                 return;
             }
 
-            DebuggerSession.bwj().zl(ConfigStore.bxf().bxe()[syntaxHelper.SelectedIndex]);
+            DebuggerSession.bwj().zl(ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex]);
         }
     }
 
@@ -1165,7 +1165,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         // Only Expired sets extra caption text. Every other mode clears it.
         if (mode == ViewMode.Expired)
         {
-            base.TextExtra = string.Format(StringTable.Lookup(-2117087608), Localizer.bht().cbw(StringTable.Lookup(-2117087588)));
+            base.TextExtra = string.Format(StringTable.Lookup(-2117087608), Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087588)));
             return;
         }
 
@@ -1178,7 +1178,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         // it gets 0.
         NagDialog dialog = new NagDialog((byte)LicenseManager.jt().GetRemainingDays(), delayed && LicenseManager.jt().GetRemainingDays() == 0 ? 5 : 0);
         dialog.it(new EventHandler<ResultEventArgs>(OnConnectRequested));
-        HelpService.alr(dialog, this);
+        HelpService.CenterForm(dialog, this);
         dialog.ShowDialog(this);
         dialog.Dispose();
     }
@@ -1188,7 +1188,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         OptionsDialog dialog = new OptionsDialog();
         dialog.it(new EventHandler<ResultEventArgs>(OnConnectRequested));
         dialog.jd(LicenseManager.jt().GetViewMode());
-        HelpService.alr(dialog, this);
+        HelpService.CenterForm(dialog, this);
         dialog.ShowDialog(this);
         dialog.Dispose();
     }
@@ -1245,12 +1245,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnDocsMenuClick(object sender, EventArgs e)
     {
-        HelpService.alu(AppConstants.InstallUpdatesFolder);
+        HelpService.OpenLink(AppConstants.InstallUpdatesFolder);
     }
 
     private void OnSupportMenuClick(object sender, EventArgs e)
     {
-        HelpService.alu(AppConstants.InstallBackupFolder);
+        HelpService.OpenLink(AppConstants.InstallBackupFolder);
     }
 
     private void OnLeftAutoCommitChanged(object sender, EventArgs e)
@@ -1384,7 +1384,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         // elsewhere leave it alone.
         if (documentHandler.Focused)
         {
-            statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087493), documentHandler.xf(), documentHandler.Caret.DisplayDocumentPosition.Line, documentHandler.Caret.DisplayCharacterColumn);
+            statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087493), documentHandler.GetFilePath(), documentHandler.Caret.DisplayDocumentPosition.Line, documentHandler.Caret.DisplayCharacterColumn);
         }
     }
 
@@ -1423,7 +1423,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
                         break;
 
                     case PasteDragDropSource.DragDrop:
-                        documentHandler.xg(files[0]);
+                        documentHandler.OpenFile(files[0]);
                         break;
                 }
             }

@@ -276,7 +276,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         ConfigureFileDialogs();
         // This subscription is paired with the unsubscription in Dispose. Both must name the same
         // method, OnFormLoad, or the removal there will not match.
-        Localizer.bht().bht(new System.EventHandler<System.EventArgs>(OnFormLoad));
+        Localizer.GetInstance().AddLanguageChangedHandler(new System.EventHandler<System.EventArgs>(OnFormLoad));
         // Localized text is applied after the subscription, so a change that arrives later is
         // still handled by OnFormLoad.
         ApplyLocalizedText();
@@ -315,7 +315,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // instance method compares equal, so this removes the original subscription. Without
             // it, the object returned by Localizer.bht() would keep this form reachable and could
             // call OnFormLoad on a disposed form.
-            Localizer.bht().bhu(new System.EventHandler<System.EventArgs>(this.OnFormLoad));
+            Localizer.GetInstance().RemoveLanguageChangedHandler(new System.EventHandler<System.EventArgs>(this.OnFormLoad));
             // The semantic parser service is static and shared, so it is stopped here, before the
             // components are disposed, so that no parse work continues against editors that are
             // being torn down.

@@ -18,16 +18,6 @@ internal static class MessageService
 		MessageBox.Show(Form.ActiveForm, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 	}
 
-	public static void AlertError(string message, string detail)
-	{
-		ShowError(message, detail);
-	}
-
-	public static void bsy(string message, string detail = null)
-	{
-		ShowError(message, detail);
-	}
-
 	/// <summary>
 	/// A note, or a question when buttons other than OK are asked for; gives the button chosen.
 	/// </summary>
@@ -35,10 +25,5 @@ internal static class MessageService
 	{
 		return MessageBox.Show(Form.ActiveForm, message, Application.ProductName, buttons,
 			buttons == MessageBoxButtons.OK ? MessageBoxIcon.Information : MessageBoxIcon.Question);
-	}
-
-	public static DialogResult bsz(string message, MessageBoxButtons buttons = MessageBoxButtons.OK)
-	{
-		return ShowInfo(message, buttons);
 	}
 }

@@ -51,13 +51,13 @@ public sealed partial class OptionsDialog
 
 	private void 语言变更()
 	{
-		Localizer 本地化 = Localizer.获取事实();
-		this.Text = 本地化.获取文本("REG_TITLE");
-		this.分组框.Values.Heading = 本地化.获取文本("VIEW_" + 视图模式);
-		this.文件名称.Values.Text = 本地化.获取文本("REG_ACCOUNT");
-		this.文件位置.Values.Text = 本地化.获取文本("REG_CODE");
-		this.创建.Values.Text = 本地化.获取文本("REG_SUBMIT");
-		this.取消.Values.Text = 本地化.获取文本("REG_CANCEL");
+		Localizer 本地化 = Localizer.GetInstance();
+		this.Text = 本地化.ResolveUIString("REG_TITLE");
+		this.分组框.Values.Heading = 本地化.ResolveUIString("VIEW_" + 视图模式);
+		this.文件名称.Values.Text = 本地化.ResolveUIString("REG_ACCOUNT");
+		this.文件位置.Values.Text = 本地化.ResolveUIString("REG_CODE");
+		this.创建.Values.Text = 本地化.ResolveUIString("REG_SUBMIT");
+		this.取消.Values.Text = 本地化.ResolveUIString("REG_CANCEL");
 	}
 
 	/// <summary>

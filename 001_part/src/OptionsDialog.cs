@@ -25,7 +25,7 @@ public sealed partial class OptionsDialog : BaseForm
 
 		// Subscribe, then apply once, so the texts match the current language from the start. This
 		// must come after InitializeComponent.
-		Localizer.获取事实( ).增( new EventHandler<EventArgs>( 语言变更 ) );
+		Localizer.GetInstance( ).AddLanguageChangedHandler( new EventHandler<EventArgs>( 语言变更 ) );
 		this.语言变更();
 	}
 
@@ -40,7 +40,7 @@ public sealed partial class OptionsDialog : BaseForm
 		{
 			// Removing an equal delegate detaches the handler. Without this, the localizer keeps
 			// the disposed dialog reachable.
-			Localizer.获取事实( ).减( new EventHandler<EventArgs>( 语言变更 ) );
+			Localizer.GetInstance( ).RemoveLanguageChangedHandler( new EventHandler<EventArgs>( 语言变更 ) );
 			if ( 组件集合 != null )
 			{
 				组件集合.Dispose( );

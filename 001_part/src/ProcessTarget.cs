@@ -23,7 +23,7 @@ public sealed class ProcessTarget : ConfigGroup
 		get
 		{
 			// The name goes through the localizer, but the description does not.
-			return Localizer.获取事实().获取文本(StringTable.Lookup(-2117078065));
+			return Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
 		}
 	}
 

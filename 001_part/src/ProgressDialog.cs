@@ -21,7 +21,7 @@ public sealed class ProgressDialog : Form
 	{
 		InitializeComponent();
 
-		Localizer.获取事实().增(new EventHandler<EventArgs>(语言变更));
+		Localizer.GetInstance().AddLanguageChangedHandler(new EventHandler<EventArgs>(语言变更));
 		语言变更();
 	}
 
@@ -32,9 +32,9 @@ public sealed class ProgressDialog : Form
 
 	private void 语言变更()
 	{
-		this.Text = Localizer.获取事实().获取文本(StringTable.Lookup(-2117092560));
-		提示标签.Text = Localizer.获取事实().获取文本(StringTable.Lookup(-2117092582));
-		取消按钮.Text = Localizer.获取事实().获取文本(StringTable.Lookup(-2117078873));
+		this.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117092560));
+		提示标签.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117092582));
+		取消按钮.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078873));
 	}
 
 	/// <summary>
@@ -71,7 +71,7 @@ public sealed class ProgressDialog : Form
 		if (需要释放)
 		{
 			// An equal delegate removes the (object, EventArgs) handler added in the constructor.
-			Localizer.获取事实().减(new EventHandler<EventArgs>(语言变更));
+			Localizer.GetInstance().RemoveLanguageChangedHandler(new EventHandler<EventArgs>(语言变更));
 			if (组件集合 != null)
 			{
 				组件集合.Dispose();

@@ -107,7 +107,7 @@ public sealed partial class ProjectDocument
 
             if (entry == null)
             {
-                throw new AppException(string.Format(Localizer.GetInstance().Get(StringTable.Lookup(-2117099123)), fileName));
+                throw new AppException(string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117099123)), fileName));
             }
             entry.Extract(stream);
         }
@@ -184,7 +184,7 @@ public sealed partial class ProjectDocument
             ZipEntry entry = zipFile[fileName];
             if (entry == null)
             {
-                throw new AppException(string.Format(Localizer.GetInstance().Get(StringTable.Lookup(-2117099123)), fileName));
+                throw new AppException(string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117099123)), fileName));
             }
             // The folder part is removed from the entry name, so the file is written straight into
             // the target directory rather than into a recreated subfolder.
@@ -200,11 +200,11 @@ public sealed partial class ProjectDocument
 
         if (@interface == null)
         {
-            throw new AppException(string.Concat(Localizer.GetInstance().Get(StringTable.Lookup(-2117099118)).Trim(),
+            throw new AppException(string.Concat(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117099118)).Trim(),
                 StringTable.Lookup(-2117077050), filePath));
         }
 
-        ConfigItem parser = @interface.CreateCustomPackage(StringTable.Lookup(-2117099024));
+        ConfigItem parser = @interface.CreateDocument(StringTable.Lookup(-2117099024));
 
         // Content is loaded only when Prepare succeeds; otherwise the item is returned empty and
         // its entry name is left unset.
@@ -234,7 +234,7 @@ public sealed partial class ProjectDocument
         }
         catch (Exception ex)
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117099066)), ex);
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117099066)), ex);
         }
 
         XmlNamespaceManager nsManager = new XmlNamespaceManager(document.NameTable);
@@ -243,7 +243,7 @@ public sealed partial class ProjectDocument
         XmlNode versionNode = document.SelectSingleNode(StringTable.Lookup(-2117098968), nsManager);
         if (versionNode == null)
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098996)));
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098996)));
         }
 
         Version version = null;
@@ -254,7 +254,7 @@ public sealed partial class ProjectDocument
         }
         catch
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098990)));
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098990)));
         }
 
         Version currentVersion = new Version(contextVersion);
@@ -263,7 +263,7 @@ public sealed partial class ProjectDocument
         // are accepted.
         if (version > currentVersion)
         {
-            throw new AppException(string.Format(Localizer.GetInstance().Get(StringTable.Lookup(-2117098896)),
+            throw new AppException(string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098896)),
                 Application.ProductName));
         }
 
@@ -353,12 +353,12 @@ public sealed partial class ProjectDocument
             }
             else
             {
-                throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098585)));
+                throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098585)));
             }
         }
         else
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098623)));
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098623)));
         }
 
         XmlNode viewNode = document.SelectSingleNode(StringTable.Lookup(-2117098518), nsManager);
@@ -389,12 +389,12 @@ public sealed partial class ProjectDocument
             }
             else
             {
-                throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098532)));
+                throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098532)));
             }
         }
         else
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098439)));
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098439)));
         }
     }
 
@@ -514,13 +514,13 @@ public sealed partial class ProjectDocument
     // 创建主配置项
     private ConfigItem CreatePrimaryItem(ConfigGroup value)
     {
-        return value.CreateCustomPackage(StringTable.Lookup(-2117079909));
+        return value.CreateDocument(StringTable.Lookup(-2117079909));
     }
 
     // 创建次配置项
     private ConfigItem CreateSecondaryItem(ConfigGroup value)
     {
-        return value.CreateCustomPackage(StringTable.Lookup(-2117079708));
+        return value.CreateDocument(StringTable.Lookup(-2117079708));
     }
 
     #region 接口
@@ -572,13 +572,13 @@ public sealed partial class ProjectDocument
     {
         if (!File.Exists(filePath))
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098263)).Trim()
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098263)).Trim()
                 + StringTable.Lookup(-2117077050) + filePath);
         }
 
         if (!ZipFile.IsZipFile(filePath))
         {
-            throw new AppException(Localizer.GetInstance().Get(StringTable.Lookup(-2117098290)));
+            throw new AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117098290)));
         }
     }
 

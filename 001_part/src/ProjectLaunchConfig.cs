@@ -169,7 +169,7 @@ public sealed class ProjectLaunchConfig {
         if(_extraSearchPath != string.Empty) {
             ss.Add(_extraSearchPath);
         }
-        ss.Add(HelpService.GetApplicationFolder());
+        ss.Add(HelpService.GetInstallDirectory());
         if(_extraArgs != string.Empty) {
             ss.Add(_extraArgs);
         }

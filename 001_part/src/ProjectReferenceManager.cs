@@ -138,7 +138,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         _StandardNames.Add("System.Net.dll");
         _StandardNames.Add("System.ServiceModel.dll");
         _StandardNames.Add("System.ServiceModel.Internals.dll");
-        _StandardNames.Add(Path.Combine(HelpService.GetCommonPath(), AppConstants.SampleFileName));
+        _StandardNames.Add(Path.Combine(HelpService.GetInstallDirectory(), AppConstants.SampleFileName));
 
     }
 
@@ -229,7 +229,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         string compprelocString = System.IO.Path.Combine(assemblyLocationPath, assemblyFileName);
         if (TryToResolveReference(compprelocString)) return compprelocString;
 
-        compprelocString = System.IO.Path.Combine(HelpService.GetCommonPath(), assemblyFileName);
+        compprelocString = System.IO.Path.Combine(HelpService.GetInstallDirectory(), assemblyFileName);
         if (TryToResolveReference(compprelocString)) return compprelocString;
 
         compprelocString = GetProxyAssemblyLocation( assemblyFileName);

@@ -15,7 +15,7 @@ public class ProviderSettingBase : DictionaryDescriptor
       return readOnlyMode;
    }
 
-   public void IsReadOnlyMode(bool value)
+   public void SetReadOnlyMode(bool value)
    {
       readOnlyMode = value;
    }

@@ -25,16 +25,6 @@ public sealed class ReplaceDialog : FindDialog, ReplaceCriteria
 		replaceButton.Enabled = replaceAllButton.Enabled = FindText.Length > 0;
 	}
 
-	public void uf(IEditorHost 宿主)
-	{
-		Init(宿主);
-	}
-
-	public void uf(string 名称)
-	{
-		Init(名称);
-	}
-
 	public string ReplaceText
 	{
 		get { return replaceTextBox.Text; }

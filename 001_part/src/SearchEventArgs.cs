@@ -16,9 +16,4 @@ public sealed class SearchEventArgs : EventArgs
 	{
 		return 操作;
 	}
-
-	public FindAction amo()
-	{
-		return GetAction();
-	}
 }

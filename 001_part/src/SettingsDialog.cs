@@ -8,14 +8,14 @@ using ComponentFactory.Krypton.Toolkit;
 public sealed partial class SettingsDialog : KryptonForm
 {
 	private IContainer 组件集合 = null;
-	private KryptonLabel 文件位置;
-	private KryptonLabel 文件类型;
+	private KryptonLabel downloadLabel;
+	private KryptonLabel notesLabel;
 	private KryptonLabel 文件名称;
-	private KryptonTextBox 对话框位置;
-	private KryptonTextBox 对话框类型;
-	private KryptonTextBox 对话框名称;
-	private KryptonButton 设计窗口;
-	private KryptonButton 查看源码;
+	private KryptonTextBox downloadTextBox;
+	private KryptonTextBox notesTextBox;
+	private KryptonTextBox fileTextBox;
+	private KryptonButton okButton;
+	private KryptonButton cancelButton;
 
 	/// <summary>
 	/// 初始化用户界面组件
@@ -26,7 +26,7 @@ public sealed partial class SettingsDialog : KryptonForm
 
 		// Subscribe, then apply the texts once, so the dialog starts in the current language.
 		// Until Dispose removes it, the localizer keeps this form alive.
-		Localizer.获取事实( ).增( new EventHandler<EventArgs>( 语言变更 ) );
+		Localizer.GetInstance( ).AddLanguageChangedHandler( new EventHandler<EventArgs>( 语言变更 ) );
 		语言变更();
 	}
 
@@ -41,7 +41,7 @@ public sealed partial class SettingsDialog : KryptonForm
 		{
 			// A new delegate for the same method and instance compares equal to the one added in
 			// the constructor, so this removes it.
-			Localizer.获取事实( ).减( new EventHandler<EventArgs>( 语言变更 ) );
+			Localizer.GetInstance( ).RemoveLanguageChangedHandler( new EventHandler<EventArgs>( 语言变更 ) );
 
 			if ( this.组件集合 != null )
 			{

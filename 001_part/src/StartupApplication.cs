@@ -34,7 +34,7 @@ internal sealed class StartupApplication : WindowsFormsApplicationBase
         this.SplashScreen = new AboutForm();
 
         // The splash is created before the main form, so status can show during its construction.
-        UpdateSplash(Localizer.Instance().GetString("STARTING"), null);
+        UpdateSplash(Localizer.Instance().ResolveUIString("STARTING"), null);
     }
 
     protected override void OnCreateMainForm()
@@ -68,7 +68,7 @@ internal sealed class StartupApplication : WindowsFormsApplicationBase
     {
         // Location is empty for assemblies loaded from bytes, and emitted assemblies have none (it
         // throws), giving an empty file name.
-        UpdateSplash(string.Format(Localizer.Instance().GetString("LOADING_ASSEMBLY"), e.LoadedAssembly.IsDynamic ? string.Empty : Path.GetFileName(e.LoadedAssembly.Location)), null);
+        UpdateSplash(string.Format(Localizer.Instance().ResolveUIString("LOADING_ASSEMBLY"), e.LoadedAssembly.IsDynamic ? string.Empty : Path.GetFileName(e.LoadedAssembly.Location)), null);
     }
     #endregion
 }

@@ -41,7 +41,7 @@ public sealed class TextViewForm : KryptonForm
 		this.outputTextBox.Select(0, 0);
 	}
 
-	private void OnLanguageChanged(object A_0, EventArgs A_1)
+	private void OnLanguageChanged(object sender, EventArgs e)
 	{
 		this.ApplyLanguage();
 	}
@@ -54,9 +54,9 @@ public sealed class TextViewForm : KryptonForm
 		this.okButton.Text = Localizer.Instance().Translate(StringTable.Lookup(-2117078868));
 	}
 
-	private void OnOutputKeyDown(object A_0, KeyEventArgs A_1)
+	private void OnOutputKeyDown(object sender, KeyEventArgs e)
 	{
-		Keys keyData = A_1.KeyData;
+		Keys keyData = e.KeyData;
 		// Only an exact Ctrl+A selects all; adding Shift or Alt does not match.
 		if (keyData != (Keys.A | Keys.Control))
 		{
@@ -65,7 +65,7 @@ public sealed class TextViewForm : KryptonForm
 		this.outputTextBox.SelectAll();
 	}
 
-	private void OnFormShown(object A_0, EventArgs A_1)
+	private void OnFormShown(object sender, EventArgs e)
 	{
 		// Forces a Krypton repaint once the form is first visible.
 		base.PerformNeedPaint(true);

@@ -143,7 +143,7 @@ public sealed class BuildSession
 		{
 			// Provider creation and compiler failures are rethrown as AppException, with the
 			// original kept as the inner exception.
-			throw new Lantevex.RenmeVex.App.AppException(Localizer.获取事实().获取文本(StringTable.Lookup(-2117077850)), 异常);
+			throw new Lantevex.RenmeVex.App.AppException(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117077850)), 异常);
 		}
 		finally
 		{

@@ -27,31 +27,6 @@ public sealed class MruList
 		return Items.ToArray();
 	}
 
-	public string[] GetFiles()
-	{
-		return GetItems();
-	}
-
-	public string[] wo()
-	{
-		return GetItems();
-	}
-
-	public void wo(string item)
-	{
-		AddRecent(item);
-	}
-
-	public void bwb()
-	{
-		Load();
-	}
-
-	public void wp()
-	{
-		Save();
-	}
-
 	public void AddRecent(string item)
 	{
 		if (string.IsNullOrEmpty(item))
@@ -233,12 +208,12 @@ public sealed class XmlContentFormat : ConfigItem
 		System.Xml.XmlElement xmlElement3 = xmlDocument.CreateElement(StringTable.Lookup(-2117076858), contentNamespace);
 		// The attribute value and the part name passed to savePart below are built the same way,
 		// so Load can find the part again through this attribute.
-		xmlElement3.SetAttribute(StringTable.Lookup(-2117076977), wj() + StringTable.Lookup(-2117076837));
+		xmlElement3.SetAttribute(StringTable.Lookup(-2117076977), GetName() + StringTable.Lookup(-2117076837));
 		xmlElement.AppendChild(xmlElement3);
 		// The text is written as a separate UTF-8 part rather than inline in the XML.
 		byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
 		MemoryStream memoryStream = new MemoryStream(bytes);
-		savePart.Invoke(wj() + StringTable.Lookup(-2117076837), memoryStream);
+		savePart.Invoke(GetName() + StringTable.Lookup(-2117076837), memoryStream);
 		System.Xml.XmlElement xmlElement4 = xmlDocument.CreateElement(StringTable.Lookup(-2117076756), contentNamespace);
 		xmlElement4.AppendChild(xmlDocument.CreateTextNode(wordWrap.ToString()));
 		xmlElement.AppendChild(xmlElement4);
@@ -393,16 +368,12 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 	}
 
 	// The short names the main form calls: the file name, drop a file, replace, load and save.
-	public string xf() { return this.FilePath; }
-	public void xg(string path) { this.OpenFile(path); }
-	public void xl() { this.ShowReplaceDialog(); }
-	public void xq() { this.ShowOpenDialog(); }
-	public void xr() { this.ShowSaveDialog(); }
+	public string GetFilePath() { return this.FilePath; }
 
 	public void ApplyEditorFont()
 	{
 		base.MinimumDisplayLineHeight = 0;
-		System.Drawing.FontFamily fontFamily = HelpService.bzb(StringTable.Lookup(-2117076439));
+		System.Drawing.FontFamily fontFamily = HelpService.GetFontFamily(StringTable.Lookup(-2117076439));
 		if (fontFamily != null)
 		{
 			// The current font size is kept and only the family changes; if no family is returned
@@ -448,18 +419,18 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		}
 		catch (Exception ex)
 		{
-			MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117076418)), ex.Message);
+			MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076418)), ex.Message);
 			return;
 		}
 		// Wrapping past the search start is reported before a zero count is checked, so that
 		// message wins when both apply.
 		if (findReplaceResultSet.PastSearchStartOffset)
 		{
-			MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117076480)));
+			MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076480)));
 		}
 		else if (findReplaceResultSet.Count == 0)
 		{
-			MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117076384)));
+			MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076384)));
 		}
 	}
 
@@ -476,7 +447,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		}
 		catch (Exception ex)
 		{
-			MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117076418)), ex.Message);
+			MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076418)), ex.Message);
 			return;
 		}
 		if (findReplaceResultSet.Count == 0)
@@ -485,11 +456,11 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 			// document end and a replacement already happened; otherwise no match is reported.
 			if (findReplaceResultSet.PastDocumentEnd && findReplaceResultSet.ReplaceOccurred)
 			{
-				MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117076480)));
+				MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076480)));
 			}
 			else
 			{
-				MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117076384)));
+				MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076384)));
 			}
 		}
 	}
@@ -507,16 +478,16 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		}
 		catch (Exception ex)
 		{
-			MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117076418)), ex.Message);
+			MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076418)), ex.Message);
 			return;
 		}
 		if (findReplaceResultSet.Count == 0)
 		{
-			MessageService.bsz(Localizer.bht().cbw(StringTable.Lookup(-2117076384)));
+			MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076384)));
 		}
 		else
 		{
-			MessageService.bsz(string.Format(Localizer.bht().cbw(StringTable.Lookup(-2117076366)), findReplaceResultSet.Count));
+			MessageService.ShowInfo(string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076366)), findReplaceResultSet.Count));
 		}
 	}
 
@@ -557,8 +528,8 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		{
 			FindReplaceEditor.findDialog = new FindDialog();
 		}
-		FindReplaceEditor.findDialog.uy(this);
-		FindReplaceEditor.findDialog.uy(this.FilePath);
+		FindReplaceEditor.findDialog.Init(this);
+		FindReplaceEditor.findDialog.Init(this.FilePath);
 		if (FindReplaceEditor.findDialog.Visible)
 		{
 			FindReplaceEditor.findDialog.Activate();
@@ -566,7 +537,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		else
 		{
 			Form form = base.FindForm();
-			HelpService.alr(FindReplaceEditor.findDialog, form);
+			HelpService.CenterForm(FindReplaceEditor.findDialog, form);
 			FindReplaceEditor.findDialog.Show(form);
 		}
 	}
@@ -576,7 +547,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		// The shared replace dialog is used as the criteria source, so the settings come from the
 		// dialog rather than from the event data.
 		this.ApplyReplaceCriteria(FindReplaceEditor.replaceDialog);
-		this.ExecuteFindAction(e.amo());
+		this.ExecuteFindAction(e.GetAction());
 	}
 
 	public void ShowReplaceDialog()
@@ -590,8 +561,8 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		{
 			FindReplaceEditor.replaceDialog = new ReplaceDialog();
 		}
-		FindReplaceEditor.replaceDialog.uf(this);
-		FindReplaceEditor.replaceDialog.uf(this.FilePath);
+		FindReplaceEditor.replaceDialog.Init(this);
+		FindReplaceEditor.replaceDialog.Init(this.FilePath);
 		if (FindReplaceEditor.replaceDialog.Visible)
 		{
 			FindReplaceEditor.replaceDialog.Activate();
@@ -599,7 +570,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		else
 		{
 			Form form = base.FindForm();
-			HelpService.alr(FindReplaceEditor.replaceDialog, form);
+			HelpService.CenterForm(FindReplaceEditor.replaceDialog, form);
 			FindReplaceEditor.replaceDialog.Show(this);
 		}
 	}
@@ -630,7 +601,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 
 	protected string BuildFileFilter()
 	{
-		return string.Format(StringTable.Lookup(-2117076398), Localizer.bht().cbw(StringTable.Lookup(-2117076344)), Localizer.bht().cbw(StringTable.Lookup(-2117076334)));
+		return string.Format(StringTable.Lookup(-2117076398), Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076344)), Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076334)));
 	}
 
 	protected void PrepareOpenDialog()
@@ -667,7 +638,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 	{
 		// The path goes through this check with a limit of 31457280 bytes (30 MB) first; if it
 		// fails, no started or completed events are raised.
-		if (!HelpService.alr(path, 31457280L))
+		if (!HelpService.CheckFileSize(path, 31457280L))
 		{
 			return;
 		}
@@ -685,7 +656,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 		}
 		catch (Exception ex)
 		{
-			MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117076277)), ex.Message);
+			MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076277)), ex.Message);
 		}
 		finally
 		{
@@ -720,7 +691,7 @@ public class FindReplaceEditor : ActiproSoftware.SyntaxEditor.SyntaxEditor, IEdi
 			}
 			catch (Exception ex)
 			{
-				MessageService.bsy(Localizer.bht().cbw(StringTable.Lookup(-2117076269)), ex.Message);
+				MessageService.ShowError(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076269)), ex.Message);
 			}
 			finally
 			{
