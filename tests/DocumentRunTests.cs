@@ -61,12 +61,12 @@ public class DocumentRunTests
         {
             for (int i = 0; i < 2; i++)
             {
-                AppException error = Assert.Throws<AppException>(() => run.bkw());
+                AppException error = Assert.Throws<AppException>(() => run.Start());
                 Assert.Equal(string.Format(Localizer.GetInstance().Translate(StringTable.Lookup(-2117093274)), AppConstants.TemplatesIndexPath), error.Message);
             }
             Assert.Equal(new[] { StringTable.Lookup(-2117093670), StringTable.Lookup(-2117093670) }, messages.ToArray());
             Assert.Equal(new[] { RuntimeState.NotRunning, RuntimeState.NotRunning }, states.ToArray());
-            Assert.False(run.bka());
+            Assert.False(run.IsRunning());
         }
         finally
         {
@@ -119,13 +119,13 @@ public class DocumentRunTests
     {
         // A template given in place of the (hidden) embedded one, split at the same marker key.
         ProjectLaunchConfig config = new ProjectLaunchConfig();
-        config.SetProjectPath("using System;\n// [" + StringTable.Lookup(-2117093442) + "]\nclass P {\n" + StringTable.Lookup(-2117093562) + "}\n");
+        config.SetTemplate("using System;\n// [" + StringTable.Lookup(-2117093442) + "]\nclass P {\n" + StringTable.Lookup(-2117093562) + "}\n");
         config.SetVersion("v4");
         config.SetPrefix("static void Main() {\n");
         config.SetMiddle("int a = 1;\nint b = a +;\nConsole.WriteLine(b);");
         config.SetSuffix("\n}\n");
         string[] lines = config.BuildContent().Split('\n');
-        int offset = config.CountContentLines();
+        int offset = config.CountHeaderLines();
         Assert.Equal("// v4", lines[1]);
         Assert.Equal("int b = a +;", lines[offset + 1]);
         Assert.Equal("}", lines[lines.Length - 2]);
@@ -139,7 +139,7 @@ public class DocumentRunTests
         Assert.False(run.IsInUserCode("other.cs", offset + 2));
 
         List<CodeRange> thrownAt = new List<CodeRange>();
-        run.AddExceptionThrown((s, e) => thrownAt.Add(e.ExceptionInfo.Position));
+        run.AddExceptionHandler((s, e) => thrownAt.Add(e.ExceptionInfo.Position));
         run.HandleExceptionThrown(null, new ExceptionEventArgs(new ExceptionInfo(new CodeRange(file, offset + 3, 5, offset + 3, 9), "T", "m")));
         run.HandleExceptionThrown(null, new ExceptionEventArgs(new ExceptionInfo(new CodeRange(file, 1, 1, 1, 2), "T", "m")));
         Assert.Equal(3, thrownAt[0].StartLine);
@@ -160,7 +160,7 @@ public class DocumentRunTests
         List<string> messages = new List<string>();
         List<CodeRange> lines = new List<CodeRange>();
         run.AddStatusHandler((s, e) => messages.Add(e.GetMessage()));
-        run.AddSourceLineChanged((s, e) => lines.Add(e.GetCodeRange()));
+        run.AddCurrentLineHandler((s, e) => lines.Add(e.GetCodeRange()));
 
         run.SetDebugger(debugger);
         debugger.Raise(RuntimeState.Running);

@@ -103,7 +103,7 @@ public class RuntimeHostTests
         ManualResetEvent exited = new ManualResetEvent(false);
         EventHandler<ConsoleOutputEventArgs> onOutput = (s, e) => { lock (lines) lines.Add(e.Text); };
         EventHandler<RuntimeStateEventArgs> onState = (s, e) => { lock (states) states.Add(e.RuntimeState); if (e.RuntimeState == RuntimeState.NotRunning) exited.Set(); };
-        run.AddConsoleOutput(onOutput);
+        run.AddConsoleOutputHandler(onOutput);
         run.AddRuntimeStateChanged(onState);
         string exe = DebuggerTests.CompileConsoleProgram("System.Console.WriteLine(\"first\"); System.Console.WriteLine(\"second\");");
 

@@ -10,7 +10,7 @@ public sealed class ActionEventArgs : EventArgs
 	{
 	}
 
-	public bool bdk()
+	public bool IsHandled()
 	{
 		return false;
 	}

@@ -56,9 +56,4 @@ public sealed class ApplicationState : ConfigGroup
 	{
 		return 实例;
 	}
-
-	public static ApplicationState bcr()
-	{
-		return 实例;
-	}
 }

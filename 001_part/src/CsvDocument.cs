@@ -209,7 +209,7 @@ public sealed class CsvDocument : SerializableItem, ICsvFile, IListSource
 	/// </summary>
 	private void 行_已更改(object sender, LocationEventArgs e)
 	{
-		if (e.GetDocument() == ColumnAction.Update && 单元格已更新 != null)
+		if (e.GetAction() == ColumnAction.Update && 单元格已更新 != null)
 			单元格已更新(this, e);
 	}
 

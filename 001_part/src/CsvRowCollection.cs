@@ -319,8 +319,8 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
          // Rows no longer in a collection report a negative index and raise nothing.
          if (rowIndex >= 0)
          {
-            QueueChange(e.GetDocument(), rowIndex, e.GetEndLine());
-            RaiseChanged(e.GetDocument(), rowIndex, e.GetEndLine());
+            QueueChange(e.GetAction(), rowIndex, e.GetEndLine());
+            RaiseChanged(e.GetAction(), rowIndex, e.GetEndLine());
          }
       }
    }
@@ -462,12 +462,12 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
 
    private void OnColumnsChanging(object sender, LocationEventArgs e)
    {
-      RaiseChanging(e.GetDocument(), e.GetStartLine(), e.GetEndLine());
+      RaiseChanging(e.GetAction(), e.GetStartLine(), e.GetEndLine());
    }
 
    private void OnColumnsChanged(object sender, LocationEventArgs e)
    {
-      switch (e.GetDocument())
+      switch (e.GetAction())
       {
          case ColumnAction.ColumnInsert:
             InsertCells(e.GetStartLine());
@@ -486,8 +486,8 @@ public sealed class CsvRowCollection : MarshalByRefObject, IEnumerable<ICsvRow>,
       }
 
       // Column changes are forwarded as row notifications after the cells are adjusted.
-      QueueChange(e.GetDocument(), e.GetStartLine(), e.GetEndLine());
-      RaiseChanged(e.GetDocument(), e.GetStartLine(), e.GetEndLine());
+      QueueChange(e.GetAction(), e.GetStartLine(), e.GetEndLine());
+      RaiseChanged(e.GetAction(), e.GetStartLine(), e.GetEndLine());
    }
 
    /// <summary>

@@ -46,23 +46,7 @@ public sealed partial class DebugSession {
 
     #region names used by the main window and the editor
     public void AddRuntimeStateChanged(EventHandler<RuntimeStateEventArgs> handler) { AddStateHandler(handler); }
-    public void AddSourceLineChanged(EventHandler<CodeRangeEventArgs> handler) { AddCurrentLineHandler(handler); }
-    public void AddBreakpointHit(EventHandler<BreakpointEventArgs> handler) { AddBreakpointHitHandler(handler); }
-    public void AddExceptionThrown(EventHandler<ExceptionEventArgs> handler) { AddExceptionHandler(handler); }
-    public void AddConsoleOutput(EventHandler<ConsoleOutputEventArgs> handler) { AddConsoleOutputHandler(handler); }
-    public int GetHeaderLineCount() { return GetLineOffset(); }
-    public bool IsDebugging() { return IsRunning(); }
     public RuntimeState GetRuntimeState() { return _runtimeState; }
-    public bool bka() { return IsRunning(); }
-    public bool bkb() { return IsActive(); }
-    public bool bkc() { return IsAtBreak(); }
-    public void bkd() { Step(); }
-    public void bke() { Pause(); }
-    public void bkf() { Continue(); }
-    public void bkg() { Stop(); }
-    public void bkh(string fileName, int lineNumber) { AddBreakpoint(fileName, lineNumber); }
-    public void bkj() { ClearBreakpoints(); }
-    public void bkw() { Start(); }
     #endregion
 
     private sealed partial class ThreadLauncher {

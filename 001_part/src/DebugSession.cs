@@ -15,11 +15,11 @@ public sealed partial class DebugSession : MarshalByRefObject {
     private bool _starting = false;
     private RuntimeState _runtimeState = RuntimeState.NotRunning;
 
-    private EventHandler _changed;
-    private EventHandler<MessageEventArgs> _changing;
+    private EventHandler _runStarting;
+    private EventHandler<MessageEventArgs> _statusChanged;
     private EventHandler<CodeRangeEventArgs> _currentLineChanged;
     private EventHandler<RuntimeStateEventArgs> _runtimeStateChanged;
-    private EventHandler<BreakpointEventArgs> _breakpointChanged;
+    private EventHandler<BreakpointEventArgs> _breakpointHit;
     private EventHandler<ExceptionEventArgs> _exceptionThrown;
     private EventHandler<ConsoleOutputEventArgs> _consoleOutputReceived;
     private List<Breakpoint> _breakpoints = new List<Breakpoint>();
@@ -65,46 +65,46 @@ public sealed partial class DebugSession : MarshalByRefObject {
     /// never added, leaves the list valid.
     /// </summary>
     public void AddStartingHandler(EventHandler handler) {
-        EventHandler original_handler = _changed;
+        EventHandler original_handler = _runStarting;
         EventHandler assumed_handler;
         do {
             assumed_handler = original_handler;
             EventHandler new_handlers = (EventHandler)Delegate.Combine(assumed_handler, handler);
-            original_handler = System.Threading.Interlocked.CompareExchange(ref _changed, new_handlers, assumed_handler);
+            original_handler = System.Threading.Interlocked.CompareExchange(ref _runStarting, new_handlers, assumed_handler);
         } while(original_handler != assumed_handler);
     }
 
     public void RemoveStartingHandler(EventHandler handler) {
-        EventHandler original_handler = _changed;
+        EventHandler original_handler = _runStarting;
         EventHandler assumed_handler;
         do {
             assumed_handler = original_handler;
             EventHandler new_handlers = (EventHandler)Delegate.Remove(assumed_handler, handler);
-            original_handler = System.Threading.Interlocked.CompareExchange(ref _changed, new_handlers, assumed_handler);
+            original_handler = System.Threading.Interlocked.CompareExchange(ref _runStarting, new_handlers, assumed_handler);
         } while(original_handler != assumed_handler);
     }
 
     public void AddStatusHandler(EventHandler<MessageEventArgs> handler) {
-        EventHandler<MessageEventArgs> original_handler = _changing;
+        EventHandler<MessageEventArgs> original_handler = _statusChanged;
         EventHandler<MessageEventArgs> assumed_handler;
         do {
             assumed_handler = original_handler;
             EventHandler<MessageEventArgs> new_handlers =
                 (EventHandler<MessageEventArgs>)Delegate.Combine(assumed_handler, handler);
             original_handler =
-                System.Threading.Interlocked.CompareExchange(ref _changing, new_handlers, assumed_handler);
+                System.Threading.Interlocked.CompareExchange(ref _statusChanged, new_handlers, assumed_handler);
         } while(original_handler != assumed_handler);
     }
 
     public void RemoveStatusHandler(EventHandler<MessageEventArgs> handler) {
-        EventHandler<MessageEventArgs> original_handler = _changing;
+        EventHandler<MessageEventArgs> original_handler = _statusChanged;
         EventHandler<MessageEventArgs> assumed_handler;
         do {
             assumed_handler = original_handler;
             EventHandler<MessageEventArgs> new_handlers =
                 (EventHandler<MessageEventArgs>)Delegate.Remove(assumed_handler, handler);
             original_handler =
-                System.Threading.Interlocked.CompareExchange(ref _changing, new_handlers, assumed_handler);
+                System.Threading.Interlocked.CompareExchange(ref _statusChanged, new_handlers, assumed_handler);
         } while(original_handler != assumed_handler);
     }
 
@@ -157,26 +157,26 @@ public sealed partial class DebugSession : MarshalByRefObject {
     }
 
     public void AddBreakpointHitHandler(EventHandler<BreakpointEventArgs> handler) {
-        EventHandler<BreakpointEventArgs> original_handler = _breakpointChanged;
+        EventHandler<BreakpointEventArgs> original_handler = _breakpointHit;
         EventHandler<BreakpointEventArgs> assumed_handler;
         do {
             assumed_handler = original_handler;
             EventHandler<BreakpointEventArgs> new_handlers =
                 (EventHandler<BreakpointEventArgs>)Delegate.Combine(assumed_handler, handler);
             original_handler =
-                System.Threading.Interlocked.CompareExchange(ref _breakpointChanged, new_handlers, assumed_handler);
+                System.Threading.Interlocked.CompareExchange(ref _breakpointHit, new_handlers, assumed_handler);
         } while(original_handler != assumed_handler);
     }
 
     public void RemoveBreakpointHitHandler(EventHandler<BreakpointEventArgs> handler) {
-        EventHandler<BreakpointEventArgs> original_handler = _breakpointChanged;
+        EventHandler<BreakpointEventArgs> original_handler = _breakpointHit;
         EventHandler<BreakpointEventArgs> assumed_handler;
         do {
             assumed_handler = original_handler;
             EventHandler<BreakpointEventArgs> new_handlers =
                 (EventHandler<BreakpointEventArgs>)Delegate.Remove(assumed_handler, handler);
             original_handler =
-                System.Threading.Interlocked.CompareExchange(ref _breakpointChanged, new_handlers, assumed_handler);
+                System.Threading.Interlocked.CompareExchange(ref _breakpointHit, new_handlers, assumed_handler);
         } while(original_handler != assumed_handler);
     }
 
@@ -355,14 +355,14 @@ public sealed partial class DebugSession : MarshalByRefObject {
 
     #region protected event raft
     protected void OnStarting() {
-        if(_changed != null) {
-            _changed(this, EventArgs.Empty);
+        if(_runStarting != null) {
+            _runStarting(this, EventArgs.Empty);
         }
     }
 
     protected void OnStatusChanged(string message) {
-        if(_changing != null) {
-            _changing(this, new MessageEventArgs(message));
+        if(_statusChanged != null) {
+            _statusChanged(this, new MessageEventArgs(message));
         }
     }
 
@@ -432,8 +432,8 @@ public sealed partial class DebugSession : MarshalByRefObject {
 
     protected void OnBreakpointHit(CodeRange codeRange) {
         OnStatusChanged(StringTable.Lookup(-2117093891));
-        if(_breakpointChanged != null) {
-            _breakpointChanged(this, new BreakpointEventArgs(codeRange));
+        if(_breakpointHit != null) {
+            _breakpointHit(this, new BreakpointEventArgs(codeRange));
         }
     }
 

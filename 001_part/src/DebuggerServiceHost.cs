@@ -14,7 +14,7 @@ public sealed class DebuggerServiceHost : MarshalByRefObject, IDebuggerService
     #region IDebuggerService 成员
 
     private IDebugger _Debugger;
-    private EventHandler _Event;
+    private EventHandler _DebuggerChanged;
 
     public IDebugger GetDebugger()
     {
@@ -27,12 +27,12 @@ public sealed class DebuggerServiceHost : MarshalByRefObject, IDebuggerService
     public void AddDebuggerChanged(EventHandler value)
     {
         EventHandler eventHandler;
-        EventHandler eventHandler2 = this._Event;
+        EventHandler eventHandler2 = this._DebuggerChanged;
         do
         {
             eventHandler = eventHandler2;
             EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler, value);
-            eventHandler2 = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._Event, value2, eventHandler);
+            eventHandler2 = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._DebuggerChanged, value2, eventHandler);
         }
         while (eventHandler2 != eventHandler);
     }
@@ -42,12 +42,12 @@ public sealed class DebuggerServiceHost : MarshalByRefObject, IDebuggerService
     public void RemoveDebuggerChanged(EventHandler value)
     {
         EventHandler eventHandler;
-        EventHandler eventHandler2 = this._Event;
+        EventHandler eventHandler2 = this._DebuggerChanged;
         do
         {
             eventHandler = eventHandler2;
             EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler, value);
-            eventHandler2 = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._Event, value2, eventHandler);
+            eventHandler2 = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this._DebuggerChanged, value2, eventHandler);
         }
         while (eventHandler2 != eventHandler);
     }
@@ -55,7 +55,7 @@ public sealed class DebuggerServiceHost : MarshalByRefObject, IDebuggerService
     protected void RaiseDebuggerChanged()
     {
         // Read once, so a handler removed on another thread meanwhile cannot leave it null.
-        EventHandler handler = this._Event;
+        EventHandler handler = this._DebuggerChanged;
         if (handler != null)
             handler(this, EventArgs.Empty);
     }

@@ -24,13 +24,13 @@ public sealed class DebuggerSession
     private ControlHolderBase _leftView;
     private ControlHolderBase _rightView;
 
-    private EventHandler<PayloadEventArgs<SyntaxCodeEditor>> _documentCreated;
+    private EventHandler<PayloadEventArgs<SyntaxCodeEditor>> _editorRequested;
     private EventHandler<ConfigEventArgs> _configApplied;
     private EventHandler _leftTargetChanged;
     private EventHandler _rightTargetChanged;
     private EventHandler<CompilerErrorsEventArgs> _compileErrors;
     private EventHandler<MessageEventArgs> _message;
-    private EventHandler<MessageEventArgs2> _outputCleared;
+    private EventHandler<MessageEventArgs2> _documentChanged;
 
     private DebuggerSession()
     {
@@ -51,10 +51,8 @@ public sealed class DebuggerSession
         return _instance;
     }
 
-    public static DebuggerSession bwj() { return GetInstance(); }
-
     #region events
-    public void AddDocumentCreated(EventHandler<PayloadEventArgs<SyntaxCodeEditor>> handler) { _documentCreated += handler; }
+    public void AddEditorRequested(EventHandler<PayloadEventArgs<SyntaxCodeEditor>> handler) { _editorRequested += handler; }
     public void AddConfigApplied(EventHandler<ConfigEventArgs> handler) { _configApplied += handler; }
     public void AddLeftTargetChanged(EventHandler handler) { _leftTargetChanged += handler; }
     public void AddRightTargetChanged(EventHandler handler) { _rightTargetChanged += handler; }
@@ -63,7 +61,7 @@ public sealed class DebuggerSession
     /// <summary>
     /// Raised with the document's path after it is opened, saved, saved under a new name or renewed.
     /// </summary>
-    public void AddOutputCleared(EventHandler<MessageEventArgs2> handler) { _outputCleared += handler; }
+    public void AddDocumentChanged(EventHandler<MessageEventArgs2> handler) { _documentChanged += handler; }
 
     private void OnCompileErrors(object sender, CompilerErrorsEventArgs e)
     {
@@ -77,7 +75,7 @@ public sealed class DebuggerSession
 
     private void RaiseDocumentChanged()
     {
-        if (_outputCleared != null) _outputCleared(this, new MessageEventArgs2(GetProgramSourceFile()));
+        if (_documentChanged != null) _documentChanged(this, new MessageEventArgs2(GetDocumentPath()));
     }
     #endregion
 
@@ -94,8 +92,6 @@ public sealed class DebuggerSession
 
     #region run service
     public DebugSession GetService() { return _debugSession; }
-    public DebugSession GetDebugger() { return GetService(); }
-    public DebugSession bwk() { return GetService(); }
 
     public ChannelHost GetChannelHost() { return _channelHost; }
 
@@ -103,7 +99,7 @@ public sealed class DebuggerSession
     /// True when the error lies in the user's part of the generated file, so its line less the header line count
     /// is the script line.
     /// </summary>
-    public bool JumpToError(CompilerError error)
+    public bool IsErrorInUserCode(CompilerError error)
     {
         return _debugSession.IsInUserCode(error.FileName, error.Line);
     }
@@ -119,7 +115,7 @@ public sealed class DebuggerSession
         {
             _launchConfig.SetMiddle(editor.Document.Text);
         }
-        _debugSession.SetLineOffset(_launchConfig.CountContentLines());
+        _debugSession.SetLineOffset(_launchConfig.CountHeaderLines());
         _buildSession.GetReferencedAssemblies().Clear();
         _buildSession.GetReferencedAssemblies().AddRange(GetDocument().GetExtraFiles());
     }
@@ -134,13 +130,10 @@ public sealed class DebuggerSession
         if (_references == null)
         {
             _references = new ProjectReferenceManager();
-            _references.AddReferencesChanged(new EventHandler<MessageEventArgs>(OnMessage));
+            _references.AddReferenceNameResolving(new EventHandler<MessageEventArgs>(OnMessage));
         }
         return _references.GetProjectResolver();
     }
-
-    public DotNetProjectResolver GetProjectContent() { return GetProjectResolver(); }
-    public DotNetProjectResolver bwi() { return GetProjectResolver(); }
     #endregion
 
     #region document
@@ -156,16 +149,13 @@ public sealed class DebuggerSession
         return _document;
     }
 
-    public string GetProgramSourceFile() { return GetDocument().GetFilePath(); }
-    public string bww() { return GetProgramSourceFile(); }
+    public string GetDocumentPath() { return GetDocument().GetFilePath(); }
 
     public bool HasChanges()
     {
         SyncToDocument();
         return GetDocument().HasChanges();
     }
-
-    public bool bwq() { return HasChanges(); }
 
     /// <summary>
     /// A file that fails to load leaves the document blank or as it was; the editor and panes show it either way.
@@ -182,16 +172,12 @@ public sealed class DebuggerSession
         }
     }
 
-    public void zo(string path) { Open(path); }
-
     public void Save()
     {
         SyncToDocument();
         GetDocument().Save();
         RaiseDocumentChanged();
     }
-
-    public void zw() { Save(); }
 
     public void SaveAs(string path)
     {
@@ -200,24 +186,16 @@ public sealed class DebuggerSession
         RaiseDocumentChanged();
     }
 
-    public void zp(string path) { SaveAs(path); }
-
     public void New()
     {
         GetDocument().Reset();
         ApplyDocument();
     }
 
-    public void zx() { New(); }
-
     public string GetNotesUrl() { return GetDocument().GetNotesUrl(); }
-    public string bwz() { return GetNotesUrl(); }
     public void SetNotesUrl(string value) { GetDocument().SetNotesUrl(value); }
-    public void zm(string value) { SetNotesUrl(value); }
     public string GetDownloadUrl() { return GetDocument().GetDownloadUrl(); }
-    public string bxa() { return GetDownloadUrl(); }
     public void SetDownloadUrl(string value) { GetDocument().SetDownloadUrl(value); }
-    public void zn(string value) { SetDownloadUrl(value); }
 
     /// <summary>
     /// The main window hands over its script editor through DocumentCreated; null while nobody listens.
@@ -225,7 +203,7 @@ public sealed class DebuggerSession
     private SyntaxCodeEditor GetEditor()
     {
         PayloadEventArgs<SyntaxCodeEditor> e = new PayloadEventArgs<SyntaxCodeEditor>();
-        if (_documentCreated != null) _documentCreated(this, e);
+        if (_editorRequested != null) _editorRequested(this, e);
         return e.GetPayload();
     }
 
@@ -260,19 +238,13 @@ public sealed class DebuggerSession
 
     #region targets
     public ConfigGroup GetLeftTarget() { return GetDocument().GetPrimaryConfig(); }
-    public ConfigGroup GetPrimaryGroup() { return GetLeftTarget(); }
-    public ConfigGroup bwo() { return GetLeftTarget(); }
     public ConfigGroup GetRightTarget() { return GetDocument().GetSecondaryConfig(); }
-    public ConfigGroup GetSecondaryGroup() { return GetRightTarget(); }
-    public ConfigGroup bwu() { return GetRightTarget(); }
 
     /// <summary>
     /// The data objects shown in the panes; a running script reads them as InputObj and OutputObj.
     /// </summary>
     public SerializableItem GetLeftData() { return _leftData; }
-    public SerializableItem bwp() { return GetLeftData(); }
     public SerializableItem GetRightData() { return _rightData; }
-    public SerializableItem bwt() { return GetRightData(); }
 
     /// <summary>
     /// A new target starts with empty data of its kind; the current target chosen again (as the target combo boxes
@@ -285,16 +257,12 @@ public sealed class DebuggerSession
         ApplyTarget(PageSide.Left);
     }
 
-    public void zk(ConfigGroup group) { SetLeftTarget(group); }
-
     public void SetRightTarget(ConfigGroup group)
     {
         if (group == GetRightTarget()) return;
         GetDocument().SetSecondaryConfig(group);
         ApplyTarget(PageSide.Right);
     }
-
-    public void zl(ConfigGroup group) { SetRightTarget(group); }
 
     /// <summary>
     /// Makes the side's data object from the document's item, asks the main window for the side's pane control

@@ -56,9 +56,4 @@ public sealed class EmptyTarget : ConfigGroup
 	{
 		return 实例;
 	}
-
-	public static EmptyTarget abs()
-	{
-		return 实例;
-	}
 }

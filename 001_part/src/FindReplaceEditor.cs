@@ -140,7 +140,7 @@ public sealed class XmlContentFormat : ConfigItem
 
 	public override ConfigGroup GetFormatKind()
 	{
-		return ApplicationState.bcr();
+		return ApplicationState.GetInstance();
 	}
 
 	public override void Load(Stream stream, ReadHandler openPart)
@@ -756,7 +756,7 @@ public class Notifier : MarshalByRefObject
 	{
 		ActionEventArgs args = new ActionEventArgs(action, wait);
 		this.RaiseActionRequested(args);
-		if (!args.bdk())
+		if (!args.IsHandled())
 		{
 			action();
 		}

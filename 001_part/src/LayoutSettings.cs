@@ -38,7 +38,7 @@ public sealed class LayoutSettings : ConfigItem
 	{
 		get
 		{
-			return ProcessTarget.Instance();
+			return ProcessTarget.GetInstance();
 		}
 	}
 

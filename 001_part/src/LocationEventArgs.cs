@@ -10,7 +10,7 @@ public sealed class LocationEventArgs : EventArgs {
     /// <summary>
     /// This returns the range's ColumnAction despite its name.
     /// </summary>
-    public ColumnAction GetDocument() {
+    public ColumnAction GetAction() {
         return _range.GetAction();
     }
 

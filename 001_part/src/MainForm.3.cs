@@ -67,8 +67,8 @@ public sealed partial class MainForm : KryptonForm {
     string GetDocumentName() {
         // Falls back to the localized default name when no source file is set, so the title is
         // never empty for lack of a file.
-        if (!string.IsNullOrEmpty(DebuggerSession.GetInstance().GetProgramSourceFile())) {
-            return Path.GetFileName(DebuggerSession.GetInstance().GetProgramSourceFile());
+        if (!string.IsNullOrEmpty(DebuggerSession.GetInstance().GetDocumentPath())) {
+            return Path.GetFileName(DebuggerSession.GetInstance().GetDocumentPath());
         }
         else {
             return Localizer.GetInstance().ResolveUIString("OBJ_CON_NAME");
@@ -249,7 +249,7 @@ public sealed partial class MainForm : KryptonForm {
         dataStore.PrintSettings.DocumentTitle = localizer.ResolveUIString("UI_MESSAGETRANSLATING");
         // The toolbar state is refreshed after the pane text is set, with the current runtime
         // state.
-        UpdateToolbarState(DebuggerSession.GetInstance().GetDebugger().GetRuntimeState());
+        UpdateToolbarState(DebuggerSession.GetInstance().GetService().GetRuntimeState());
         #endregion
 
         #region Docking
@@ -365,7 +365,7 @@ public sealed partial class MainForm : KryptonForm {
     void OpenRecentOrDefaultFile() {
         // Runs only when the setting is enabled and no source file is loaded yet, so it never
         // replaces a file that came from the command line.
-        if (UserSettings.GetInstance().IsEnabled() && string.IsNullOrEmpty(DebuggerSession.GetInstance().GetProgramSourceFile())) {
+        if (UserSettings.GetInstance().IsEnabled() && string.IsNullOrEmpty(DebuggerSession.GetInstance().GetDocumentPath())) {
             // 1. Reopen the file opened last.
             if (resourceCatalog.GetItems().Length > 0) {
                 string openedFileName = resourceCatalog.GetItems()[0];
@@ -434,10 +434,10 @@ public sealed partial class MainForm : KryptonForm {
         return null;
     }
     ResourceKey GetPrimaryPalette() {
-        return MapPaletteForTarget(DebuggerSession.GetInstance().GetPrimaryGroup());
+        return MapPaletteForTarget(DebuggerSession.GetInstance().GetLeftTarget());
     }
     ResourceKey GetSecondaryPalette() {
-        return MapPaletteForTarget(DebuggerSession.GetInstance().GetSecondaryGroup());
+        return MapPaletteForTarget(DebuggerSession.GetInstance().GetRightTarget());
     }
     void ApplyPalettes() {
         optionStore.RegisterTipGroup(this, ResourceKeys.TitleKey);
@@ -528,7 +528,7 @@ public sealed partial class MainForm : KryptonForm {
         }
     }
     void ShowAbout() {
-        UpdateToolbarState(DebuggerSession.GetInstance().GetDebugger().GetRuntimeState());
+        UpdateToolbarState(DebuggerSession.GetInstance().GetService().GetRuntimeState());
     }
     void AttachPrintDocument(object sender, PayloadEventArgs<SyntaxCodeEditor> e) {
         e.SetPayload(documentHandler);
@@ -623,11 +623,11 @@ public sealed partial class MainForm : KryptonForm {
         ConfigGroup group = null;
         KryptonRibbonTab tabControl = null;
         if (side == PageSide.Left) {
-            group = DebuggerSession.GetInstance().GetPrimaryGroup();
+            group = DebuggerSession.GetInstance().GetLeftTarget();
             tabControl = this.homeTab;
         }
         else if (side == PageSide.Right) {
-            group = DebuggerSession.GetInstance().GetSecondaryGroup();
+            group = DebuggerSession.GetInstance().GetRightTarget();
             tabControl = this.editTab;
         }
         else {

@@ -279,19 +279,19 @@ public sealed partial class MainForm : KryptonForm
     {
         RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117088031)));
 
-        DebuggerSession.GetInstance().AddDocumentCreated(new EventHandler<PayloadEventArgs<SyntaxCodeEditor>>(AttachPrintDocument));
+        DebuggerSession.GetInstance().AddEditorRequested(new EventHandler<PayloadEventArgs<SyntaxCodeEditor>>(AttachPrintDocument));
         DebuggerSession.GetInstance().AddConfigApplied(new EventHandler<ConfigEventArgs>(ApplyWorkspaceState));
         DebuggerSession.GetInstance().AddLeftTargetChanged(new EventHandler(OnDebugMenuOpened));
         DebuggerSession.GetInstance().AddRightTargetChanged(new EventHandler(OnSecondaryMenuOpened));
         DebuggerSession.GetInstance().AddCompileErrors(new EventHandler<CompilerErrorsEventArgs>(ShowCompileErrors));
         DebuggerSession.GetInstance().AddMessage(new EventHandler<MessageEventArgs>(OnLogMessage));
-        DebuggerSession.GetInstance().AddOutputCleared(new EventHandler<MessageEventArgs2>(OnOutputCleared));
+        DebuggerSession.GetInstance().AddDocumentChanged(new EventHandler<MessageEventArgs2>(OnOutputCleared));
 
-        DebuggerSession.GetInstance().GetDebugger().AddRuntimeStateChanged(new EventHandler<RuntimeStateEventArgs>(OnRuntimeStateChanged));
-        DebuggerSession.GetInstance().GetDebugger().AddSourceLineChanged(new EventHandler<CodeRangeEventArgs>(OnSourceLineChanged));
-        DebuggerSession.GetInstance().GetDebugger().AddBreakpointHit(new EventHandler<BreakpointEventArgs>(OnBreakpointHit));
-        DebuggerSession.GetInstance().GetDebugger().AddExceptionThrown(new EventHandler<ExceptionEventArgs>(OnExceptionThrown));
-        DebuggerSession.GetInstance().GetDebugger().AddConsoleOutput(new EventHandler<ConsoleOutputEventArgs>(OnConsoleOutput));
+        DebuggerSession.GetInstance().GetService().AddRuntimeStateChanged(new EventHandler<RuntimeStateEventArgs>(OnRuntimeStateChanged));
+        DebuggerSession.GetInstance().GetService().AddCurrentLineHandler(new EventHandler<CodeRangeEventArgs>(OnSourceLineChanged));
+        DebuggerSession.GetInstance().GetService().AddBreakpointHitHandler(new EventHandler<BreakpointEventArgs>(OnBreakpointHit));
+        DebuggerSession.GetInstance().GetService().AddExceptionHandler(new EventHandler<ExceptionEventArgs>(OnExceptionThrown));
+        DebuggerSession.GetInstance().GetService().AddConsoleOutputHandler(new EventHandler<ConsoleOutputEventArgs>(OnConsoleOutput));
 
         // A failure to start is reported to the user and is not rethrown, so the form keeps
         // loading with handlers attached but no running session.
@@ -653,12 +653,12 @@ public sealed partial class MainForm : KryptonForm
         int line = -1;
         int column = -1;
 
-        if (DebuggerSession.GetInstance().JumpToError(error))
+        if (DebuggerSession.GetInstance().IsErrorInUserCode(error))
         {
             // The line is offset by the debugger's header line count, which maps it from the
             // compiled source to the line the user sees. For example, with 12 header lines, line
             // 20 becomes line 8.
-            line = error.Line - DebuggerSession.GetInstance().GetDebugger().GetHeaderLineCount();
+            line = error.Line - DebuggerSession.GetInstance().GetService().GetLineOffset();
             column = error.Column;
         }
 
@@ -719,7 +719,7 @@ public sealed partial class MainForm : KryptonForm
     {
         if (e.Language is DotNetSyntaxLanguage)
         {
-            documentHandler.Document.LanguageData = DebuggerSession.GetInstance().GetProjectContent();
+            documentHandler.Document.LanguageData = DebuggerSession.GetInstance().GetProjectResolver();
         }
     }
 

@@ -102,19 +102,19 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         // Everything registered by bkj is cleared first so that the loop below rebuilds the set
         // from scratch. Entries from lines that were removed are therefore not kept.
-        DebuggerSession.bwj().bwk().bkj();
+        DebuggerSession.GetInstance().GetService().ClearBreakpoints();
 
         foreach (int line in documentHandler.bxn())
         {
             // Each line from bxn is added once, against the same fixed index path.
-            DebuggerSession.bwj().bwk().bkh(AppConstants.TemplatesIndexPath, line);
+            DebuggerSession.GetInstance().GetService().AddBreakpoint(AppConstants.TemplatesIndexPath, line);
         }
     }
 
     private void RunPrimaryAction()
     {
         // When bkb reports true, this action does nothing at all, including the trial check below.
-        if (DebuggerSession.bwj().bwk().bkb())
+        if (DebuggerSession.GetInstance().GetService().IsActive())
         {
             return;
         }
@@ -128,13 +128,13 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
         // When bka is false, the first path refreshes the lines and calls bkw. Otherwise the
         // second path refreshes and calls bkf, but only while bkc is true.
-        if (!DebuggerSession.bwj().bwk().bka())
+        if (!DebuggerSession.GetInstance().GetService().IsRunning())
         {
             RefreshBoundRows();
 
             try
             {
-                DebuggerSession.bwj().bwk().bkw();
+                DebuggerSession.GetInstance().GetService().Start();
             }
             catch (Lantevex.RenmeVex.App.AppException exp)
             {
@@ -146,37 +146,37 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
                 MessageService.ShowError(exp.Message);
             }
         }
-        else if (DebuggerSession.bwj().bwk().bkc())
+        else if (DebuggerSession.GetInstance().GetService().IsAtBreak())
         {
             // The same line refresh comes before bkf, so the session works from current line data.
             RefreshBoundRows();
-            DebuggerSession.bwj().bwk().bkf();
+            DebuggerSession.GetInstance().GetService().Continue();
         }
     }
 
     private void RunSecondaryAction()
     {
-        if (DebuggerSession.bwj().bwk().bkc())
+        if (DebuggerSession.GetInstance().GetService().IsAtBreak())
         {
             // The line refresh happens before bkd, as in the primary action.
             RefreshBoundRows();
-            DebuggerSession.bwj().bwk().bkd();
+            DebuggerSession.GetInstance().GetService().Step();
         }
     }
 
     private void ApplyPendingChanges()
     {
-        if (DebuggerSession.bwj().bwk().bkb())
+        if (DebuggerSession.GetInstance().GetService().IsActive())
         {
-            DebuggerSession.bwj().bwk().bke();
+            DebuggerSession.GetInstance().GetService().Pause();
         }
     }
 
     private void RevertPendingChanges()
     {
-        if (DebuggerSession.bwj().bwk().bka())
+        if (DebuggerSession.GetInstance().GetService().IsRunning())
         {
-            DebuggerSession.bwj().bwk().bkg();
+            DebuggerSession.GetInstance().GetService().Stop();
         }
     }
 
@@ -330,9 +330,9 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private string GetDocumentDirectory()
     {
         // With no session path, the empty result leaves the initial folder to the file dialog.
-        if (DebuggerSession.bwj().bww() != string.Empty)
+        if (DebuggerSession.GetInstance().GetDocumentPath() != string.Empty)
         {
-            return Path.GetDirectoryName(DebuggerSession.bwj().bww());
+            return Path.GetDirectoryName(DebuggerSession.GetInstance().GetDocumentPath());
         }
 
         return string.Empty;
@@ -355,8 +355,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             BeginBusyState();
             try
             {
-                DebuggerSession.bwj().zp(saveFileDialog.FileName);
-                AddRecentFile(DebuggerSession.bwj().bww());
+                DebuggerSession.GetInstance().SaveAs(saveFileDialog.FileName);
+                AddRecentFile(DebuggerSession.GetInstance().GetDocumentPath());
             }
             catch (Exception exp)
             {
@@ -379,15 +379,15 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         // The in-place path is taken only when the session has a path and alv reports false for
         // it. Every other case goes through the dialog in OpenDocument.
-        if (DebuggerSession.bwj().bww() != string.Empty && !HelpService.IsReadOnlyFile(DebuggerSession.bwj().bww()))
+        if (DebuggerSession.GetInstance().GetDocumentPath() != string.Empty && !HelpService.IsReadOnlyFile(DebuggerSession.GetInstance().GetDocumentPath()))
         {
             BeginBusyState();
             try
             {
-                DebuggerSession.bwj().zw();
+                DebuggerSession.GetInstance().Save();
                 // The path recorded in the recent list is read back from the session after zw, not
                 // taken from the dialog.
-                AddRecentFile(DebuggerSession.bwj().bww());
+                AddRecentFile(DebuggerSession.GetInstance().GetDocumentPath());
             }
             catch (Exception exp)
             {
@@ -407,9 +407,9 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private string GetDocumentDisplayName()
     {
-        if (DebuggerSession.bwj().bww() != string.Empty)
+        if (DebuggerSession.GetInstance().GetDocumentPath() != string.Empty)
         {
-            return DebuggerSession.bwj().bww();
+            return DebuggerSession.GetInstance().GetDocumentPath();
         }
 
         return Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087807));
@@ -417,7 +417,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private bool ConfirmDiscardChanges()
     {
-        if (DebuggerSession.bwj().bwq())
+        if (DebuggerSession.GetInstance().HasChanges())
         {
             // YesNoCancel gives three outcomes. Cancel keeps the document open, No drops the
             // changes, and Yes goes on only if the save succeeds.
@@ -446,7 +446,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         if (ConfirmDiscardChanges())
         {
-            DebuggerSession.bwj().zx();
+            DebuggerSession.GetInstance().New();
         }
     }
 
@@ -478,8 +478,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         BeginBusyState();
         try
         {
-            DebuggerSession.bwj().zo(path);
-            AddRecentFile(DebuggerSession.bwj().bww());
+            DebuggerSession.GetInstance().Open(path);
+            AddRecentFile(DebuggerSession.GetInstance().GetDocumentPath());
         }
         catch (Exception exp)
         {
@@ -621,11 +621,11 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // Both of these groups map to the same page on a side. The empty target has no page,
             // and any other group throws.
-            if ((group == ApplicationState.bcr()) || (group == ProcessTarget.jv()))
+            if ((group == ApplicationState.GetInstance()) || (group == ProcessTarget.GetInstance()))
             {
                 return secondWorkspacePage;
             }
-            else if (group == EmptyTarget.abs())
+            else if (group == EmptyTarget.GetInstance())
             {
                 return null;
             }
@@ -636,11 +636,11 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
         else if (side == PageSide.Right)
         {
-            if ((group == ApplicationState.bcr()) || (group == ProcessTarget.jv()))
+            if ((group == ApplicationState.GetInstance()) || (group == ProcessTarget.GetInstance()))
             {
                 return this.thirdWorkspacePage;
             }
-            else if (group == EmptyTarget.abs())
+            else if (group == EmptyTarget.GetInstance())
             {
                 return null;
             }
@@ -658,7 +658,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private KryptonPage GetPrimaryTargetPage()
     {
-        if (DebuggerSession.bwj().bwo() == EmptyTarget.abs())
+        if (DebuggerSession.GetInstance().GetLeftTarget() == EmptyTarget.GetInstance())
         {
             return null;
         }
@@ -668,7 +668,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private KryptonPage GetSecondaryTargetPage()
     {
-        if (DebuggerSession.bwj().bwu() == EmptyTarget.abs())
+        if (DebuggerSession.GetInstance().GetRightTarget() == EmptyTarget.GetInstance())
         {
             return null;
         }
@@ -932,22 +932,22 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         SettingsDialog dialog = new SettingsDialog();
 
-        if (!string.IsNullOrEmpty(DebuggerSession.bwj().bww()))
+        if (!string.IsNullOrEmpty(DebuggerSession.GetInstance().GetDocumentPath()))
         {
-            dialog.SetFileName(DebuggerSession.bwj().bww());
+            dialog.SetFileName(DebuggerSession.GetInstance().GetDocumentPath());
         }
         else
         {
             dialog.SetFileName(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117083956)));
         }
 
-        dialog.SetNotesUrl(DebuggerSession.bwj().bwz());
-        dialog.SetDownloadUrl(DebuggerSession.bwj().bxa());
+        dialog.SetNotesUrl(DebuggerSession.GetInstance().GetNotesUrl());
+        dialog.SetDownloadUrl(DebuggerSession.GetInstance().GetDownloadUrl());
 
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
-            DebuggerSession.bwj().zm(dialog.GetNotesUrl());
-            DebuggerSession.bwj().zn(dialog.GetDownloadUrl());
+            DebuggerSession.GetInstance().SetNotesUrl(dialog.GetNotesUrl());
+            DebuggerSession.GetInstance().SetDownloadUrl(dialog.GetDownloadUrl());
         }
 
         dialog.Dispose();
@@ -959,17 +959,17 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // The confirmation appears only when the session reports false and a different group
             // was chosen. Picking the group that is already current keeps it and its data.
-            if (!DebuggerSession.bwj().bwp().IsEmpty() &&
-                DebuggerSession.bwj().bwo() != ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex] &&
+            if (!DebuggerSession.GetInstance().GetLeftData().IsEmpty() &&
+                DebuggerSession.GetInstance().GetLeftTarget() != ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex] &&
                 MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
                 // On No, the combo box goes back to the index of the current group. If that group
                 // is not in the list, IndexOf gives -1.
-                parserHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.bwj().bwo());
+                parserHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.GetInstance().GetLeftTarget());
                 return;
             }
 
-            DebuggerSession.bwj().zk(ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex]);
+            DebuggerSession.GetInstance().SetLeftTarget(ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex]);
         }
     }
 
@@ -978,15 +978,15 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         if (syntaxHelper.SelectedIndex >= 0)
         {
             // Same rule as the left side, using the right-hand session values.
-            if (!DebuggerSession.bwj().bwt().IsEmpty() &&
-                DebuggerSession.bwj().bwu() != ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex] &&
+            if (!DebuggerSession.GetInstance().GetRightData().IsEmpty() &&
+                DebuggerSession.GetInstance().GetRightTarget() != ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex] &&
                 MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
-                syntaxHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.bwj().bwu());
+                syntaxHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.GetInstance().GetRightTarget());
                 return;
             }
 
-            DebuggerSession.bwj().zl(ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex]);
+            DebuggerSession.GetInstance().SetRightTarget(ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex]);
         }
     }
 
@@ -1337,7 +1337,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         if (debugComboBox.SelectedIndex >= 0)
         {
-            primaryState.GetModel().bik(PluginRegistry.GetInstance().GetPlugins()[debugComboBox.SelectedIndex]);
+            primaryState.GetModel().SetKey(PluginRegistry.GetInstance().GetPlugins()[debugComboBox.SelectedIndex]);
         }
     }
 
@@ -1345,7 +1345,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         if (watchComboBox.SelectedIndex >= 0)
         {
-            secondaryState.GetModel().bik(PluginRegistry.GetInstance().GetPlugins()[watchComboBox.SelectedIndex]);
+            secondaryState.GetModel().SetKey(PluginRegistry.GetInstance().GetPlugins()[watchComboBox.SelectedIndex]);
         }
     }
 

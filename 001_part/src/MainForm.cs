@@ -322,12 +322,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             ActiproSoftware.SyntaxEditor.SemanticParserService.Stop();
             // The object returned by bwi() is disposed first, and the cache is pruned on the same
             // object afterwards.
-            DebuggerSession.bwj().bwi().Dispose();
+            DebuggerSession.GetInstance().GetProjectResolver().Dispose();
             // Any exception from pruning is swallowed so that disposal of the component container
             // and of the base form still runs.
             try
             {
-                DebuggerSession.bwj().bwi().PruneCache();
+                DebuggerSession.GetInstance().GetProjectResolver().PruneCache();
             }
             catch { }
             // components stays null when the designer created nothing that needs a container, so

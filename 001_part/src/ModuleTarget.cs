@@ -66,11 +66,6 @@ public sealed class ModuleTarget : ConfigGroup
 		return new ProjectRegistration((ReportTemplate)项, (ProjectHost)控件);
 	}
 
-	public static ModuleTarget Instance()
-	{
-		return 实例;
-	}
-
 	public static ModuleTarget GetInstance()
 	{
 		return 实例;

@@ -68,17 +68,7 @@ public sealed class ProcessTarget : ConfigGroup
 		return new ControlCleanupGuard((CsvDocument)项, (ControlOwner)控件);
 	}
 
-	public static ProcessTarget Instance()
-	{
-		return 实例;
-	}
-
 	public static ProcessTarget GetInstance()
-	{
-		return 实例;
-	}
-
-	public static ProcessTarget jv()
 	{
 		return 实例;
 	}

@@ -7,7 +7,7 @@ using System.Reflection;
 using Lantevex.RenmeVex.App;
 
 public sealed class ProjectLaunchConfig {
-    private string _projectPath;
+    private string _template;
     private string _prefix = string.Empty;
     private string _suffix = string.Empty;
     private string _middle = string.Empty;
@@ -25,15 +25,15 @@ public sealed class ProjectLaunchConfig {
     /// When no path has been set, the value is loaded lazily from the embedded template, and the
     /// result is cached after the first read.
     /// </summary>
-    public string GetProjectPath() {
-        if(_projectPath == null) {
-            _projectPath = ReadEmbeddedResource(AppConstants.TemplatesIndexPath);
+    public string GetTemplate() {
+        if(_template == null) {
+            _template = ReadEmbeddedResource(AppConstants.TemplatesIndexPath);
         }
-        return _projectPath;
+        return _template;
     }
 
-    public void SetProjectPath(string value) {
-        _projectPath = value;
+    public void SetTemplate(string value) {
+        _template = value;
     }
 
     public string GetPrefix() {
@@ -126,7 +126,7 @@ public sealed class ProjectLaunchConfig {
     /// missing, because IndexOf returns -1 and Substring then fails.
     /// </summary>
     public string RenderProjectFile() {
-        string s = GetProjectPath();
+        string s = GetTemplate();
         int i = s.IndexOf(StringTable.Lookup(-2117093562));
         string t = s.Substring(0, i);
         TemplateReplacer replacer = new TemplateReplacer(t);
@@ -143,7 +143,7 @@ public sealed class ProjectLaunchConfig {
     /// yields an empty tail.
     /// </summary>
     public string GetTemplateTail() {
-        string s = GetProjectPath();
+        string s = GetTemplate();
         int i = s.IndexOf(StringTable.Lookup(-2117093562));
         string tail = string.Empty;
         if(i > 0) {
@@ -190,7 +190,7 @@ public sealed class ProjectLaunchConfig {
     /// This counts the lines before the middle section. A head plus prefix that spans 41 lines,
     /// with the middle starting on line 41, gives offset 40.
     /// </summary>
-    public int CountContentLines() {
+    public int CountHeaderLines() {
         return HelpService.GetLineCount(RenderProjectFile() + GetPrefix()) - 1;
     }
 

@@ -23,7 +23,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
 
     public ProjectReferenceManager()
     {
-        LoadAssemblyResolverPat();
+        SetResolverCachePath();
         InitializeStandardNames();
     }
 
@@ -61,7 +61,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         } while (handler2 != handler3);
     }
 
-    public void AddReferencesChanged(EventHandler<MessageEventArgs> handler)
+    public void AddReferenceNameResolving(EventHandler<MessageEventArgs> handler)
     {
         EventHandler<MessageEventArgs> handler2 = this._OnReferenceNameResolving;
         EventHandler<MessageEventArgs> handler3;
@@ -73,7 +73,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         } while (handler2 != handler3);
     }
 
-    public void RemoveReferencesChanged(EventHandler<MessageEventArgs> handler)
+    public void RemoveReferenceNameResolving(EventHandler<MessageEventArgs> handler)
     {
         EventHandler<MessageEventArgs> handler2 = this._OnReferenceNameResolving;
         EventHandler<MessageEventArgs> handler3;
@@ -115,7 +115,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         }
     }
 
-    private void LoadAssemblyResolverPat()
+    private void SetResolverCachePath()
     {
         EnsureCachePathExists();
 
@@ -142,7 +142,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
 
     }
 
-    private void CheckForRefs(List<string> lstStandardNames)
+    private void RemoveUnrequestedReferences(List<string> requestedNames)
     {
 
         // Walks backwards so that RemoveAt does not shift entries that are still unvisited.
@@ -151,7 +151,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
             ProjectReference reference = this._AssemblyReferences[i];
             // Drops every reference that is no longer requested, both from the list and from the
             // resolver.
-            if (!lstStandardNames.Contains(reference.GetName()))
+            if (!requestedNames.Contains(reference.GetName()))
             {
                 this._DotNetProjectResolver.RemoveExternalReference(reference.GetFileName());
                 this._AssemblyReferences.RemoveAt(i);
@@ -226,14 +226,14 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         }
 
         //the library is looked for beside the consumer, in the common folder, through a probe domain, and finally through the custom handler
-        string compprelocString = System.IO.Path.Combine(assemblyLocationPath, assemblyFileName);
-        if (TryToResolveReference(compprelocString)) return compprelocString;
+        string candidatePath = System.IO.Path.Combine(assemblyLocationPath, assemblyFileName);
+        if (TryToResolveReference(candidatePath)) return candidatePath;
 
-        compprelocString = System.IO.Path.Combine(HelpService.GetInstallDirectory(), assemblyFileName);
-        if (TryToResolveReference(compprelocString)) return compprelocString;
+        candidatePath = System.IO.Path.Combine(HelpService.GetInstallDirectory(), assemblyFileName);
+        if (TryToResolveReference(candidatePath)) return candidatePath;
 
-        compprelocString = GetProxyAssemblyLocation( assemblyFileName);
-        if (TryToResolveReference(compprelocString)) return compprelocString;
+        candidatePath = GetProxyAssemblyLocation( assemblyFileName);
+        if (TryToResolveReference(candidatePath)) return candidatePath;
 
         #region custom handler
         // The handler is asked last. It reports its answer through SetResolvedPath, and that path
@@ -258,7 +258,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         List<string> list = new List<string>(this._StandardNames);
         list.AddRange(referenceAssemblies);
         list = list.Distinct<string>().ToList<string>();
-        this.CheckForRefs(list);
+        this.RemoveUnrequestedReferences(list);
         foreach (string str in list)
         {
             if (this._AssemblyReferences.Find(a => a.GetName() == str) == null)

@@ -17,7 +17,7 @@ public sealed class ReportContext : ConfigItem
 
 	public override ConfigGroup GetFormatKind()
 	{
-		return ModuleTarget.Instance();
+		return ModuleTarget.GetInstance();
 	}
 
 	public string GetPluginName()

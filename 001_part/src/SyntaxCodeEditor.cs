@@ -112,7 +112,7 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
             AddBreakpoint(line);
             // The remote debugger is only told while a session is debugging; otherwise the mark
             // stays local to the editor.
-            if (DebuggerSession.GetInstance().GetService().IsDebugging())
+            if (DebuggerSession.GetInstance().GetService().IsRunning())
             {
                 DebuggerSession.GetInstance().GetService().AddBreakpoint(AppConstants.TemplatesIndexPath, line);
             }
@@ -132,7 +132,7 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
         if (HasBreakpointAt(line))
         {
             RemoveBreakpointAt(line);
-            if (DebuggerSession.GetInstance().GetService().IsDebugging())
+            if (DebuggerSession.GetInstance().GetService().IsRunning())
             {
                 DebuggerSession.GetInstance().GetService().RemoveBreakpoint(AppConstants.TemplatesIndexPath, line);
             }

@@ -53,7 +53,7 @@ public sealed class TemplateMappings
 		return SelectedVariable;
 	}
 
-	public void bik(ColumnKey 键)
+	public void SetKey(ColumnKey 键)
 	{
 		SelectedVariable = 键;
 	}

@@ -14,24 +14,24 @@ using Lantevex.RenmeVex.App;
 public sealed partial class ProjectDocument
 {
     // 主配置项
-    private ConfigItem _viwePackage;
+    private ConfigItem _primaryItem;
     // 次配置项
-    private ConfigItem _configPackage;
+    private ConfigItem _secondaryItem;
 
     // 文件路径
-    private string _fastPath = string.Empty;
+    private string _filePath = string.Empty;
     // 说明地址
-    private string _contextDesc = string.Empty;
+    private string _notesUrl = string.Empty;
     // 下载地址
-    private string _code = string.Empty;
+    private string _downloadUrl = string.Empty;
     // 附加文件列表
-    private List<string> _commands = new List<string>();
+    private List<string> _extraFiles = new List<string>();
     // 模块列表
-    private List<string> _excDataPackages = new List<string>();
+    private List<string> _modules = new List<string>();
     // 条目 ID 列表
-    private List<int> _autoIDList = new List<int>();
+    private List<int> _entryIds = new List<int>();
     // 文档内容
-    private string _originalCode = string.Empty;
+    private string _documentContent = string.Empty;
 
     //原始签名，用于判断是否修改过
     private string _originalSignature = string.Empty;
@@ -72,23 +72,23 @@ public sealed partial class ProjectDocument
         OutputBuffer buffer = new OutputBuffer();
         buffer.output = new MemoryStream();
 
-        byte[] data = Encoding.UTF8.GetBytes(_originalCode);
+        byte[] data = Encoding.UTF8.GetBytes(_documentContent);
         MemoryStream stream = new MemoryStream(data);
         stream.WriteTo(buffer.output);
 
         stream = new MemoryStream();
-        SaveContent(stream);
+        SaveConfigFile(stream);
         stream.WriteTo(buffer.output);
 
         stream = new MemoryStream();
         // Each part is written into the same buffer in a fixed order: content, XML description,
         // primary item, secondary item. Changing the order changes every signature, so changes
         // would be falsely detected.
-        _viwePackage.Save(stream, new StreamSaver(buffer.WritePrimaryEntry));
+        _primaryItem.Save(stream, new StreamSaver(buffer.WritePrimaryEntry));
         stream.WriteTo(buffer.output);
 
         stream = new MemoryStream();
-        _configPackage.Save(stream, new StreamSaver(buffer.WriteSecondaryEntry));
+        _secondaryItem.Save(stream, new StreamSaver(buffer.WriteSecondaryEntry));
         stream.WriteTo(buffer.output);
 
         // A document counts as modified only when this signature differs from the one recorded
@@ -97,11 +97,11 @@ public sealed partial class ProjectDocument
     }
 
     //从上下文文件载入（文本流内容）    
-    private void ReadContextFromStream(string fileName, Stream stream)
+    private void CopyFromContext(string fileName, Stream stream)
     {
         // The archive is reopened for every entry read, so _fastPath must point to an existing zip
         // before any read.
-        using (ZipFile zipFile = ZipFile.Read(_fastPath))
+        using (ZipFile zipFile = ZipFile.Read(_filePath))
         {
             ZipEntry entry = zipFile[fileName];
 
@@ -114,11 +114,11 @@ public sealed partial class ProjectDocument
     }
     
     //从上下文文件载入（文本流内容）       
-    private Stream ReadContextFromStream(string fileName)
+    private Stream OpenFromContext(string fileName)
     {
         MemoryStream stream = new MemoryStream();
 
-        ReadContextFromStream(fileName, stream);
+        CopyFromContext(fileName, stream);
 
         // The stream is rewound so that callers read from the start of the extracted data.
         stream.Seek(0, SeekOrigin.Begin);
@@ -127,9 +127,9 @@ public sealed partial class ProjectDocument
     }
 
     //将数据流写入上下文文件
-    private void WriteContextToStream(string fileName, Stream stream)
+    private void WriteToContext(string fileName, Stream stream)
     {
-        using (ZipFile zipFile = new ZipFile(_fastPath))
+        using (ZipFile zipFile = new ZipFile(_filePath))
         {
             // Without this rewind the stream position is at its end after writing, and an empty
             // entry would be stored.
@@ -143,7 +143,7 @@ public sealed partial class ProjectDocument
     //从上下文文件删除
     private void RemoveFromContext(string fileName)
     {
-        using (ZipFile zipFile = new ZipFile(_fastPath))
+        using (ZipFile zipFile = new ZipFile(_filePath))
         {
             if (zipFile[fileName] != null)
             {
@@ -158,7 +158,7 @@ public sealed partial class ProjectDocument
     {
         MemoryStream stream = new MemoryStream();
 
-        ReadContextFromStream(fileName, stream);
+        CopyFromContext(fileName, stream);
 
         stream.Seek(0, SeekOrigin.Begin);
 
@@ -168,18 +168,18 @@ public sealed partial class ProjectDocument
     }
 
     // 将文本内容写入上下文文件
-    private void SaveToFile(string ZipFileName, string fileContent)
+    private void WriteTextToContext(string ZipFileName, string fileContent)
     {
         byte[] data = Encoding.UTF8.GetBytes(fileContent);
         MemoryStream stream = new MemoryStream(data);
 
-        WriteContextToStream(ZipFileName, stream);
+        WriteToContext(ZipFileName, stream);
     }
 
     //从上下文文件导出到目录
     private void ExtractFileFromZipFile(string fileName, string exportFileDir)
     {
-        using (ZipFile zipFile = ZipFile.Read(_fastPath))
+        using (ZipFile zipFile = ZipFile.Read(_filePath))
         {
             ZipEntry entry = zipFile[fileName];
             if (entry == null)
@@ -194,33 +194,33 @@ public sealed partial class ProjectDocument
     }
 
     //依据类型名称创建配置项，并从上下文文件载入其内容
-    private ConfigItem CreateConfigPackage(string filePath, string options)
+    private ConfigItem CreateConfigPackage(string typeName, string entryName)
     {
-        ConfigGroup @interface = ConfigStore.GetInstance().GetPackage(filePath);
+        ConfigGroup group = ConfigStore.GetInstance().GetPackage(typeName);
 
-        if (@interface == null)
+        if (group == null)
         {
             throw new AppException(string.Concat(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117099118)).Trim(),
-                StringTable.Lookup(-2117077050), filePath));
+                StringTable.Lookup(-2117077050), typeName));
         }
 
-        ConfigItem parser = @interface.CreateDocument(StringTable.Lookup(-2117099024));
+        ConfigItem item = group.CreateDocument(StringTable.Lookup(-2117099024));
 
         // Content is loaded only when Prepare succeeds; otherwise the item is returned empty and
         // its entry name is left unset.
-        if (parser.Prepare())
+        if (item.Prepare())
         {
             MemoryStream stream = new MemoryStream();
-            ReadContextFromStream(options, stream);
-            parser.Load(stream, new ReadHandler(ReadContextFromStream));
-            parser.SetEntryName(options);
+            CopyFromContext(entryName, stream);
+            item.Load(stream, new ReadHandler(OpenFromContext));
+            item.SetEntryName(entryName);
         }
 
-        return parser;
+        return item;
     }
 
     //读取并检查配置文件
-    private void CheckContent(Stream stream)
+    private void ReadConfigFile(Stream stream)
     {
         stream.Seek(0, SeekOrigin.Begin);
 
@@ -270,38 +270,38 @@ public sealed partial class ProjectDocument
         XmlNode descNode = document.SelectSingleNode(StringTable.Lookup(-2117098928), nsManager);
         if (descNode != null)
         {
-            _contextDesc = descNode.InnerText;
+            _notesUrl = descNode.InnerText;
         }
         else
         {
-            _contextDesc = string.Empty;
+            _notesUrl = string.Empty;
         }
 
         XmlNode codeNode = document.SelectSingleNode(StringTable.Lookup(-2117098822), nsManager);
         if (codeNode != null)
         {
-            _code = codeNode.InnerText;
+            _downloadUrl = codeNode.InnerText;
         }
         else
         {
-            _code = string.Empty;
+            _downloadUrl = string.Empty;
         }
 
-        _commands.Clear();
+        _extraFiles.Clear();
         XmlNodeList commandNodes = document.SelectNodes(StringTable.Lookup(-2117098854), nsManager);
         foreach (XmlNode node in commandNodes)
         {
-            _commands.Add(node.InnerText);
+            _extraFiles.Add(node.InnerText);
         }
 
-        _excDataPackages.Clear();
+        _modules.Clear();
         XmlNodeList pkgList = document.SelectNodes(StringTable.Lookup(-2117098815), nsManager);
         foreach (XmlNode node in pkgList)
         {
-            _excDataPackages.Add(node.InnerText);
+            _modules.Add(node.InnerText);
         }
 
-        _autoIDList.Clear();
+        _entryIds.Clear();
         XmlNodeList idList = document.SelectNodes(StringTable.Lookup(-2117098739), nsManager);
         foreach (XmlNode node in idList)
         {
@@ -315,9 +315,9 @@ public sealed partial class ProjectDocument
                 {
                     // Only positive IDs that parse as integers are kept, and duplicates are
                     // dropped, so the list is unique and above zero.
-                    if (intVal > 0 && !_autoIDList.Contains(intVal))
+                    if (intVal > 0 && !_entryIds.Contains(intVal))
                     {
-                        _autoIDList.Add(intVal);
+                        _entryIds.Add(intVal);
                     }
                 }
             }
@@ -332,24 +332,24 @@ public sealed partial class ProjectDocument
 
             if (ptype != null)
             {
-                string puidStr = StringTable.Lookup(-2117079909);
+                string kind = StringTable.Lookup(-2117079909);
                 if (ckind != null)
                 {
-                    puidStr = ckind.Value;
+                    kind = ckind.Value;
                 }
 
                 // When there is no explicit entry attribute, the entry name defaults to the kind
                 // plus a fixed suffix; SaveContent omits the attribute in exactly that case.
-                string puidStr2 = puidStr + StringTable.Lookup(-2117077026);
+                string entryName = kind + StringTable.Lookup(-2117077026);
                 if (puid != null)
                 {
-                    puidStr2 = puid.Value;
+                    entryName = puid.Value;
                 }
 
                 // The primary item is created before the secondary one; if either element or its
                 // type attribute is missing, loading throws.
-                _viwePackage = CreateConfigPackage(ptype.Value, puidStr2);
-                _viwePackage.SetKind(puidStr);
+                _primaryItem = CreateConfigPackage(ptype.Value, entryName);
+                _primaryItem.SetKind(kind);
             }
             else
             {
@@ -370,20 +370,20 @@ public sealed partial class ProjectDocument
 
             if (ptype != null)
             {
-                string puidStr = StringTable.Lookup(-2117079708);
+                string kind = StringTable.Lookup(-2117079708);
                 if (ckind != null)
                 {
-                    puidStr = ckind.Value;
+                    kind = ckind.Value;
                 }
 
-                string puidStr2 = puidStr + StringTable.Lookup(-2117077026);
+                string entryName = kind + StringTable.Lookup(-2117077026);
                 if (puid != null)
                 {
-                    puidStr2 = puid.Value;
+                    entryName = puid.Value;
                 }
 
-                _configPackage = CreateConfigPackage(ptype.Value, puidStr2);
-                _configPackage.SetKind(puidStr);
+                _secondaryItem = CreateConfigPackage(ptype.Value, entryName);
+                _secondaryItem.SetKind(kind);
 
                 return;
             }
@@ -399,7 +399,7 @@ public sealed partial class ProjectDocument
     }
 
     //保存配置文件到数据流
-    private void SaveContent(Stream stream)
+    private void SaveConfigFile(Stream stream)
     {
         XmlDocument document = new XmlDocument();
 
@@ -429,12 +429,12 @@ public sealed partial class ProjectDocument
         XmlElement descElement = document.CreateElement(StringTable.Lookup(-2117098467)
             , xmlNamespace);
 
-        descElement.AppendChild(document.CreateTextNode(_contextDesc));
+        descElement.AppendChild(document.CreateTextNode(_notesUrl));
         root.AppendChild(descElement);
 
         XmlElement codeElement = document.CreateElement(StringTable.Lookup(-2117079296),
             xmlNamespace);
-        codeElement.AppendChild(document.CreateTextNode(_code));
+        codeElement.AppendChild(document.CreateTextNode(_downloadUrl));
         root.AppendChild(codeElement);
 
         XmlElement comdLine = document.CreateElement(StringTable.Lookup(-2117098479),
@@ -454,7 +454,7 @@ public sealed partial class ProjectDocument
             xmlNamespace);
 
         XmlElement pkgValue;
-        foreach (string excDataPackage in _excDataPackages)
+        foreach (string excDataPackage in _modules)
         {
             pkgValue = document.CreateElement(StringTable.Lookup(-2117098414), xmlNamespace);
             pkgValue.AppendChild(document.CreateTextNode(excDataPackage));
@@ -466,7 +466,7 @@ public sealed partial class ProjectDocument
             xmlNamespace);
 
         XmlElement idNode;
-        foreach (int autoID in _autoIDList)
+        foreach (int autoID in _entryIds)
         {
             idNode = document.CreateElement(StringTable.Lookup(-2117076152), xmlNamespace);
             idNode.SetAttribute(StringTable.Lookup(-2117079225), autoID.ToString());
@@ -479,34 +479,34 @@ public sealed partial class ProjectDocument
             xmlNamespace);
         root.AppendChild(service);
 
-        XmlElement viewComputing = document.CreateElement(StringTable.Lookup(-2117079909), xmlNamespace);
+        XmlElement primaryElement = document.CreateElement(StringTable.Lookup(-2117079909), xmlNamespace);
 
-        viewComputing.SetAttribute(StringTable.Lookup(-2117098661), _viwePackage.GetGroup().GetTypeName());
-        viewComputing.SetAttribute(StringTable.Lookup(-2117098580), _viwePackage.GetKind());
+        primaryElement.SetAttribute(StringTable.Lookup(-2117098661), _primaryItem.GetGroup().GetTypeName());
+        primaryElement.SetAttribute(StringTable.Lookup(-2117098580), _primaryItem.GetKind());
 
         // The entry attribute is written only when it differs from the default, which keeps the
         // round trip with CheckContent symmetric.
-        if (_viwePackage.GetEntryName() != _viwePackage.GetKind() + StringTable.Lookup(-2117077026))
+        if (_primaryItem.GetEntryName() != _primaryItem.GetKind() + StringTable.Lookup(-2117077026))
         {
-            viewComputing.SetAttribute(StringTable.Lookup(-2117084222), _viwePackage.GetEntryName());
+            primaryElement.SetAttribute(StringTable.Lookup(-2117084222), _primaryItem.GetEntryName());
         }
 
-        service.AppendChild(viewComputing);
+        service.AppendChild(primaryElement);
 
         XmlElement dataService = document.CreateElement(StringTable.Lookup(-2117098337), xmlNamespace);
         root.AppendChild(dataService);
 
-        XmlElement dataBstyle = document.CreateElement(StringTable.Lookup(-2117079708), xmlNamespace);
-        dataBstyle.SetAttribute(StringTable.Lookup(-2117098661), _configPackage.GetGroup().GetTypeName());
-        dataBstyle.SetAttribute(StringTable.Lookup(-2117098580), _configPackage.GetKind());
+        XmlElement secondaryElement = document.CreateElement(StringTable.Lookup(-2117079708), xmlNamespace);
+        secondaryElement.SetAttribute(StringTable.Lookup(-2117098661), _secondaryItem.GetGroup().GetTypeName());
+        secondaryElement.SetAttribute(StringTable.Lookup(-2117098580), _secondaryItem.GetKind());
 
-        if (_configPackage.GetEntryName() != _configPackage.GetKind()
+        if (_secondaryItem.GetEntryName() != _secondaryItem.GetKind()
             + StringTable.Lookup(-2117077026))
         {
-            dataBstyle.SetAttribute(StringTable.Lookup(-2117084222), _configPackage.GetEntryName());
+            secondaryElement.SetAttribute(StringTable.Lookup(-2117084222), _secondaryItem.GetEntryName());
         }
 
-        dataService.AppendChild(dataBstyle);
+        dataService.AppendChild(secondaryElement);
 
         document.Save(stream);
     }
@@ -530,41 +530,41 @@ public sealed partial class ProjectDocument
     /// </summary>
     public void Reset()
     {
-        _fastPath = string.Empty;
-        _contextDesc = string.Empty;
-        _code = string.Empty;
+        _filePath = string.Empty;
+        _notesUrl = string.Empty;
+        _downloadUrl = string.Empty;
 
         // Both items are recreated from the application state, so a reset document always has
         // non-null items for GetSignature.
-        _viwePackage = CreatePrimaryItem((ConfigGroup)ApplicationState.GetInstance());
-        _configPackage = CreateSecondaryItem((ConfigGroup)ApplicationState.GetInstance());
+        _primaryItem = CreatePrimaryItem((ConfigGroup)ApplicationState.GetInstance());
+        _secondaryItem = CreateSecondaryItem((ConfigGroup)ApplicationState.GetInstance());
 
-        _commands.Clear();
-        _excDataPackages.Clear();
-        _autoIDList.Clear();
+        _extraFiles.Clear();
+        _modules.Clear();
+        _entryIds.Clear();
 
-        _originalCode = string.Empty;
+        _documentContent = string.Empty;
 
         // The baseline is taken after all fields are cleared, so a fresh document reports no
         // changes.
         _originalSignature = GetSignature();
     }
 
-    private void CheckOriginalSignature()
+    private void RecordOriginalSignature()
     {
         _originalSignature = GetSignature();
     }
 
     // 将文档内容保存到压缩包
-    private void SaveToFile()
+    private void SaveDocumentContent()
     {
-        SaveMONITORFile(devStudioMainFileName, _originalCode);
+        SaveModuleFile(devStudioMainFileName, _documentContent);
     }
 
     // 从压缩包读取文档内容
-    private void ReadFromContext()
+    private void LoadDocumentContent()
     {
-        _originalCode = ReadVERGETFile(devStudioMainFileName);
+        _documentContent = ReadModuleFile(devStudioMainFileName);
     }
 
     // 判断文件是否合法
@@ -583,7 +583,7 @@ public sealed partial class ProjectDocument
     }
 
     // 获取不带扩展名的文件名
-    private string GetExtension(string path)
+    private string GetFileNameWithoutExtension(string path)
     {
         if (path != string.Empty)
         {
@@ -606,16 +606,16 @@ public sealed partial class ProjectDocument
         CheckFilePath(value);
         try
         {
-            _fastPath = value;
+            _filePath = value;
 
             MemoryStream stream = new MemoryStream();
 
-            ReadContextFromStream(devStudioConfigFileName, stream);
-            CheckContent(stream);   //执行配置文件打开的过程
+            CopyFromContext(devStudioConfigFileName, stream);
+            ReadConfigFile(stream);   //执行配置文件打开的过程
 
-            ReadFromContext();  //读出文档内容
+            LoadDocumentContent();  //读出文档内容
 
-            CheckOriginalSignature();  //记录原始签名
+            RecordOriginalSignature();  //记录原始签名
         }
         catch (AppException)
         {
@@ -631,7 +631,7 @@ public sealed partial class ProjectDocument
     /// </summary>
     public void Save()
     {
-        if (_fastPath == string.Empty)
+        if (_filePath == string.Empty)
         {
             throw new AppException(StringTable.Lookup(-2117098195));
         }
@@ -639,11 +639,11 @@ public sealed partial class ProjectDocument
         // The content is written before the description entry. Both writes go to the file at
         // _fastPath, which must already exist as an archive, because SaveAs only copies an
         // existing file.
-        SaveToFile();
+        SaveDocumentContent();
 
         MemoryStream stream = new MemoryStream();
-        SaveContent(stream);
-        WriteContextToStream(devStudioConfigFileName, stream);    //保存配置文件
+        SaveConfigFile(stream);
+        WriteToContext(devStudioConfigFileName, stream);    //保存配置文件
 
         // These fixed entries are removed before the items rewrite their own entries, so none are
         // left from earlier saves.
@@ -653,16 +653,16 @@ public sealed partial class ProjectDocument
         RemoveFromContext(StringTable.Lookup(-2117098118));
 
         stream = new MemoryStream();
-        _viwePackage.Save(stream, new StreamSaver(WriteContextToStream));
-        WriteContextToStream(_viwePackage.GetEntryName(), stream);
+        _primaryItem.Save(stream, new StreamSaver(WriteToContext));
+        WriteToContext(_primaryItem.GetEntryName(), stream);
 
         stream = new MemoryStream();
-        _configPackage.Save(stream, new StreamSaver(WriteContextToStream));
-        WriteContextToStream(_configPackage.GetEntryName(), stream);
+        _secondaryItem.Save(stream, new StreamSaver(WriteToContext));
+        WriteToContext(_secondaryItem.GetEntryName(), stream);
 
         // The baseline is refreshed only after every write succeeds, so a failed save still
         // reports changes.
-        CheckOriginalSignature();
+        RecordOriginalSignature();
     }
 
     /// <summary>
@@ -671,20 +671,20 @@ public sealed partial class ProjectDocument
     /// <param name="filePath">文件路径</param>
     public void SaveAs(string filePath)
     {
-        if (_fastPath != filePath)
+        if (_filePath != filePath)
         {
             // The current archive is copied so that modules and templates carry over to the new
             // path; the read-only flag is then cleared so the following Save can write.
-            if (File.Exists(_fastPath))
+            if (File.Exists(_filePath))
             {
-                File.Copy(_fastPath, filePath, true);
+                File.Copy(_filePath, filePath, true);
                 FileInfo info = new FileInfo(filePath);
                 if (info.IsReadOnly)
                 {
                     info.IsReadOnly = false;
                 }
             }
-            _fastPath = filePath;
+            _filePath = filePath;
         }
 
         Save();
@@ -699,100 +699,100 @@ public sealed partial class ProjectDocument
     //获取当前的文件路径
     public string GetFilePath()
     {
-        return _fastPath;
+        return _filePath;
     }
 
     //获取说明地址
     public string GetNotesUrl()
     {
-        return _contextDesc;
+        return _notesUrl;
     }
 
     //设置说明地址
     public void SetNotesUrl(string value)
     {
-        _contextDesc = value;
+        _notesUrl = value;
     }
 
     //获取下载地址
     public string GetDownloadUrl()
     {
-        return _code;
+        return _downloadUrl;
     }
 
     //设置下载地址
     public void SetDownloadUrl(string value)
     {
-        _code = value;
+        _downloadUrl = value;
     }
 
     //获取文档内容
     public string GetDocumentContent()
     {
-        return _originalCode;
+        return _documentContent;
     }
 
     //设置文档内容
     public void SetDocumentContent(string value)
     {
-        _originalCode = value;
+        _documentContent = value;
     }
 
     //获取主配置项的配置组
     public ConfigGroup GetPrimaryConfig()
     {
-        return _viwePackage.GetGroup();
+        return _primaryItem.GetGroup();
     }
 
     //覆盖主配置项
     public void SetPrimaryConfig(ConfigGroup value)
     {
-        _viwePackage = CreatePrimaryItem(value);
+        _primaryItem = CreatePrimaryItem(value);
     }
 
     //获取主配置项
     public ConfigItem GetPrimaryItem()
     {
-        return _viwePackage;
+        return _primaryItem;
     }
 
     // 获取次配置项的配置组
     public ConfigGroup GetSecondaryConfig()
     {
-        return _configPackage.GetGroup();
+        return _secondaryItem.GetGroup();
     }
 
     //覆盖次配置项
     public void SetSecondaryConfig(ConfigGroup value)
     {
-        _configPackage = CreateSecondaryItem(value);
+        _secondaryItem = CreateSecondaryItem(value);
     }
 
     //获取次配置项
     public ConfigItem GetSecondaryItem()
     {
-        return _configPackage;
+        return _secondaryItem;
     }
 
     //获取附加文件列表
     public List<string> GetExtraFiles()
     {
         // Returns the live list, so changes made by callers are saved and alter the signature.
-        return _commands;
+        return _extraFiles;
     }
 
     //获取条目ID列表
     public List<int> GetEntryIds()
     {
-        return _autoIDList;
+        return _entryIds;
     }
 
     //将模板文件导出到目录
-    public bool TryWriteTemplate(string fileName, string content)
+    public bool TryWriteTemplate(string fileName, string folder)
     {
         try
         {
-            ExtractFileFromZipFile(templateFolder + pathSeparator + fileName, content);
+            ExtractFileFromZipFile(templateFolder + pathSeparator + fileName, folder);
             return true;
         }
         catch
@@ -802,11 +802,11 @@ public sealed partial class ProjectDocument
     }
 
     //将模块文件导出到目录
-    public bool TryWriteModule(string fileName, string content)
+    public bool TryWriteModule(string fileName, string folder)
     {
         try
         {
-            ExtractFileFromZipFile(moduleFolder + pathSeparator + fileName, content);
+            ExtractFileFromZipFile(moduleFolder + pathSeparator + fileName, folder);
             return true;
         }
         catch
@@ -818,7 +818,7 @@ public sealed partial class ProjectDocument
     //获取模块列表
     public List<string> GetModules()
     {
-        return _excDataPackages;
+        return _modules;
     }
 
     //获取压缩包中的模块文件名称
@@ -826,11 +826,11 @@ public sealed partial class ProjectDocument
     {
         List<string> filePackages = new List<string>();
 
-        if (File.Exists(_fastPath))
+        if (File.Exists(_filePath))
         {
             try
             {
-                using (ZipFile zipFile = ZipFile.Read(_fastPath))
+                using (ZipFile zipFile = ZipFile.Read(_filePath))
                 {
                     // Any error while reading yields an empty or partial array instead of
                     // throwing.
@@ -849,15 +849,15 @@ public sealed partial class ProjectDocument
     }
 
     // 获取模块目录中文件的内容
-    private string ReadVERGETFile(string fileName)
+    private string ReadModuleFile(string fileName)
     {
         return ReadFromContext(moduleFolder + pathSeparator + fileName);
     }
 
     // 保存模块目录中文件的内容
-    private void SaveMONITORFile(string fileName, string content)
+    private void SaveModuleFile(string fileName, string content)
     {
-        SaveToFile(moduleFolder + pathSeparator + fileName, content);
+        WriteTextToContext(moduleFolder + pathSeparator + fileName, content);
     }
 
     //是否为有效的文档压缩包
