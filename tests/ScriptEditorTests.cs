@@ -125,16 +125,16 @@ public class ScriptEditorTests
 	{
 		SyntaxCodeEditor editor = new SyntaxCodeEditor();
 		editor.Text = "int a = 1;\n  \n    a++;\nConsole.WriteLine(a);";
-		editor.acd(3);
-		editor.acd(2);
-		editor.acd(1);
-		editor.acd(9);
-		Assert.Equal(new[] { 3, 1 }, editor.bxn());
-		editor.acd(3);
-		editor.acd(4);
-		Assert.Equal(new[] { 1, 4 }, editor.bxn());
-		editor.acd();
-		Assert.Empty(editor.bxn());
+		editor.ToggleBreakpoint(3);
+		editor.ToggleBreakpoint(2);
+		editor.ToggleBreakpoint(1);
+		editor.ToggleBreakpoint(9);
+		Assert.Equal(new[] { 3, 1 }, editor.GetBreakpointLines());
+		editor.ToggleBreakpoint(3);
+		editor.ToggleBreakpoint(4);
+		Assert.Equal(new[] { 1, 4 }, editor.GetBreakpointLines());
+		editor.ClearBreakpoints();
+		Assert.Empty(editor.GetBreakpointLines());
 	}
 
 	[Fact]

@@ -35,7 +35,7 @@ public sealed class AboutForm2 : KryptonForm
     private KryptonContextMenuItems kmi_labels;
     private KryptonContextMenuItem kmi_GotoOrder;
     private KryptonContextMenuItem kmi_CopyText;
-    private HelpNavigator shp = new HelpNavigator();
+    private HelpNavigator helpNavigator = new HelpNavigator();
 
     #endregion
 
@@ -394,7 +394,7 @@ public sealed class AboutForm2 : KryptonForm
 
     private void InitializeHelp()
     {
-        shp.RegisterTipGroup(this, ResourceKeys.FallbackKey);
+        helpNavigator.RegisterTipGroup(this, ResourceKeys.FallbackKey);
     }
 
     private void LanguageChangeUpdateHandler(object sender, EventArgs e)
@@ -415,7 +415,7 @@ public sealed class AboutForm2 : KryptonForm
         // InitializeComponent.
         if (key == Keys.F1)
         {
-            shp.ShowHelp(HelpService.GetFocusedControl(this));
+            helpNavigator.ShowHelp(HelpService.GetFocusedControl(this));
         }
     }
 

@@ -115,7 +115,7 @@ public sealed partial class MainForm : KryptonForm {
 
         #region ribbon.Tabs home
 
-        homeTab.Text = localizer.ResolveUIString(StringTable.Lookup(-2117079909));
+        leftPaneTab.Text = localizer.ResolveUIString(StringTable.Lookup(-2117079909));
         clipboardGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083522));
         stylesLabel.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083553));
 
@@ -123,7 +123,7 @@ public sealed partial class MainForm : KryptonForm {
 
         #region ribbon.Tabs edit
 
-        editTab.Text = localizer.ResolveUIString(StringTable.Lookup(-2117079708));
+        rightPaneTab.Text = localizer.ResolveUIString(StringTable.Lookup(-2117079708));
         editorGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083522));
         editorLabel.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083483));
 
@@ -131,16 +131,16 @@ public sealed partial class MainForm : KryptonForm {
 
         #region ribbon.Tabs view
 
-        viewTab.Text = localizer.ResolveUIString("UI_PRINTERVIEW");
+        scriptTab.Text = localizer.ResolveUIString("UI_PRINTERVIEW");
         optionsGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083470));
         optionsButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117086636));
         resetButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117081621));
         clearAllButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117086490));
         viewGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083496));
-        SetButtonTwoLineText(zoomInButton, localizer.ResolveUIString(StringTable.Lookup(-2117083395)));
-        SetButtonTwoLineText(zoomOutButton, localizer.ResolveUIString(StringTable.Lookup(-2117083445)));
-        SetButtonTwoLineText(zoomResetButton, localizer.ResolveUIString(StringTable.Lookup(-2117083432)));
-        SetButtonTwoLineText(wrapButton, localizer.ResolveUIString(StringTable.Lookup(-2117083352)));
+        SetButtonTwoLineText(startButton, localizer.ResolveUIString(StringTable.Lookup(-2117083395)));
+        SetButtonTwoLineText(stepButton, localizer.ResolveUIString(StringTable.Lookup(-2117083445)));
+        SetButtonTwoLineText(pauseButton, localizer.ResolveUIString(StringTable.Lookup(-2117083432)));
+        SetButtonTwoLineText(stopButton, localizer.ResolveUIString(StringTable.Lookup(-2117083352)));
         windowGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083335));
         windowNewButton.TextLine1 = localizer.ResolveUIString("CON_FILEPASTE");
         windowCloseButton.TextLine1 = localizer.ResolveUIString("CON_FILECUT");
@@ -165,7 +165,7 @@ public sealed partial class MainForm : KryptonForm {
         stylesGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083390));
         italicButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117077143));
         underlineButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117085778));
-        SetButtonTwoLineText(selectButton, localizer.ResolveUIString(StringTable.Lookup(-2117083223)));
+        SetButtonTwoLineText(leftWordWrapButton, localizer.ResolveUIString(StringTable.Lookup(-2117083223)));
 
         #endregion
 
@@ -183,7 +183,7 @@ public sealed partial class MainForm : KryptonForm {
         toolsGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083390));
         compileButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117077143));
         runButton.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117085778));
-        SetButtonTwoLineText(clearButton, localizer.ResolveUIString(StringTable.Lookup(-2117083223)));
+        SetButtonTwoLineText(rightWordWrapButton, localizer.ResolveUIString(StringTable.Lookup(-2117083223)));
 
         #endregion
 
@@ -199,7 +199,7 @@ public sealed partial class MainForm : KryptonForm {
         insertPictureButton.TextLine1 = localizer.ResolveUIString("CON_FILECUT");
         insertTableButton.TextLine1 = localizer.ResolveUIString("CON_FILECOPY");
         openGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083247));
-        SetButtonTwoLineText(openFileButton, localizer.ResolveUIString(StringTable.Lookup(-2117083151)));
+        SetButtonTwoLineText(leftHeaderRowButton, localizer.ResolveUIString(StringTable.Lookup(-2117083151)));
         saveFileButton.TextLine1 = localizer.ResolveUIString("CON_DELETEC");
         printItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117080517));
         printPreviewItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117080569));
@@ -222,7 +222,7 @@ public sealed partial class MainForm : KryptonForm {
         uncommentButton.TextLine1 = localizer.ResolveUIString("CON_FILECUT");
         commentBlockButton.TextLine1 = localizer.ResolveUIString("CON_FILECOPY");
         indentGroup.TextLine1 = localizer.ResolveUIString(StringTable.Lookup(-2117083247));
-        SetButtonTwoLineText(indentButton, localizer.ResolveUIString(StringTable.Lookup(-2117083151)));
+        SetButtonTwoLineText(rightHeaderRowButton, localizer.ResolveUIString(StringTable.Lookup(-2117083151)));
         outdentButton.TextLine1 = localizer.ResolveUIString("CON_DELETEC");
         macroRecordItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117080517));
         macroStopItem.Text = localizer.ResolveUIString(StringTable.Lookup(-2117080569));
@@ -246,7 +246,7 @@ public sealed partial class MainForm : KryptonForm {
         sizeColumn.HeaderText = localizer.ResolveUIString("UI_MESSAGECONTENT");
         valueColumn.HeaderText = localizer.ResolveUIString("UI_MESSAGETYPE");
         outputPage.Text = localizer.ResolveUIString("UI_MESSAGETRANSLATING");
-        dataStore.PrintSettings.DocumentTitle = localizer.ResolveUIString("UI_MESSAGETRANSLATING");
+        outputEditor.PrintSettings.DocumentTitle = localizer.ResolveUIString("UI_MESSAGETRANSLATING");
         // The toolbar state is refreshed after the pane text is set, with the current runtime
         // state.
         UpdateToolbarState(DebuggerSession.GetInstance().GetService().GetRuntimeState());
@@ -311,13 +311,13 @@ public sealed partial class MainForm : KryptonForm {
         // The default menus are disposed and set to null only after the QWhale captions have been
         // set above. The editors are expected to build their next menu from the new captions, so
         // these steps keep their order.
-        if (primaryAdapter.GetEditor().DefaultMenu != null) {
-            primaryAdapter.GetEditor().DefaultMenu.Dispose();
-            primaryAdapter.GetEditor().DefaultMenu = null;
+        if (leftTextEditor.GetEditor().DefaultMenu != null) {
+            leftTextEditor.GetEditor().DefaultMenu.Dispose();
+            leftTextEditor.GetEditor().DefaultMenu = null;
         }
-        if (secondaryAdapter.GetEditor().DefaultMenu != null) {
-            secondaryAdapter.GetEditor().DefaultMenu.Dispose();
-            secondaryAdapter.GetEditor().DefaultMenu = null;
+        if (rightTextEditor.GetEditor().DefaultMenu != null) {
+            rightTextEditor.GetEditor().DefaultMenu.Dispose();
+            rightTextEditor.GetEditor().DefaultMenu = null;
         }
 
         #endregion
@@ -367,8 +367,8 @@ public sealed partial class MainForm : KryptonForm {
         // replaces a file that came from the command line.
         if (UserSettings.GetInstance().IsEnabled() && string.IsNullOrEmpty(DebuggerSession.GetInstance().GetDocumentPath())) {
             // 1. Reopen the file opened last.
-            if (resourceCatalog.GetItems().Length > 0) {
-                string openedFileName = resourceCatalog.GetItems()[0];
+            if (recentFiles.GetItems().Length > 0) {
+                string openedFileName = recentFiles.GetItems()[0];
                 if (System.IO.File.Exists(openedFileName)) {
                     RaiseMessage(Localizer.GetInstance().ResolveUIString("UI_OPENLASTFILE"));
                     SaveDocumentToPath(openedFileName);
@@ -440,15 +440,15 @@ public sealed partial class MainForm : KryptonForm {
         return MapPaletteForTarget(DebuggerSession.GetInstance().GetRightTarget());
     }
     void ApplyPalettes() {
-        optionStore.RegisterTipGroup(this, ResourceKeys.TitleKey);
+        helpNavigator.RegisterTipGroup(this, ResourceKeys.TitleKey);
         // These two pages take a callback instead of a fixed key, so their palette follows the
         // session's current primary and secondary groups each time it is asked for.
-        optionStore.RegisterTipGroup(secondWorkspacePage, new HelpNavigator.KeyProvider(GetPrimaryPalette));
-        optionStore.RegisterTipGroup(thirdWorkspacePage, new HelpNavigator.KeyProvider(GetSecondaryPalette));
-        optionStore.RegisterTipGroup(workspacePage, ResourceKeys.WarningKey);
-        optionStore.RegisterTipGroup(documentHandler, ResourceKeys.WarningKey);
-        optionStore.RegisterTipGroup(outputPage, ResourceKeys.InfoKey);
-        optionStore.RegisterTipGroup(editorPage, ResourceKeys.InfoKey);
+        helpNavigator.RegisterTipGroup(secondWorkspacePage, new HelpNavigator.KeyProvider(GetPrimaryPalette));
+        helpNavigator.RegisterTipGroup(thirdWorkspacePage, new HelpNavigator.KeyProvider(GetSecondaryPalette));
+        helpNavigator.RegisterTipGroup(workspacePage, ResourceKeys.WarningKey);
+        helpNavigator.RegisterTipGroup(documentHandler, ResourceKeys.WarningKey);
+        helpNavigator.RegisterTipGroup(outputPage, ResourceKeys.InfoKey);
+        helpNavigator.RegisterTipGroup(editorPage, ResourceKeys.InfoKey);
     }
     void ApplyHeaderFont() {
         // Makes a regular-weight copy of the palette's list item font, so the header does not take
@@ -496,12 +496,12 @@ public sealed partial class MainForm : KryptonForm {
     void CaptureConfig() {
         // Keeps the layout in memory so RestoreConfig can go back to it without touching the
         // registry.
-        resourceBytes = dockingManager.SaveConfigToArray();
+        initialDockingLayout = dockingManager.SaveConfigToArray();
     }
     void RestoreConfig() {
         // The layout is loaded first and both panels are hidden after it. If the order were
         // swapped, the loaded layout could show them again.
-        dockingManager.LoadConfigFromArray(resourceBytes);
+        dockingManager.LoadConfigFromArray(initialDockingLayout);
         ShowDebugPanel(false);
         ShowSecondaryPanel(false);
     }
@@ -539,31 +539,31 @@ public sealed partial class MainForm : KryptonForm {
         // always sets a null payload. Any other config throws.
         if (e.GetConfig().Equals(ApplicationState.GetInstance())) {
             if (e.GetView() == PageSide.Left) {
-                e.SetPayload(primaryAdapter);
+                e.SetPayload(leftTextEditor);
                 return;
             }
             if (e.GetView() == PageSide.Right) {
-                e.SetPayload(secondaryAdapter);
+                e.SetPayload(rightTextEditor);
                 return;
             }
         }
         else if (e.GetConfig().Equals(ProcessTarget.GetInstance())) {
             if (e.GetView() == PageSide.Left) {
-                e.SetPayload(primaryCollection);
+                e.SetPayload(leftGridEditor);
                 return;
             }
             if (e.GetView() == PageSide.Right) {
-                e.SetPayload(secondaryCollection);
+                e.SetPayload(rightGridEditor);
                 return;
             }
         }
         else if (e.GetConfig().Equals(ModuleTarget.GetInstance())) {
             if (e.GetView() == PageSide.Left) {
-                e.SetPayload(primaryState);
+                e.SetPayload(leftObjectPanel);
                 return;
             }
             if (e.GetView() == PageSide.Right) {
-                e.SetPayload(secondaryState);
+                e.SetPayload(rightObjectPanel);
                 return;
             }
         }
@@ -624,11 +624,11 @@ public sealed partial class MainForm : KryptonForm {
         KryptonRibbonTab tabControl = null;
         if (side == PageSide.Left) {
             group = DebuggerSession.GetInstance().GetLeftTarget();
-            tabControl = this.homeTab;
+            tabControl = this.leftPaneTab;
         }
         else if (side == PageSide.Right) {
             group = DebuggerSession.GetInstance().GetRightTarget();
-            tabControl = this.editTab;
+            tabControl = this.rightPaneTab;
         }
         else {
             throw new System.Exception(StringTable.Lookup(-2117088073));

@@ -37,7 +37,7 @@ public sealed partial class MainForm : KryptonForm
             secondWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
             if (!selected)
             {
-                secondWorkspacePage.Controls.Add(primaryAdapter);
+                secondWorkspacePage.Controls.Add(leftTextEditor);
                 secondWorkspacePage.Visible = true;
                 secondWorkspacePage.Focus();
             }
@@ -47,7 +47,7 @@ public sealed partial class MainForm : KryptonForm
             secondWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
             if (!selected)
             {
-                secondWorkspacePage.Controls.Add(primaryCollection);
+                secondWorkspacePage.Controls.Add(leftGridEditor);
                 secondWorkspacePage.Visible = true;
                 secondWorkspacePage.Focus();
             }
@@ -57,7 +57,7 @@ public sealed partial class MainForm : KryptonForm
             secondWorkspacePage.Text = StringTable.Lookup(-2117088101);
             if (!selected)
             {
-                secondWorkspacePage.Controls.Add(primaryState);
+                secondWorkspacePage.Controls.Add(leftObjectPanel);
                 secondWorkspacePage.Visible = true;
                 secondWorkspacePage.Focus();
             }
@@ -90,7 +90,7 @@ public sealed partial class MainForm : KryptonForm
             thirdWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
             if (!selected)
             {
-                thirdWorkspacePage.Controls.Add(secondaryAdapter);
+                thirdWorkspacePage.Controls.Add(rightTextEditor);
                 thirdWorkspacePage.Visible = true;
                 thirdWorkspacePage.Focus();
             }
@@ -100,7 +100,7 @@ public sealed partial class MainForm : KryptonForm
             thirdWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
             if (!selected)
             {
-                thirdWorkspacePage.Controls.Add(secondaryCollection);
+                thirdWorkspacePage.Controls.Add(rightGridEditor);
                 thirdWorkspacePage.Visible = true;
                 thirdWorkspacePage.Focus();
             }
@@ -110,7 +110,7 @@ public sealed partial class MainForm : KryptonForm
             thirdWorkspacePage.Text = StringTable.Lookup(-2117088101);
             if (!selected)
             {
-                thirdWorkspacePage.Controls.Add(secondaryState);
+                thirdWorkspacePage.Controls.Add(rightObjectPanel);
                 thirdWorkspacePage.Visible = true;
                 thirdWorkspacePage.Focus();
             }
@@ -197,32 +197,32 @@ public sealed partial class MainForm : KryptonForm
     /// </summary>
     private void UpdateToolbarState(RuntimeState state)
     {
-        primaryCollection.SetReadOnly(state == RuntimeState.Running || state == RuntimeState.Starting);
-        primaryState.Enabled = !primaryCollection.IsReadOnly();
-        secondaryCollection.SetReadOnly(state == RuntimeState.Running || state == RuntimeState.Starting);
-        secondaryState.Enabled = !secondaryCollection.IsReadOnly();
+        leftGridEditor.SetReadOnly(state == RuntimeState.Running || state == RuntimeState.Starting);
+        leftObjectPanel.Enabled = !leftGridEditor.IsReadOnly();
+        rightGridEditor.SetReadOnly(state == RuntimeState.Running || state == RuntimeState.Starting);
+        rightObjectPanel.Enabled = !rightGridEditor.IsReadOnly();
 
         // Enabled when no script is starting or running; the close button spec below follows the
         // same rule.
-        zoomInButton.Enabled = state != RuntimeState.Running && state != RuntimeState.Starting;
+        startButton.Enabled = state != RuntimeState.Running && state != RuntimeState.Starting;
 
-        if (zoomInButton.Enabled)
+        if (startButton.Enabled)
         {
-            closeButtonSpec.Enabled = ButtonEnabled.True;
+            startButtonSpec.Enabled = ButtonEnabled.True;
         }
         else
         {
-            closeButtonSpec.Enabled = ButtonEnabled.False;
+            startButtonSpec.Enabled = ButtonEnabled.False;
         }
 
         // This button is usable only while execution is paused.
-        zoomOutButton.Enabled = state == RuntimeState.Paused;
+        stepButton.Enabled = state == RuntimeState.Paused;
         // This button is usable only while a script is starting or running, the opposite of the
         // one above.
-        zoomResetButton.Enabled = state == RuntimeState.Running || state == RuntimeState.Starting;
+        pauseButton.Enabled = state == RuntimeState.Running || state == RuntimeState.Starting;
         // The source document is editable only in the Ready state; in every other state, including
         // Paused, it is read-only.
-        wrapButton.Enabled = !(state == RuntimeState.Ready);
+        stopButton.Enabled = !(state == RuntimeState.Ready);
         documentHandler.Document.ReadOnly = !(state == RuntimeState.Ready);
 
         // This button and the six that copy its value are enabled only in the Ready state.
@@ -356,11 +356,11 @@ public sealed partial class MainForm : KryptonForm
     {
         if (side == PageSide.Left)
         {
-            return primaryState.Model.GetKey();
+            return leftObjectPanel.Model.GetKey();
         }
         if (side == PageSide.Right)
         {
-            return secondaryState.Model.GetKey();
+            return rightObjectPanel.Model.GetKey();
         }
         throw new Exception(StringTable.Lookup(-2117088073));
     }
@@ -374,11 +374,11 @@ public sealed partial class MainForm : KryptonForm
         KryptonRibbonGroupComboBox comboBox = null;
         if (side == PageSide.Left)
         {
-            comboBox = debugComboBox;
+            comboBox = leftPluginComboBox;
         }
         else if (side == PageSide.Right)
         {
-            comboBox = watchComboBox;
+            comboBox = rightPluginComboBox;
         }
         else
         {
@@ -400,13 +400,13 @@ public sealed partial class MainForm : KryptonForm
     /// </summary>
     private void RefreshVersionLists()
     {
-        debugComboBox.Items.Clear();
-        watchComboBox.Items.Clear();
+        leftPluginComboBox.Items.Clear();
+        rightPluginComboBox.Items.Clear();
 
         foreach (ColumnKey key in PluginRegistry.GetInstance().GetPlugins())
         {
-            debugComboBox.Items.Add(new KryptonListItem(key.Name));
-            watchComboBox.Items.Add(new KryptonListItem(key.Name));
+            leftPluginComboBox.Items.Add(new KryptonListItem(key.Name));
+            rightPluginComboBox.Items.Add(new KryptonListItem(key.Name));
         }
     }
 
@@ -416,63 +416,63 @@ public sealed partial class MainForm : KryptonForm
     /// </summary>
     private void BuildPanels()
     {
-        primaryAdapter = new EditorControl();
-        primaryAdapter.SetSearchText(StringTable.Lookup(-2117079909));
-        primaryAdapter.Dock = DockStyle.Fill;
-        primaryAdapter.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        primaryAdapter.AddWordWrapChanged(new EventHandler(OnLeftAutoCommitSync));
-        primaryAdapter.AddBusyStarted(new EventHandler(OnBeginBusyClick));
-        primaryAdapter.AddBusyEnded(new EventHandler(OnEndBusyClick));
-        primaryAdapter.AddCaretMoved(new EventHandler(OnGridEditorActivated));
-        primaryAdapter.Enter += new EventHandler(OnGridEditorActivated);
-        primaryAdapter.Leave += new EventHandler(OnClearStatusClick);
+        leftTextEditor = new EditorControl();
+        leftTextEditor.SetSearchText(StringTable.Lookup(-2117079909));
+        leftTextEditor.Dock = DockStyle.Fill;
+        leftTextEditor.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnContextChanged));
+        leftTextEditor.AddWordWrapChanged(new EventHandler(OnLeftAutoCommitSync));
+        leftTextEditor.AddBusyStarted(new EventHandler(OnBeginBusyClick));
+        leftTextEditor.AddBusyEnded(new EventHandler(OnEndBusyClick));
+        leftTextEditor.AddCaretMoved(new EventHandler(OnGridEditorActivated));
+        leftTextEditor.Enter += new EventHandler(OnGridEditorActivated);
+        leftTextEditor.Leave += new EventHandler(OnClearStatusClick);
 
-        secondaryAdapter = new EditorControl();
-        secondaryAdapter.SetSearchText(StringTable.Lookup(-2117079708));
-        secondaryAdapter.Dock = DockStyle.Fill;
-        secondaryAdapter.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        secondaryAdapter.AddWordWrapChanged(new EventHandler(OnRightAutoCommitSync));
-        secondaryAdapter.AddBusyStarted(new EventHandler(OnBeginBusyClick));
-        secondaryAdapter.AddBusyEnded(new EventHandler(OnEndBusyClick));
-        secondaryAdapter.AddCaretMoved(new EventHandler(OnGridEditorActivated));
-        secondaryAdapter.Enter += new EventHandler(OnGridEditorActivated);
-        secondaryAdapter.Leave += new EventHandler(OnClearStatusClick);
+        rightTextEditor = new EditorControl();
+        rightTextEditor.SetSearchText(StringTable.Lookup(-2117079708));
+        rightTextEditor.Dock = DockStyle.Fill;
+        rightTextEditor.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnContextChanged));
+        rightTextEditor.AddWordWrapChanged(new EventHandler(OnRightAutoCommitSync));
+        rightTextEditor.AddBusyStarted(new EventHandler(OnBeginBusyClick));
+        rightTextEditor.AddBusyEnded(new EventHandler(OnEndBusyClick));
+        rightTextEditor.AddCaretMoved(new EventHandler(OnGridEditorActivated));
+        rightTextEditor.Enter += new EventHandler(OnGridEditorActivated);
+        rightTextEditor.Leave += new EventHandler(OnClearStatusClick);
 
-        primaryCollection = new GridEditor();
-        primaryCollection.Dock = DockStyle.Fill;
-        primaryCollection.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        primaryCollection.AddContentChanged(new EventHandler<EventArgs>(OnLeftHeaderCheckSync));
-        primaryCollection.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
-        primaryCollection.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
-        primaryCollection.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
-        primaryCollection.Enter += new EventHandler(OnTreeEditorActivated);
-        primaryCollection.Leave += new EventHandler(OnClearStatusClick);
+        leftGridEditor = new GridEditor();
+        leftGridEditor.Dock = DockStyle.Fill;
+        leftGridEditor.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
+        leftGridEditor.AddContentChanged(new EventHandler<EventArgs>(OnLeftHeaderCheckSync));
+        leftGridEditor.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
+        leftGridEditor.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
+        leftGridEditor.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
+        leftGridEditor.Enter += new EventHandler(OnTreeEditorActivated);
+        leftGridEditor.Leave += new EventHandler(OnClearStatusClick);
         // Starts editable; UpdateToolbarState later makes it read-only while a script runs.
-        primaryCollection.SetReadOnly(false);
+        leftGridEditor.SetReadOnly(false);
 
-        secondaryCollection = new GridEditor();
-        secondaryCollection.Dock = DockStyle.Fill;
-        secondaryCollection.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        secondaryCollection.AddContentChanged(new EventHandler<EventArgs>(OnRightHeaderCheckSync));
-        secondaryCollection.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
-        secondaryCollection.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
-        secondaryCollection.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
-        secondaryCollection.Enter += new EventHandler(OnTreeEditorActivated);
-        secondaryCollection.Leave += new EventHandler(OnClearStatusClick);
-        secondaryCollection.SetReadOnly(false);
+        rightGridEditor = new GridEditor();
+        rightGridEditor.Dock = DockStyle.Fill;
+        rightGridEditor.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
+        rightGridEditor.AddContentChanged(new EventHandler<EventArgs>(OnRightHeaderCheckSync));
+        rightGridEditor.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
+        rightGridEditor.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
+        rightGridEditor.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
+        rightGridEditor.Enter += new EventHandler(OnTreeEditorActivated);
+        rightGridEditor.Leave += new EventHandler(OnClearStatusClick);
+        rightGridEditor.SetReadOnly(false);
 
-        primaryState = new ObjectEditorPanel();
-        primaryState.AddModelChanged(new EventHandler(OnFirstPanelShown));
-        primaryState.Dock = DockStyle.Fill;
+        leftObjectPanel = new ObjectEditorPanel();
+        leftObjectPanel.AddModelChanged(new EventHandler(OnFirstPanelShown));
+        leftObjectPanel.Dock = DockStyle.Fill;
 
-        secondaryState = new ObjectEditorPanel();
-        secondaryState.AddModelChanged(new EventHandler(OnSecondPanelShown));
-        secondaryState.Dock = DockStyle.Fill;
+        rightObjectPanel = new ObjectEditorPanel();
+        rightObjectPanel.AddModelChanged(new EventHandler(OnSecondPanelShown));
+        rightObjectPanel.Dock = DockStyle.Fill;
 
         documentHandler.FilePath = StringTable.Lookup(-2117079593);
         documentHandler.ApplyEditorFont();
-        dataStore.FilePath = StringTable.Lookup(-2117079083);
-        dataStore.ApplyEditorFont();
+        outputEditor.FilePath = StringTable.Lookup(-2117079083);
+        outputEditor.ApplyEditorFont();
 
         // Runs last, after the document paths and fonts are set.
         ConfigureSyntaxEditor();
@@ -554,14 +554,14 @@ public sealed partial class MainForm : KryptonForm
     /// </summary>
     private void RefreshTargetLists()
     {
-        parserHelper.Items.Clear();
-        syntaxHelper.Items.Clear();
+        leftTargetComboBox.Items.Clear();
+        rightTargetComboBox.Items.Clear();
 
         foreach (ConfigGroup group in ConfigStore.GetInstance().GetGroups())
         {
-            parserHelper.Items.Add(
+            leftTargetComboBox.Items.Add(
                 new KryptonListItem(group.Name, string.Empty, group.Image));
-            syntaxHelper.Items.Add(
+            rightTargetComboBox.Items.Add(
                 new KryptonListItem(group.Name, string.Empty, group.Image));
         }
     }
@@ -584,11 +584,11 @@ public sealed partial class MainForm : KryptonForm
         KryptonRibbonGroupComboBox comboBox = null;
         if (side == PageSide.Left)
         {
-            comboBox = parserHelper;
+            comboBox = leftTargetComboBox;
         }
         else if (side == PageSide.Right)
         {
-            comboBox = syntaxHelper;
+            comboBox = rightTargetComboBox;
         }
         else
         {
@@ -725,13 +725,13 @@ public sealed partial class MainForm : KryptonForm
 
     private void ActivateEditorTwo(object sender, EventArgs e)
     {
-        secondaryAdapter.ClearText();
-        secondaryAdapter.Select();
+        rightTextEditor.ClearText();
+        rightTextEditor.Select();
     }
 
     private void ClearSearchBox()
     {
-        dataStore.Text = string.Empty;
+        outputEditor.Text = string.Empty;
     }
 
     private void AppendOutputText(string text)
@@ -792,8 +792,8 @@ public sealed partial class MainForm : KryptonForm
     {
         // The output page is visible only while the output has text, and it is brought forward
         // whenever text is present.
-        outputPage.Visible = dataStore.Text.Length > 0;
-        if (dataStore.Text.Length > 0)
+        outputPage.Visible = outputEditor.Text.Length > 0;
+        if (outputEditor.Text.Length > 0)
         {
             ActivatePageWindow(outputPage);
         }
@@ -801,8 +801,8 @@ public sealed partial class MainForm : KryptonForm
 
     private void ActivateEditorOne(object sender, EventArgs e)
     {
-        primaryAdapter.ClearText();
-        primaryAdapter.Select();
+        leftTextEditor.ClearText();
+        leftTextEditor.Select();
     }
 
     private string BuildAboutText()
@@ -814,30 +814,30 @@ public sealed partial class MainForm : KryptonForm
 
     private void OnEditorOneNextClicked(object sender, EventArgs e)
     {
-        primaryAdapter.PasteSelection();
-        primaryAdapter.Select();
+        leftTextEditor.PasteSelection();
+        leftTextEditor.Select();
     }
 
     private void OnEditorOneAltClicked(object sender, EventArgs e)
     {
-        primaryAdapter.CutSelection();
-        primaryAdapter.Select();
+        leftTextEditor.CutSelection();
+        leftTextEditor.Select();
     }
 
     private void OnEditorOneRunClicked(object sender, EventArgs e)
     {
-        primaryAdapter.Select();
-        primaryAdapter.CopySelection();
+        leftTextEditor.Select();
+        leftTextEditor.CopySelection();
     }
 
     private void ClearEditorOne(object sender, EventArgs e)
     {
-        primaryAdapter.ShowFindDialog();
+        leftTextEditor.ShowFindDialog();
     }
 
     private void ClearEditorTwo(object sender, EventArgs e)
     {
-        secondaryAdapter.ShowFindDialog();
+        rightTextEditor.ShowFindDialog();
     }
 
     private void ResetSourceEditor(object sender, EventArgs e)
@@ -853,15 +853,15 @@ public sealed partial class MainForm : KryptonForm
     {
         if (page == secondWorkspacePage)
         {
-            return homeTab;
+            return leftPaneTab;
         }
         if (page == thirdWorkspacePage)
         {
-            return editTab;
+            return rightPaneTab;
         }
         if (page == workspacePage || page == editorPage || page == outputPage)
         {
-            return viewTab;
+            return scriptTab;
         }
         return null;
     }

@@ -23,12 +23,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftPaneAiuClick(object sender, EventArgs e)
     {
-        primaryAdapter.ShowReplaceDialog();
+        leftTextEditor.ShowReplaceDialog();
     }
 
     private void OnRightPaneAiuClick(object sender, EventArgs e)
     {
-        secondaryAdapter.ShowReplaceDialog();
+        rightTextEditor.ShowReplaceDialog();
     }
 
     private void OnSourceFormatClick(object sender, EventArgs e)
@@ -64,8 +64,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftPaneAiiClick(object sender, EventArgs e)
     {
-        secondaryAdapter.PasteSelection();
-        secondaryAdapter.Select();
+        rightTextEditor.PasteSelection();
+        rightTextEditor.Select();
     }
 
     private void OnPasteClick(object sender, EventArgs e)
@@ -76,8 +76,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnRightPaneAihClick(object sender, EventArgs e)
     {
-        secondaryAdapter.CutSelection();
-        secondaryAdapter.Select();
+        rightTextEditor.CutSelection();
+        rightTextEditor.Select();
     }
 
     private void OnCutClick(object sender, EventArgs e)
@@ -88,8 +88,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnRightPaneAigClick(object sender, EventArgs e)
     {
-        secondaryAdapter.Select();
-        secondaryAdapter.CopySelection();
+        rightTextEditor.Select();
+        rightTextEditor.CopySelection();
     }
 
     private void OnCopyClick(object sender, EventArgs e)
@@ -104,7 +104,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         // from scratch. Entries from lines that were removed are therefore not kept.
         DebuggerSession.GetInstance().GetService().ClearBreakpoints();
 
-        foreach (int line in documentHandler.bxn())
+        foreach (int line in documentHandler.GetBreakpointLines())
         {
             // Each line from bxn is added once, against the same fixed index path.
             DebuggerSession.GetInstance().GetService().AddBreakpoint(AppConstants.TemplatesIndexPath, line);
@@ -306,7 +306,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
         try
         {
-            resourceCatalog.Load();
+            recentFiles.Load();
         }
         catch
         {
@@ -316,11 +316,11 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private void AddRecentFile(string path)
     {
         // A failure in wo propagates to the caller. Only a failure in wp is ignored.
-        resourceCatalog.AddRecent(path);
+        recentFiles.AddRecent(path);
 
         try
         {
-            resourceCatalog.Save();
+            recentFiles.Save();
         }
         catch
         {
@@ -525,12 +525,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             case Keys.F9:
                 // Caret lines are 0-based, and acd is given a 1-based number here. For example,
                 // caret line 0 is passed as 1.
-                documentHandler.acd(documentHandler.Caret.EditPosition.Line + 1);
+                documentHandler.ToggleBreakpoint(documentHandler.Caret.EditPosition.Line + 1);
                 break;
 
             // e.KeyData must match exactly, so this needs Ctrl+Shift+F9 with no other modifier.
             case Keys.F9 | Keys.Shift | Keys.Control:
-                documentHandler.acd();
+                documentHandler.ClearBreakpoints();
                 break;
         }
     }
@@ -735,7 +735,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         switch (e.KeyData)
         {
             case Keys.F1:
-                optionStore.ShowHelp(HelpService.GetFocusedControl(this));
+                helpNavigator.ShowHelp(HelpService.GetFocusedControl(this));
                 break;
 
             case Keys.F5:
@@ -815,7 +815,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // The margin hit uses the same 1-based numbering as the F9 path. For example, display
             // line index 4 becomes 5.
             lineNo = e.HitTestResult.DisplayLineIndex + 1;
-            documentHandler.acd(lineNo);
+            documentHandler.ToggleBreakpoint(lineNo);
             return;
         }
 
@@ -865,7 +865,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         this.ribbon.RibbonAppButton.AppButtonRecentDocs.Clear();
 
         ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc kryptonRibbonRecentDoc;
-        foreach (string mruItem in resourceCatalog.GetItems())
+        foreach (string mruItem in recentFiles.GetItems())
         {
             kryptonRibbonRecentDoc = new ComponentFactory.Krypton.Ribbon.KryptonRibbonRecentDoc();
             kryptonRibbonRecentDoc.Text = mruItem;
@@ -955,201 +955,201 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftPageIndexChanged(object sender, EventArgs e)
     {
-        if (parserHelper.SelectedIndex >= 0)
+        if (leftTargetComboBox.SelectedIndex >= 0)
         {
             // The confirmation appears only when the session reports false and a different group
             // was chosen. Picking the group that is already current keeps it and its data.
             if (!DebuggerSession.GetInstance().GetLeftData().IsEmpty() &&
-                DebuggerSession.GetInstance().GetLeftTarget() != ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex] &&
+                DebuggerSession.GetInstance().GetLeftTarget() != ConfigStore.GetInstance().GetGroups()[leftTargetComboBox.SelectedIndex] &&
                 MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
                 // On No, the combo box goes back to the index of the current group. If that group
                 // is not in the list, IndexOf gives -1.
-                parserHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.GetInstance().GetLeftTarget());
+                leftTargetComboBox.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.GetInstance().GetLeftTarget());
                 return;
             }
 
-            DebuggerSession.GetInstance().SetLeftTarget(ConfigStore.GetInstance().GetGroups()[parserHelper.SelectedIndex]);
+            DebuggerSession.GetInstance().SetLeftTarget(ConfigStore.GetInstance().GetGroups()[leftTargetComboBox.SelectedIndex]);
         }
     }
 
     private void OnRightPageIndexChanged(object sender, EventArgs e)
     {
-        if (syntaxHelper.SelectedIndex >= 0)
+        if (rightTargetComboBox.SelectedIndex >= 0)
         {
             // Same rule as the left side, using the right-hand session values.
             if (!DebuggerSession.GetInstance().GetRightData().IsEmpty() &&
-                DebuggerSession.GetInstance().GetRightTarget() != ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex] &&
+                DebuggerSession.GetInstance().GetRightTarget() != ConfigStore.GetInstance().GetGroups()[rightTargetComboBox.SelectedIndex] &&
                 MessageService.ShowInfo(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087572)), MessageBoxButtons.YesNo) == DialogResult.No)
             {
-                syntaxHelper.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.GetInstance().GetRightTarget());
+                rightTargetComboBox.SelectedIndex = ConfigStore.GetInstance().GetGroups().IndexOf(DebuggerSession.GetInstance().GetRightTarget());
                 return;
             }
 
-            DebuggerSession.GetInstance().SetRightTarget(ConfigStore.GetInstance().GetGroups()[syntaxHelper.SelectedIndex]);
+            DebuggerSession.GetInstance().SetRightTarget(ConfigStore.GetInstance().GetGroups()[rightTargetComboBox.SelectedIndex]);
         }
     }
 
     private void OnLeftFirstRowHeaderChanged(object sender, EventArgs e)
     {
-        primaryCollection.GetTable().FirstRowIsHeader = openFileButton.Checked;
+        leftGridEditor.GetTable().FirstRowIsHeader = leftHeaderRowButton.Checked;
     }
 
     private void OnLeftSortAscClick(object sender, EventArgs e)
     {
-        primaryCollection.InsertRows(InsertDirection.Before);
+        leftGridEditor.InsertRows(InsertDirection.Before);
     }
 
     private void OnLeftSortDescClick(object sender, EventArgs e)
     {
-        primaryCollection.InsertRows(InsertDirection.After);
+        leftGridEditor.InsertRows(InsertDirection.After);
     }
 
     private void OnLeftFilterAscClick(object sender, EventArgs e)
     {
-        primaryCollection.InsertColumns(InsertDirection.Before);
+        leftGridEditor.InsertColumns(InsertDirection.Before);
     }
 
     private void OnLeftFilterDescClick(object sender, EventArgs e)
     {
-        primaryCollection.InsertColumns(InsertDirection.After);
+        leftGridEditor.InsertColumns(InsertDirection.After);
     }
 
     private void OnLeftClearFiltersClick(object sender, EventArgs e)
     {
-        primaryCollection.ClearTable();
+        leftGridEditor.ClearTable();
     }
 
     private void OnLeftRefreshClick(object sender, EventArgs e)
     {
-        primaryCollection.PasteFromClipboard();
+        leftGridEditor.PasteFromClipboard();
     }
 
     private void OnLeftExportClick(object sender, EventArgs e)
     {
-        primaryCollection.CutSelection();
+        leftGridEditor.CutSelection();
     }
 
     private void OnLeftResetClick(object sender, EventArgs e)
     {
-        primaryCollection.CopySelection();
+        leftGridEditor.CopySelection();
     }
 
     private void OnLeftHideColumnsClick(object sender, EventArgs e)
     {
-        primaryCollection.DeleteColumns(false);
+        leftGridEditor.DeleteColumns(false);
     }
 
     private void OnLeftShowFilterClick(object sender, EventArgs e)
     {
-        primaryCollection.DeleteRows(false);
+        leftGridEditor.DeleteRows(false);
     }
 
     private void OnLeftSelectAllClick(object sender, EventArgs e)
     {
-        primaryCollection.ShowOpenDialog();
+        leftGridEditor.ShowOpenDialog();
     }
 
     private void OnLeftDeselectAllClick(object sender, EventArgs e)
     {
-        primaryCollection.ShowSaveDialog();
+        leftGridEditor.ShowSaveDialog();
     }
 
     private void OnLeftMenuOpening(object sender, CancelEventArgs e)
     {
-        printPreviewItem.Enabled = primaryCollection.CanDeleteColumns(false);
-        printItem.Enabled = primaryCollection.CanDeleteRows(false);
+        printPreviewItem.Enabled = leftGridEditor.CanDeleteColumns(false);
+        printItem.Enabled = leftGridEditor.CanDeleteRows(false);
     }
 
     private void OnRightMenuOpening(object sender, CancelEventArgs e)
     {
-        macroStopItem.Enabled = secondaryCollection.CanDeleteColumns(false);
-        macroRecordItem.Enabled = secondaryCollection.CanDeleteRows(false);
+        macroStopItem.Enabled = rightGridEditor.CanDeleteColumns(false);
+        macroRecordItem.Enabled = rightGridEditor.CanDeleteRows(false);
     }
 
     private void OnRightShowFilterClick(object sender, EventArgs e)
     {
-        secondaryCollection.DeleteRows(false);
+        rightGridEditor.DeleteRows(false);
     }
 
     private void OnRightHideColumnsClick(object sender, EventArgs e)
     {
-        secondaryCollection.DeleteColumns(false);
+        rightGridEditor.DeleteColumns(false);
     }
 
     private void OnRightSelectAllClick(object sender, EventArgs e)
     {
-        secondaryCollection.ShowOpenDialog();
+        rightGridEditor.ShowOpenDialog();
     }
 
     private void OnRightDeselectAllClick(object sender, EventArgs e)
     {
-        secondaryCollection.ShowSaveDialog();
+        rightGridEditor.ShowSaveDialog();
     }
 
     private void OnRightClearFiltersClick(object sender, EventArgs e)
     {
-        secondaryCollection.ClearTable();
+        rightGridEditor.ClearTable();
     }
 
     private void OnRightRefreshClick(object sender, EventArgs e)
     {
-        secondaryCollection.PasteFromClipboard();
+        rightGridEditor.PasteFromClipboard();
     }
 
     private void OnRightExportClick(object sender, EventArgs e)
     {
-        secondaryCollection.CutSelection();
+        rightGridEditor.CutSelection();
     }
 
     private void OnRightResetClick(object sender, EventArgs e)
     {
-        secondaryCollection.CopySelection();
+        rightGridEditor.CopySelection();
     }
 
     private void OnRightFirstRowHeaderChanged(object sender, EventArgs e)
     {
-        secondaryCollection.GetTable().FirstRowIsHeader = indentButton.Checked;
+        rightGridEditor.GetTable().FirstRowIsHeader = rightHeaderRowButton.Checked;
     }
 
     private void OnRightSortAscClick(object sender, EventArgs e)
     {
-        secondaryCollection.InsertRows(InsertDirection.Before);
+        rightGridEditor.InsertRows(InsertDirection.Before);
     }
 
     private void OnRightSortDescClick(object sender, EventArgs e)
     {
-        secondaryCollection.InsertRows(InsertDirection.After);
+        rightGridEditor.InsertRows(InsertDirection.After);
     }
 
     private void OnRightFilterAscClick(object sender, EventArgs e)
     {
-        secondaryCollection.InsertColumns(InsertDirection.Before);
+        rightGridEditor.InsertColumns(InsertDirection.Before);
     }
 
     private void OnRightFilterDescClick(object sender, EventArgs e)
     {
-        secondaryCollection.InsertColumns(InsertDirection.After);
+        rightGridEditor.InsertColumns(InsertDirection.After);
     }
 
     private void OnLeftPaneUndoClick(object sender, EventArgs e)
     {
-        primaryAdapter.OpenFile();
+        leftTextEditor.OpenFile();
     }
 
     private void OnLeftPaneRedoClick(object sender, EventArgs e)
     {
-        primaryAdapter.SaveFile();
+        leftTextEditor.SaveFile();
     }
 
     private void OnRightPaneUndoClick(object sender, EventArgs e)
     {
-        secondaryAdapter.OpenFile();
+        rightTextEditor.OpenFile();
     }
 
     private void OnRightPaneRedoClick(object sender, EventArgs e)
     {
-        secondaryAdapter.SaveFile();
+        rightTextEditor.SaveFile();
     }
 
     private void ApplyViewMode(ViewMode mode)
@@ -1215,7 +1215,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private void OnFirstPaint(object sender, PaintEventArgs e)
     {
         // isBusy works as a run-once flag, so this body runs only on the first paint.
-        if (!isBusy)
+        if (!firstPaintDone)
         {
             if (TextExtra != string.Empty)
             {
@@ -1223,7 +1223,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
                 // the form first painted.
                 TextExtra = TextExtra;
             }
-            isBusy = true;
+            firstPaintDone = true;
         }
 
     }
@@ -1235,12 +1235,12 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftHeaderCheckSync(object sender, EventArgs e)
     {
-        openFileButton.Checked = primaryCollection.GetTable().FirstRowIsHeader;
+        leftHeaderRowButton.Checked = leftGridEditor.GetTable().FirstRowIsHeader;
     }
 
     private void OnRightHeaderCheckSync(object sender, EventArgs e)
     {
-        indentButton.Checked = secondaryCollection.GetTable().FirstRowIsHeader;
+        rightHeaderRowButton.Checked = rightGridEditor.GetTable().FirstRowIsHeader;
     }
 
     private void OnDocsMenuClick(object sender, EventArgs e)
@@ -1255,22 +1255,22 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftAutoCommitChanged(object sender, EventArgs e)
     {
-        primaryAdapter.SetWordWrap(selectButton.Checked);
+        leftTextEditor.SetWordWrap(leftWordWrapButton.Checked);
     }
 
     private void OnRightAutoCommitChanged(object sender, EventArgs e)
     {
-        secondaryAdapter.SetWordWrap(clearButton.Checked);
+        rightTextEditor.SetWordWrap(rightWordWrapButton.Checked);
     }
 
     private void OnLeftAutoCommitSync(object sender, EventArgs e)
     {
-        selectButton.Checked = primaryAdapter.GetWordWrap();
+        leftWordWrapButton.Checked = leftTextEditor.GetWordWrap();
     }
 
     private void OnRightAutoCommitSync(object sender, EventArgs e)
     {
-        clearButton.Checked = secondaryAdapter.GetWordWrap();
+        rightWordWrapButton.Checked = rightTextEditor.GetWordWrap();
     }
 
     private void OnContextChanged(object sender, FileDialogEventArgs e)
@@ -1315,37 +1315,37 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnLeftPaneCloseClick(object sender, EventArgs e)
     {
-        primaryState.CommitChanges();
+        leftObjectPanel.CommitChanges();
     }
 
     private void OnLeftPaneResetClick(object sender, EventArgs e)
     {
-        primaryState.ShowMessage();
+        leftObjectPanel.ShowMessage();
     }
 
     private void OnRightPaneCloseClick(object sender, EventArgs e)
     {
-        secondaryState.CommitChanges();
+        rightObjectPanel.CommitChanges();
     }
 
     private void OnRightPaneResetClick(object sender, EventArgs e)
     {
-        secondaryState.ShowMessage();
+        rightObjectPanel.ShowMessage();
     }
 
     private void OnLeftObjectSelected(object sender, EventArgs e)
     {
-        if (debugComboBox.SelectedIndex >= 0)
+        if (leftPluginComboBox.SelectedIndex >= 0)
         {
-            primaryState.GetModel().SetKey(PluginRegistry.GetInstance().GetPlugins()[debugComboBox.SelectedIndex]);
+            leftObjectPanel.GetModel().SetKey(PluginRegistry.GetInstance().GetPlugins()[leftPluginComboBox.SelectedIndex]);
         }
     }
 
     private void OnRightObjectSelected(object sender, EventArgs e)
     {
-        if (watchComboBox.SelectedIndex >= 0)
+        if (rightPluginComboBox.SelectedIndex >= 0)
         {
-            secondaryState.GetModel().SetKey(PluginRegistry.GetInstance().GetPlugins()[watchComboBox.SelectedIndex]);
+            rightObjectPanel.GetModel().SetKey(PluginRegistry.GetInstance().GetPlugins()[rightPluginComboBox.SelectedIndex]);
         }
     }
 
@@ -1372,7 +1372,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // The label depends on which table has focus. Any editor other than primaryCollection
             // gets the second label.
             statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087529),
-                editor == primaryCollection ? StringTable.Lookup(-2117079909) : StringTable.Lookup(-2117079708),
+                editor == leftGridEditor ? StringTable.Lookup(-2117079909) : StringTable.Lookup(-2117079708),
                 editor.GetCurrentCellLocation().Y,
                 editor.GetCurrentCellLocation().X);
         }

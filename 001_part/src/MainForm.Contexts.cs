@@ -71,8 +71,8 @@ public sealed partial class MainForm
 
         public void Run()
         {
-            Owner.dataStore.Document.AppendText(Text + Environment.NewLine);
-            Owner.UpdateFilterVisibility(Owner.dataStore, EventArgs.Empty);
+            Owner.outputEditor.Document.AppendText(Text + Environment.NewLine);
+            Owner.UpdateFilterVisibility(Owner.outputEditor, EventArgs.Empty);
         }
     }
 }

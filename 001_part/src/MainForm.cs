@@ -20,9 +20,9 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Navigator.KryptonPage thirdWorkspacePage;
     private ComponentFactory.Krypton.Toolkit.KryptonManager paletteManager;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbon ribbon;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab homeTab;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab editTab;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab viewTab;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab leftPaneTab;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab rightPaneTab;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab scriptTab;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup clipboardGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines clipboardLines;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup fontGroup;
@@ -49,8 +49,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem appTitleItem;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem contextExitItem;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator contextSecondSeparator;
-    private ComponentFactory.Krypton.Toolkit.ButtonSpecAny closeButtonSpec;
-    private ParserHelper parserHelper;
+    private ComponentFactory.Krypton.Toolkit.ButtonSpecAny startButtonSpec;
+    private ParserHelper leftTargetComboBox;
     private SyntaxCodeEditor documentHandler;
     private ActiproSoftware.SyntaxEditor.Addons.CSharp.CSharpSyntaxLanguage csharpLanguage;
     private System.Windows.Forms.StatusStrip statusStrip;
@@ -72,18 +72,18 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines toolsLines;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton compileButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton runButton;
-    private ParserHelper syntaxHelper;
+    private ParserHelper rightTargetComboBox;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup optionsGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple optionsTriple;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton optionsButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton resetButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup viewGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple viewTriple;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton zoomInButton;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton zoomOutButton;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton zoomResetButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton startButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton stepButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton pauseButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple wrapTriple;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton wrapButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton stopButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup windowGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple windowTriple;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton windowNewButton;
@@ -96,7 +96,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton aboutButton;
     private ComponentFactory.Krypton.Navigator.KryptonPage editorPage;
     private ComponentFactory.Krypton.Navigator.KryptonPage outputPage;
-    private FindReplaceEditor dataStore;
+    private FindReplaceEditor outputEditor;
     private ComponentFactory.Krypton.Toolkit.KryptonDataGridView resultsGrid;
     private System.Windows.Forms.DataGridViewTextBoxColumn nameColumn;
     private System.Windows.Forms.DataGridViewTextBoxColumn valueColumn;
@@ -129,7 +129,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton newButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup openGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple openTriple;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton openFileButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton leftHeaderRowButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupSeparator openSeparator;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple saveTriple;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton saveFileButton;
@@ -167,7 +167,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton commentBlockButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup indentGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple indentTriple;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton indentButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton rightHeaderRowButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupSeparator indentSeparator;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple outdentTriple;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton outdentButton;
@@ -201,16 +201,16 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems selectContextItems;
     private ComponentFactory.Krypton.Toolkit.KryptonContextMenuSeparator selectSeparator;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple selectTriple;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton selectButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton leftWordWrapButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple clearTriple;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton clearButton;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton rightWordWrapButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton clearAllButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab reviewTab;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab developTab;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup debugGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines debugLines;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLabel debugLabel;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupComboBox debugComboBox;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupComboBox leftPluginComboBox;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple debugTriple;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton breakButton;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton continueButton;
@@ -218,7 +218,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup watchGroup;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLines watchLines;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupLabel watchLabel;
-    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupComboBox watchComboBox;
+    private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupComboBox rightPluginComboBox;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupSeparator watchSeparator;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple stepTriple;
     private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton stepOverButton;
@@ -226,20 +226,20 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     private System.Windows.Forms.ToolStripStatusLabel statusMessageLabel;
     private System.Windows.Forms.ToolStripStatusLabel statusPositionLabel;
     private ParserHost parserHost;
-    private byte[] resourceBytes;
-    private bool isBusy;
-    private EditorControl primaryAdapter;
-    private EditorControl secondaryAdapter;
-    private GridEditor primaryCollection;
-    private GridEditor secondaryCollection;
-    private ObjectEditorPanel primaryState;
-    private ObjectEditorPanel secondaryState;
+    private byte[] initialDockingLayout;
+    private bool firstPaintDone;
+    private EditorControl leftTextEditor;
+    private EditorControl rightTextEditor;
+    private GridEditor leftGridEditor;
+    private GridEditor rightGridEditor;
+    private ObjectEditorPanel leftObjectPanel;
+    private ObjectEditorPanel rightObjectPanel;
     /// <summary>
     /// Field initializers run before the constructor body, so this list already exists when any
     /// constructor step uses it. Its argument is taken from the string table by a numeric key.
     /// </summary>
-    private MruList resourceCatalog = new MruList(StringTable.Lookup(-2117084029));
-    private HelpNavigator optionStore = new HelpNavigator();
+    private MruList recentFiles = new MruList(StringTable.Lookup(-2117084029));
+    private HelpNavigator helpNavigator = new HelpNavigator();
 
     /// <summary>
     /// Builds the window in a fixed order. A null handler is allowed and simply skipped, which is

@@ -157,10 +157,6 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
             SetBreakpoint(line);
         }
     }
-    // The short names the main form calls.
-    public int[] bxn() { return GetBreakpointLines(); }
-    public void acd(int line) { ToggleBreakpoint(line); }
-    public void acd() { ClearBreakpoints(); }
 
     /// <summary>
     /// 清除所有断点
@@ -226,7 +222,7 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
     /// <summary>
     /// Walks the AST below the node and reports true when any Comment node covers the offset.
     /// </summary>
-    private bool OverlapsWithHeader(int offset, IAstNode node)
+    private bool IsInComment(int offset, IAstNode node)
     {
         if (node == null)
             return false;
@@ -236,7 +232,7 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
 
         foreach (IAstNode child in node.ChildNodes)
         {
-            if (OverlapsWithHeader(offset, child))
+            if (IsInComment(offset, child))
                 return true;
         }
         return false;
@@ -255,7 +251,7 @@ public sealed class SyntaxCodeEditor : FindReplaceEditor
             if (cu != null)
             {
                 int start = Document.Lines[line - 1].StartOffset;
-                if (OverlapsWithHeader(start, cu.FindNodeRecursive(start)))
+                if (IsInComment(start, cu.FindNodeRecursive(start)))
                     return false;
             }
 

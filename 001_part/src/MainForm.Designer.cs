@@ -34,7 +34,7 @@ public sealed partial class MainForm : KryptonForm
 		this.thirdWorkspacePage = new KryptonPage();
 		this.workspaceCell = new KryptonWorkspaceCell();
 		this.workspacePage = new KryptonPage();
-		this.closeButtonSpec = new ButtonSpecAny();
+		this.startButtonSpec = new ButtonSpecAny();
 		this.documentHandler = new SyntaxCodeEditor();
 		this.editorPage = new KryptonPage();
 		this.resultsGrid = new KryptonDataGridView();
@@ -49,7 +49,7 @@ public sealed partial class MainForm : KryptonForm
 		this.typeDataColumn = new DataColumn();
 		this.sizeDataColumn = new DataColumn();
 		this.outputPage = new KryptonPage();
-		this.dataStore = new FindReplaceEditor();
+		this.outputEditor = new FindReplaceEditor();
 		this.paletteManager = new KryptonManager(this.components);
 		this.ribbon = new KryptonRibbon();
 		this.helpButtonSpec = new ButtonSpecAny();
@@ -77,17 +77,17 @@ public sealed partial class MainForm : KryptonForm
 		this.exitFileItem = new KryptonContextMenuItem();
 		this.contextSecondSeparator = new KryptonContextMenuSeparator();
 		this.contextExitItem = new KryptonContextMenuItem();
-		this.homeTab = new KryptonRibbonTab();
+		this.leftPaneTab = new KryptonRibbonTab();
 		this.clipboardGroup = new KryptonRibbonGroup();
 		this.clipboardLines = new KryptonRibbonGroupLines();
 		this.stylesLabel = new KryptonRibbonGroupLabel();
-		this.parserHelper = new ParserHelper();
-		this.editTab = new KryptonRibbonTab();
+		this.leftTargetComboBox = new ParserHelper();
+		this.rightPaneTab = new KryptonRibbonTab();
 		this.editorGroup = new KryptonRibbonGroup();
 		this.editorLines = new KryptonRibbonGroupLines();
 		this.editorLabel = new KryptonRibbonGroupLabel();
-		this.syntaxHelper = new ParserHelper();
-		this.viewTab = new KryptonRibbonTab();
+		this.rightTargetComboBox = new ParserHelper();
+		this.scriptTab = new KryptonRibbonTab();
 		this.optionsGroup = new KryptonRibbonGroup();
 		this.optionsTriple = new KryptonRibbonGroupTriple();
 		this.optionsButton = new KryptonRibbonGroupButton();
@@ -95,11 +95,11 @@ public sealed partial class MainForm : KryptonForm
 		this.clearAllButton = new KryptonRibbonGroupButton();
 		this.viewGroup = new KryptonRibbonGroup();
 		this.viewTriple = new KryptonRibbonGroupTriple();
-		this.zoomInButton = new KryptonRibbonGroupButton();
-		this.zoomOutButton = new KryptonRibbonGroupButton();
-		this.zoomResetButton = new KryptonRibbonGroupButton();
+		this.startButton = new KryptonRibbonGroupButton();
+		this.stepButton = new KryptonRibbonGroupButton();
+		this.pauseButton = new KryptonRibbonGroupButton();
 		this.wrapTriple = new KryptonRibbonGroupTriple();
-		this.wrapButton = new KryptonRibbonGroupButton();
+		this.stopButton = new KryptonRibbonGroupButton();
 		this.windowGroup = new KryptonRibbonGroup();
 		this.windowTriple = new KryptonRibbonGroupTriple();
 		this.windowNewButton = new KryptonRibbonGroupButton();
@@ -130,7 +130,7 @@ public sealed partial class MainForm : KryptonForm
 		this.italicButton = new KryptonRibbonGroupButton();
 		this.underlineButton = new KryptonRibbonGroupButton();
 		this.selectTriple = new KryptonRibbonGroupTriple();
-		this.selectButton = new KryptonRibbonGroupButton();
+		this.leftWordWrapButton = new KryptonRibbonGroupButton();
 		this.insertTab = new KryptonRibbonTab();
 		this.searchGroup = new KryptonRibbonGroup();
 		this.searchTriple = new KryptonRibbonGroupTriple();
@@ -151,7 +151,7 @@ public sealed partial class MainForm : KryptonForm
 		this.compileButton = new KryptonRibbonGroupButton();
 		this.runButton = new KryptonRibbonGroupButton();
 		this.clearTriple = new KryptonRibbonGroupTriple();
-		this.clearButton = new KryptonRibbonGroupButton();
+		this.rightWordWrapButton = new KryptonRibbonGroupButton();
 		this.formatTab = new KryptonRibbonTab();
 		this.fileGroup = new KryptonRibbonGroup();
 		this.fileTriple = new KryptonRibbonGroupTriple();
@@ -169,7 +169,7 @@ public sealed partial class MainForm : KryptonForm
 		this.insertTableButton = new KryptonRibbonGroupButton();
 		this.openGroup = new KryptonRibbonGroup();
 		this.openTriple = new KryptonRibbonGroupTriple();
-		this.openFileButton = new KryptonRibbonGroupButton();
+		this.leftHeaderRowButton = new KryptonRibbonGroupButton();
 		this.openSeparator = new KryptonRibbonGroupSeparator();
 		this.saveTriple = new KryptonRibbonGroupTriple();
 		this.saveFileButton = new KryptonRibbonGroupButton();
@@ -201,7 +201,7 @@ public sealed partial class MainForm : KryptonForm
 		this.commentBlockButton = new KryptonRibbonGroupButton();
 		this.indentGroup = new KryptonRibbonGroup();
 		this.indentTriple = new KryptonRibbonGroupTriple();
-		this.indentButton = new KryptonRibbonGroupButton();
+		this.rightHeaderRowButton = new KryptonRibbonGroupButton();
 		this.indentSeparator = new KryptonRibbonGroupSeparator();
 		this.outdentTriple = new KryptonRibbonGroupTriple();
 		this.outdentButton = new KryptonRibbonGroupButton();
@@ -220,7 +220,7 @@ public sealed partial class MainForm : KryptonForm
 		this.debugGroup = new KryptonRibbonGroup();
 		this.debugLines = new KryptonRibbonGroupLines();
 		this.debugLabel = new KryptonRibbonGroupLabel();
-		this.debugComboBox = new KryptonRibbonGroupComboBox();
+		this.leftPluginComboBox = new KryptonRibbonGroupComboBox();
 		this.debugSeparator = new KryptonRibbonGroupSeparator();
 		this.debugTriple = new KryptonRibbonGroupTriple();
 		this.breakButton = new KryptonRibbonGroupButton();
@@ -229,7 +229,7 @@ public sealed partial class MainForm : KryptonForm
 		this.watchGroup = new KryptonRibbonGroup();
 		this.watchLines = new KryptonRibbonGroupLines();
 		this.watchLabel = new KryptonRibbonGroupLabel();
-		this.watchComboBox = new KryptonRibbonGroupComboBox();
+		this.rightPluginComboBox = new KryptonRibbonGroupComboBox();
 		this.watchSeparator = new KryptonRibbonGroupSeparator();
 		this.stepTriple = new KryptonRibbonGroupTriple();
 		this.stepOverButton = new KryptonRibbonGroupButton();
@@ -362,7 +362,7 @@ public sealed partial class MainForm : KryptonForm
 		PageButtonSpecCollection buttonSpecs = this.workspacePage.ButtonSpecs;
 		ButtonSpecAny[] specs = new ButtonSpecAny[]
 		{
-			this.closeButtonSpec
+			this.startButtonSpec
 		};
 		buttonSpecs.AddRange(specs);
 		this.workspacePage.Controls.Add(this.documentHandler);
@@ -377,10 +377,10 @@ public sealed partial class MainForm : KryptonForm
 		this.workspacePage.TextTitle = string.Empty;
 		this.workspacePage.ToolTipTitle = StringTable.Lookup(-2117076075);
 		this.workspacePage.UniqueName = StringTable.Lookup(-2117079512);
-		this.closeButtonSpec.Image = (Image)resources.GetObject(StringTable.Lookup(-2117079551));
-		this.closeButtonSpec.Style = PaletteButtonStyle.Standalone;
-		this.closeButtonSpec.UniqueName = StringTable.Lookup(-2117079444);
-		this.closeButtonSpec.Click += new EventHandler(this.OnRunPrimaryClick);
+		this.startButtonSpec.Image = (Image)resources.GetObject(StringTable.Lookup(-2117079551));
+		this.startButtonSpec.Style = PaletteButtonStyle.Standalone;
+		this.startButtonSpec.UniqueName = StringTable.Lookup(-2117079444);
+		this.startButtonSpec.Click += new EventHandler(this.OnRunPrimaryClick);
 		this.documentHandler.AllowDrop = true;
 		this.documentHandler.BracketHighlightingVisible = true;
 		this.documentHandler.FilePath = string.Empty;
@@ -507,7 +507,7 @@ public sealed partial class MainForm : KryptonForm
 		this.sizeDataColumn.ColumnName = StringTable.Lookup(-2117079116);
 		this.sizeDataColumn.DataType = typeof(int);
 		this.outputPage.AutoHiddenSlideSize = new Size(200, 200);
-		this.outputPage.Controls.Add(this.dataStore);
+		this.outputPage.Controls.Add(this.outputEditor);
 		this.outputPage.Flags = 65534;
 		this.outputPage.LastVisibleSet = true;
 		this.outputPage.MinimumSize = new Size(50, 50);
@@ -519,31 +519,31 @@ public sealed partial class MainForm : KryptonForm
 		this.outputPage.ToolTipTitle = StringTable.Lookup(-2117076075);
 		this.outputPage.UniqueName = StringTable.Lookup(-2117087189);
 		this.outputPage.Visible = false;
-		this.dataStore.CutCopyDragWithRtf = false;
-		this.dataStore.FilePath = string.Empty;
-		this.dataStore.Dock = DockStyle.Fill;
+		this.outputEditor.CutCopyDragWithRtf = false;
+		this.outputEditor.FilePath = string.Empty;
+		this.outputEditor.Dock = DockStyle.Fill;
 		document2.FooterText = string.Empty;
 		document2.LexicalParsingEnabled = false;
 		document2.ReadOnly = true;
 		document2.SemanticParsingEnabled = false;
-		this.dataStore.Document = document2;
-		this.dataStore.Font = new Font(StringTable.Lookup(-2117082160), 8f);
-		this.dataStore.IndentationGuidesVisible = false;
-		this.dataStore.IndentType = IndentType.None;
-		this.dataStore.IndicatorMarginVisible = false;
-		this.dataStore.Location = new Point(0, 0);
-		this.dataStore.MinimumDisplayLineHeight = 0;
-		this.dataStore.Name = StringTable.Lookup(-2117087232);
-		this.dataStore.PrintSettings.DocumentTitle = StringTable.Lookup(-2117079083);
+		this.outputEditor.Document = document2;
+		this.outputEditor.Font = new Font(StringTable.Lookup(-2117082160), 8f);
+		this.outputEditor.IndentationGuidesVisible = false;
+		this.outputEditor.IndentType = IndentType.None;
+		this.outputEditor.IndicatorMarginVisible = false;
+		this.outputEditor.Location = new Point(0, 0);
+		this.outputEditor.MinimumDisplayLineHeight = 0;
+		this.outputEditor.Name = StringTable.Lookup(-2117087232);
+		this.outputEditor.PrintSettings.DocumentTitle = StringTable.Lookup(-2117079083);
 		visualStudio2005SyntaxEditorRenderer2.Border = new ActiproSoftware.Drawing.SimpleBorder(ActiproSoftware.Drawing.SimpleBorderStyle.None, Color.Black);
 		visualStudio2005SyntaxEditorRenderer2.ResetAllPropertiesOnSystemColorChange = false;
-		this.dataStore.Renderer = visualStudio2005SyntaxEditorRenderer2;
-		this.dataStore.ScrollBarType = ScrollBarType.Native;
-		this.dataStore.SelectionMarginWidth = 3;
-		this.dataStore.Size = new Size(890, 197);
-		this.dataStore.SplitType = SyntaxEditorSplitType.None;
-		this.dataStore.TabIndex = 6;
-		this.dataStore.TextChanged += new EventHandler(this.UpdateFilterVisibility);
+		this.outputEditor.Renderer = visualStudio2005SyntaxEditorRenderer2;
+		this.outputEditor.ScrollBarType = ScrollBarType.Native;
+		this.outputEditor.SelectionMarginWidth = 3;
+		this.outputEditor.Size = new Size(890, 197);
+		this.outputEditor.SplitType = SyntaxEditorSplitType.None;
+		this.outputEditor.TabIndex = 6;
+		this.outputEditor.TextChanged += new EventHandler(this.UpdateFilterVisibility);
 		this.paletteManager.GlobalPaletteMode = PaletteModeManager.Office2010Silver;
 		KryptonRibbon.RibbonButtonSpecAnyCollection buttonSpecs2 = this.ribbon.ButtonSpecs;
 		ButtonSpecAny[] specs2 = new ButtonSpecAny[]
@@ -575,9 +575,9 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonTabCollection ribbonTabs = this.ribbon.RibbonTabs;
 		KryptonRibbonTab[] tabs = new KryptonRibbonTab[]
 		{
-			this.homeTab,
-			this.editTab,
-			this.viewTab,
+			this.leftPaneTab,
+			this.rightPaneTab,
+			this.scriptTab,
 			this.fileTab,
 			this.insertTab,
 			this.formatTab,
@@ -586,7 +586,7 @@ public sealed partial class MainForm : KryptonForm
 			this.developTab
 		};
 		ribbonTabs.AddRange(tabs);
-		this.ribbon.SelectedTab = this.homeTab;
+		this.ribbon.SelectedTab = this.leftPaneTab;
 		this.ribbon.Size = new Size(892, 115);
 		this.ribbon.TabIndex = 7;
 		this.ribbon.AppButtonMenuOpening += new CancelEventHandler(this.OnAppMenuOpening);
@@ -676,14 +676,14 @@ public sealed partial class MainForm : KryptonForm
 		this.contextExitItem.Image = (Image)ImageResources.LoadImage037();
 		this.contextExitItem.Text = StringTable.Lookup(-2117086829);
 		this.contextExitItem.Click += new EventHandler(this.OnExitClick);
-		KryptonRibbonGroupCollection groups = this.homeTab.Groups;
+		KryptonRibbonGroupCollection groups = this.leftPaneTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups = new KryptonRibbonGroup[]
 		{
 			this.clipboardGroup
 		};
 		groups.AddRange(ribbonGroups);
-		this.homeTab.KeyTip = StringTable.Lookup(-2117086745);
-		this.homeTab.Text = StringTable.Lookup(-2117079909);
+		this.leftPaneTab.KeyTip = StringTable.Lookup(-2117086745);
+		this.leftPaneTab.Text = StringTable.Lookup(-2117079909);
 		this.clipboardGroup.AllowCollapsed = false;
 		this.clipboardGroup.DialogBoxLauncher = false;
 		this.clipboardGroup.Image = (Image)ImageResources.LoadImage056();
@@ -698,27 +698,27 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupItem[] items11 = new KryptonRibbonGroupItem[]
 		{
 			this.stylesLabel,
-			this.parserHelper
+			this.leftTargetComboBox
 		};
 		items10.AddRange(items11);
 		this.stylesLabel.TextLine1 = StringTable.Lookup(-2117086773);
-		this.parserHelper.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.parserHelper.DropDownWidth = 155;
-		this.parserHelper.FormattingEnabled = false;
-		this.parserHelper.ItemHeight = 15;
-		this.parserHelper.KeyTip = StringTable.Lookup(-2117086763);
-		this.parserHelper.MaximumSize = new Size(155, 0);
-		this.parserHelper.MinimumSize = new Size(155, 0);
-		this.parserHelper.Text = string.Empty;
-		this.parserHelper.SelectedIndexChanged += new EventHandler(this.OnLeftPageIndexChanged);
-		KryptonRibbonGroupCollection groups2 = this.editTab.Groups;
+		this.leftTargetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.leftTargetComboBox.DropDownWidth = 155;
+		this.leftTargetComboBox.FormattingEnabled = false;
+		this.leftTargetComboBox.ItemHeight = 15;
+		this.leftTargetComboBox.KeyTip = StringTable.Lookup(-2117086763);
+		this.leftTargetComboBox.MaximumSize = new Size(155, 0);
+		this.leftTargetComboBox.MinimumSize = new Size(155, 0);
+		this.leftTargetComboBox.Text = string.Empty;
+		this.leftTargetComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftPageIndexChanged);
+		KryptonRibbonGroupCollection groups2 = this.rightPaneTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups2 = new KryptonRibbonGroup[]
 		{
 			this.editorGroup
 		};
 		groups2.AddRange(ribbonGroups2);
-		this.editTab.KeyTip = StringTable.Lookup(-2117086675);
-		this.editTab.Text = StringTable.Lookup(-2117079708);
+		this.rightPaneTab.KeyTip = StringTable.Lookup(-2117086675);
+		this.rightPaneTab.Text = StringTable.Lookup(-2117079708);
 		this.editorGroup.AllowCollapsed = false;
 		this.editorGroup.DialogBoxLauncher = false;
 		this.editorGroup.Image = (Image)ImageResources.LoadImage056();
@@ -733,20 +733,20 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupItem[] items15 = new KryptonRibbonGroupItem[]
 		{
 			this.editorLabel,
-			this.syntaxHelper
+			this.rightTargetComboBox
 		};
 		items14.AddRange(items15);
 		this.editorLabel.TextLine1 = StringTable.Lookup(-2117086683);
-		this.syntaxHelper.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.syntaxHelper.DropDownWidth = 155;
-		this.syntaxHelper.FormattingEnabled = false;
-		this.syntaxHelper.ItemHeight = 15;
-		this.syntaxHelper.KeyTip = StringTable.Lookup(-2117086763);
-		this.syntaxHelper.MaximumSize = new Size(155, 0);
-		this.syntaxHelper.MinimumSize = new Size(155, 0);
-		this.syntaxHelper.Text = string.Empty;
-		this.syntaxHelper.SelectedIndexChanged += new EventHandler(this.OnRightPageIndexChanged);
-		KryptonRibbonGroupCollection groups3 = this.viewTab.Groups;
+		this.rightTargetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.rightTargetComboBox.DropDownWidth = 155;
+		this.rightTargetComboBox.FormattingEnabled = false;
+		this.rightTargetComboBox.ItemHeight = 15;
+		this.rightTargetComboBox.KeyTip = StringTable.Lookup(-2117086763);
+		this.rightTargetComboBox.MaximumSize = new Size(155, 0);
+		this.rightTargetComboBox.MinimumSize = new Size(155, 0);
+		this.rightTargetComboBox.Text = string.Empty;
+		this.rightTargetComboBox.SelectedIndexChanged += new EventHandler(this.OnRightPageIndexChanged);
+		KryptonRibbonGroupCollection groups3 = this.scriptTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups3 = new KryptonRibbonGroup[]
 		{
 			this.optionsGroup,
@@ -755,8 +755,8 @@ public sealed partial class MainForm : KryptonForm
 			this.helpGroup
 		};
 		groups3.AddRange(ribbonGroups3);
-		this.viewTab.KeyTip = StringTable.Lookup(-2117086666);
-		this.viewTab.Text = StringTable.Lookup(-2117086706);
+		this.scriptTab.KeyTip = StringTable.Lookup(-2117086666);
+		this.scriptTab.Text = StringTable.Lookup(-2117086706);
 		this.optionsGroup.DialogBoxLauncher = false;
 		this.optionsGroup.Image = (Image)ImageResources.LoadImage003();
 		KryptonRibbonGroupContainerCollection items16 = this.optionsGroup.Items;
@@ -802,40 +802,40 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupTripleCollection items22 = this.viewTriple.Items;
 		KryptonRibbonGroupItem[] items23 = new KryptonRibbonGroupItem[]
 		{
-			this.zoomInButton,
-			this.zoomOutButton,
-			this.zoomResetButton
+			this.startButton,
+			this.stepButton,
+			this.pauseButton
 		};
 		items22.AddRange(items23);
-		this.zoomInButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086523));
-		this.zoomInButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086423));
-		this.zoomInButton.KeyTip = StringTable.Lookup(-2117086451);
-		this.zoomInButton.TextLine1 = StringTable.Lookup(-2117086459);
-		this.zoomInButton.TextLine2 = StringTable.Lookup(-2117086439);
-		this.zoomInButton.Click += new EventHandler(this.OnRunPrimaryClick);
-		this.zoomOutButton.Enabled = false;
-		this.zoomOutButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086354));
-		this.zoomOutButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086387));
-		this.zoomOutButton.KeyTip = StringTable.Lookup(-2117086666);
-		this.zoomOutButton.TextLine1 = StringTable.Lookup(-2117086384);
-		this.zoomOutButton.Click += new EventHandler(this.OnRunSecondaryClick);
-		this.zoomResetButton.Enabled = false;
-		this.zoomResetButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086299));
-		this.zoomResetButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086325));
-		this.zoomResetButton.KeyTip = StringTable.Lookup(-2117086231);
-		this.zoomResetButton.TextLine1 = StringTable.Lookup(-2117086239);
-		this.zoomResetButton.Click += new EventHandler(this.OnApplyClick);
+		this.startButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086523));
+		this.startButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086423));
+		this.startButton.KeyTip = StringTable.Lookup(-2117086451);
+		this.startButton.TextLine1 = StringTable.Lookup(-2117086459);
+		this.startButton.TextLine2 = StringTable.Lookup(-2117086439);
+		this.startButton.Click += new EventHandler(this.OnRunPrimaryClick);
+		this.stepButton.Enabled = false;
+		this.stepButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086354));
+		this.stepButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086387));
+		this.stepButton.KeyTip = StringTable.Lookup(-2117086666);
+		this.stepButton.TextLine1 = StringTable.Lookup(-2117086384);
+		this.stepButton.Click += new EventHandler(this.OnRunSecondaryClick);
+		this.pauseButton.Enabled = false;
+		this.pauseButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086299));
+		this.pauseButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086325));
+		this.pauseButton.KeyTip = StringTable.Lookup(-2117086231);
+		this.pauseButton.TextLine1 = StringTable.Lookup(-2117086239);
+		this.pauseButton.Click += new EventHandler(this.OnApplyClick);
 		KryptonRibbonGroupTripleCollection items24 = this.wrapTriple.Items;
 		KryptonRibbonGroupItem[] items25 = new KryptonRibbonGroupItem[]
 		{
-			this.wrapButton
+			this.stopButton
 		};
 		items24.AddRange(items25);
-		this.wrapButton.Enabled = false;
-		this.wrapButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086219));
-		this.wrapButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086248));
-		this.wrapButton.TextLine1 = StringTable.Lookup(-2117086145);
-		this.wrapButton.Click += new EventHandler(this.OnRevertClick);
+		this.stopButton.Enabled = false;
+		this.stopButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086219));
+		this.stopButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086248));
+		this.stopButton.TextLine1 = StringTable.Lookup(-2117086145);
+		this.stopButton.Click += new EventHandler(this.OnRevertClick);
 		this.windowGroup.DialogBoxLauncher = false;
 		this.windowGroup.Image = (Image)ImageResources.LoadImage048();
 		KryptonRibbonGroupContainerCollection items26 = this.windowGroup.Items;
@@ -1025,16 +1025,16 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupTripleCollection items54 = this.selectTriple.Items;
 		KryptonRibbonGroupItem[] items55 = new KryptonRibbonGroupItem[]
 		{
-			this.selectButton
+			this.leftWordWrapButton
 		};
 		items54.AddRange(items55);
-		this.selectButton.ButtonType = GroupButtonType.Check;
-		this.selectButton.ImageLarge = (Image)ImageResources.LoadImage055();
-		this.selectButton.ImageSmall = (Image)ImageResources.LoadImage054();
-		this.selectButton.KeyTip = StringTable.Lookup(-2117085174);
-		this.selectButton.TextLine1 = StringTable.Lookup(-2117085182);
-		this.selectButton.TextLine2 = StringTable.Lookup(-2117085161);
-		this.selectButton.Click += new EventHandler(this.OnLeftAutoCommitChanged);
+		this.leftWordWrapButton.ButtonType = GroupButtonType.Check;
+		this.leftWordWrapButton.ImageLarge = (Image)ImageResources.LoadImage055();
+		this.leftWordWrapButton.ImageSmall = (Image)ImageResources.LoadImage054();
+		this.leftWordWrapButton.KeyTip = StringTable.Lookup(-2117085174);
+		this.leftWordWrapButton.TextLine1 = StringTable.Lookup(-2117085182);
+		this.leftWordWrapButton.TextLine2 = StringTable.Lookup(-2117085161);
+		this.leftWordWrapButton.Click += new EventHandler(this.OnLeftAutoCommitChanged);
 		KryptonRibbonGroupCollection groups5 = this.insertTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups5 = new KryptonRibbonGroup[]
 		{
@@ -1160,16 +1160,16 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupTripleCollection items74 = this.clearTriple.Items;
 		KryptonRibbonGroupItem[] items75 = new KryptonRibbonGroupItem[]
 		{
-			this.clearButton
+			this.rightWordWrapButton
 		};
 		items74.AddRange(items75);
-		this.clearButton.ButtonType = GroupButtonType.Check;
-		this.clearButton.ImageLarge = (Image)ImageResources.LoadImage055();
-		this.clearButton.ImageSmall = (Image)ImageResources.LoadImage054();
-		this.clearButton.KeyTip = StringTable.Lookup(-2117085174);
-		this.clearButton.TextLine1 = StringTable.Lookup(-2117085182);
-		this.clearButton.TextLine2 = StringTable.Lookup(-2117085161);
-		this.clearButton.Click += new EventHandler(this.OnRightAutoCommitChanged);
+		this.rightWordWrapButton.ButtonType = GroupButtonType.Check;
+		this.rightWordWrapButton.ImageLarge = (Image)ImageResources.LoadImage055();
+		this.rightWordWrapButton.ImageSmall = (Image)ImageResources.LoadImage054();
+		this.rightWordWrapButton.KeyTip = StringTable.Lookup(-2117085174);
+		this.rightWordWrapButton.TextLine1 = StringTable.Lookup(-2117085182);
+		this.rightWordWrapButton.TextLine2 = StringTable.Lookup(-2117085161);
+		this.rightWordWrapButton.Click += new EventHandler(this.OnRightAutoCommitChanged);
 		KryptonRibbonGroupCollection groups6 = this.formatTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups6 = new KryptonRibbonGroup[]
 		{
@@ -1282,16 +1282,16 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupTripleCollection items92 = this.openTriple.Items;
 		KryptonRibbonGroupItem[] items93 = new KryptonRibbonGroupItem[]
 		{
-			this.openFileButton
+			this.leftHeaderRowButton
 		};
 		items92.AddRange(items93);
-		this.openFileButton.ButtonType = GroupButtonType.Check;
-		this.openFileButton.ImageLarge = (Image)ImageResources.LoadImage015();
-		this.openFileButton.ImageSmall = (Image)ImageResources.LoadImage014();
-		this.openFileButton.KeyTip = StringTable.Lookup(-2117084461);
-		this.openFileButton.TextLine1 = StringTable.Lookup(-2117084373);
-		this.openFileButton.TextLine2 = StringTable.Lookup(-2117084357);
-		this.openFileButton.Click += new EventHandler(this.OnLeftFirstRowHeaderChanged);
+		this.leftHeaderRowButton.ButtonType = GroupButtonType.Check;
+		this.leftHeaderRowButton.ImageLarge = (Image)ImageResources.LoadImage015();
+		this.leftHeaderRowButton.ImageSmall = (Image)ImageResources.LoadImage014();
+		this.leftHeaderRowButton.KeyTip = StringTable.Lookup(-2117084461);
+		this.leftHeaderRowButton.TextLine1 = StringTable.Lookup(-2117084373);
+		this.leftHeaderRowButton.TextLine2 = StringTable.Lookup(-2117084357);
+		this.leftHeaderRowButton.Click += new EventHandler(this.OnLeftFirstRowHeaderChanged);
 		KryptonRibbonGroupTripleCollection items94 = this.saveTriple.Items;
 		KryptonRibbonGroupItem[] items95 = new KryptonRibbonGroupItem[]
 		{
@@ -1473,16 +1473,16 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupTripleCollection items120 = this.indentTriple.Items;
 		KryptonRibbonGroupItem[] items121 = new KryptonRibbonGroupItem[]
 		{
-			this.indentButton
+			this.rightHeaderRowButton
 		};
 		items120.AddRange(items121);
-		this.indentButton.ButtonType = GroupButtonType.Check;
-		this.indentButton.ImageLarge = (Image)ImageResources.LoadImage015();
-		this.indentButton.ImageSmall = (Image)ImageResources.LoadImage014();
-		this.indentButton.KeyTip = StringTable.Lookup(-2117084461);
-		this.indentButton.TextLine1 = StringTable.Lookup(-2117084373);
-		this.indentButton.TextLine2 = StringTable.Lookup(-2117084357);
-		this.indentButton.Click += new EventHandler(this.OnRightFirstRowHeaderChanged);
+		this.rightHeaderRowButton.ButtonType = GroupButtonType.Check;
+		this.rightHeaderRowButton.ImageLarge = (Image)ImageResources.LoadImage015();
+		this.rightHeaderRowButton.ImageSmall = (Image)ImageResources.LoadImage014();
+		this.rightHeaderRowButton.KeyTip = StringTable.Lookup(-2117084461);
+		this.rightHeaderRowButton.TextLine1 = StringTable.Lookup(-2117084373);
+		this.rightHeaderRowButton.TextLine2 = StringTable.Lookup(-2117084357);
+		this.rightHeaderRowButton.Click += new EventHandler(this.OnRightFirstRowHeaderChanged);
 		KryptonRibbonGroupTripleCollection items122 = this.outdentTriple.Items;
 		KryptonRibbonGroupItem[] items123 = new KryptonRibbonGroupItem[]
 		{
@@ -1575,17 +1575,17 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupItem[] items135 = new KryptonRibbonGroupItem[]
 		{
 			this.debugLabel,
-			this.debugComboBox
+			this.leftPluginComboBox
 		};
 		items134.AddRange(items135);
 		this.debugLabel.TextLine1 = StringTable.Lookup(-2117084189);
-		this.debugComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.debugComboBox.DropDownWidth = 121;
-		this.debugComboBox.FormattingEnabled = false;
-		this.debugComboBox.ItemHeight = 15;
-		this.debugComboBox.KeyTip = StringTable.Lookup(-2117084405);
-		this.debugComboBox.Text = string.Empty;
-		this.debugComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftObjectSelected);
+		this.leftPluginComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.leftPluginComboBox.DropDownWidth = 121;
+		this.leftPluginComboBox.FormattingEnabled = false;
+		this.leftPluginComboBox.ItemHeight = 15;
+		this.leftPluginComboBox.KeyTip = StringTable.Lookup(-2117084405);
+		this.leftPluginComboBox.Text = string.Empty;
+		this.leftPluginComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftObjectSelected);
 		KryptonRibbonGroupTripleCollection items136 = this.debugTriple.Items;
 		KryptonRibbonGroupItem[] items137 = new KryptonRibbonGroupItem[]
 		{
@@ -1629,17 +1629,17 @@ public sealed partial class MainForm : KryptonForm
 		KryptonRibbonGroupItem[] items141 = new KryptonRibbonGroupItem[]
 		{
 			this.watchLabel,
-			this.watchComboBox
+			this.rightPluginComboBox
 		};
 		items140.AddRange(items141);
 		this.watchLabel.TextLine1 = StringTable.Lookup(-2117084189);
-		this.watchComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.watchComboBox.DropDownWidth = 121;
-		this.watchComboBox.FormattingEnabled = false;
-		this.watchComboBox.ItemHeight = 15;
-		this.watchComboBox.KeyTip = StringTable.Lookup(-2117084405);
-		this.watchComboBox.Text = string.Empty;
-		this.watchComboBox.SelectedIndexChanged += new EventHandler(this.OnRightObjectSelected);
+		this.rightPluginComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.rightPluginComboBox.DropDownWidth = 121;
+		this.rightPluginComboBox.FormattingEnabled = false;
+		this.rightPluginComboBox.ItemHeight = 15;
+		this.rightPluginComboBox.KeyTip = StringTable.Lookup(-2117084405);
+		this.rightPluginComboBox.Text = string.Empty;
+		this.rightPluginComboBox.SelectedIndexChanged += new EventHandler(this.OnRightObjectSelected);
 		KryptonRibbonGroupTripleCollection items142 = this.stepTriple.Items;
 		KryptonRibbonGroupItem[] items143 = new KryptonRibbonGroupItem[]
 		{
