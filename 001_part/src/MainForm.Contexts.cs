@@ -72,7 +72,7 @@ public sealed partial class MainForm
         public void Run()
         {
             Owner.outputEditor.Document.AppendText(Text + Environment.NewLine);
-            Owner.UpdateFilterVisibility(Owner.outputEditor, EventArgs.Empty);
+            Owner.UpdateOutputPageVisibility(Owner.outputEditor, EventArgs.Empty);
         }
     }
 }

@@ -380,7 +380,7 @@ public sealed partial class MainForm : KryptonForm
 		this.startButtonSpec.Image = (Image)resources.GetObject(StringTable.Lookup(-2117079551));
 		this.startButtonSpec.Style = PaletteButtonStyle.Standalone;
 		this.startButtonSpec.UniqueName = StringTable.Lookup(-2117079444);
-		this.startButtonSpec.Click += new EventHandler(this.OnRunPrimaryClick);
+		this.startButtonSpec.Click += new EventHandler(this.OnStartClick);
 		this.documentHandler.AllowDrop = true;
 		this.documentHandler.BracketHighlightingVisible = true;
 		this.documentHandler.FilePath = string.Empty;
@@ -405,11 +405,11 @@ public sealed partial class MainForm : KryptonForm
 		this.documentHandler.Size = new Size(890, 197);
 		this.documentHandler.SplitType = SyntaxEditorSplitType.None;
 		this.documentHandler.TabIndex = 11;
-		this.documentHandler.DocumentSyntaxLanguageLoaded += new SyntaxLanguageEventHandler(this.OnLanguageChanged);
+		this.documentHandler.DocumentSyntaxLanguageLoaded += new SyntaxLanguageEventHandler(this.OnSyntaxLanguageLoaded);
 		this.documentHandler.PasteDragDrop += new PasteDragDropEventHandler(this.OnSourceFileDrop);
 		this.documentHandler.SelectionChanged += new SelectionEventHandler(this.OnSelectionChanged);
 		this.documentHandler.ViewMouseDown += new EditorViewMouseEventHandler(this.OnEditorMouseDown);
-		this.documentHandler.Enter += new EventHandler(this.OnSourceCaretMoved);
+		this.documentHandler.Enter += new EventHandler(this.OnSourceEditorEnter);
 		this.documentHandler.KeyDown += new KeyEventHandler(this.OnSourceKeyDown);
 		this.documentHandler.Leave += new EventHandler(this.OnEditorAbortMemberList);
 		this.editorPage.AutoHiddenSlideSize = new Size(200, 200);
@@ -543,7 +543,7 @@ public sealed partial class MainForm : KryptonForm
 		this.outputEditor.Size = new Size(890, 197);
 		this.outputEditor.SplitType = SyntaxEditorSplitType.None;
 		this.outputEditor.TabIndex = 6;
-		this.outputEditor.TextChanged += new EventHandler(this.UpdateFilterVisibility);
+		this.outputEditor.TextChanged += new EventHandler(this.UpdateOutputPageVisibility);
 		this.paletteManager.GlobalPaletteMode = PaletteModeManager.Office2010Silver;
 		KryptonRibbon.RibbonButtonSpecAnyCollection buttonSpecs2 = this.ribbon.ButtonSpecs;
 		ButtonSpecAny[] specs2 = new ButtonSpecAny[]
@@ -590,7 +590,7 @@ public sealed partial class MainForm : KryptonForm
 		this.ribbon.Size = new Size(892, 115);
 		this.ribbon.TabIndex = 7;
 		this.ribbon.AppButtonMenuOpening += new CancelEventHandler(this.OnAppMenuOpening);
-		this.ribbon.MinimizedModeChanged += new EventHandler(this.OnActiveFormChanged);
+		this.ribbon.MinimizedModeChanged += new EventHandler(this.OnRibbonMinimizedModeChanged);
 		this.helpButtonSpec.Image = (Image)ImageResources.LoadImage029();
 		this.helpButtonSpec.Text = StringTable.Lookup(-2117078449);
 		this.helpButtonSpec.UniqueName = StringTable.Lookup(-2117087154);
@@ -600,19 +600,19 @@ public sealed partial class MainForm : KryptonForm
 		this.saveButtonSpec.Click += new EventHandler(this.OnHelpClick);
 		this.openButtonSpec.Image = (Image)ImageResources.LoadImage042();
 		this.openButtonSpec.UniqueName = StringTable.Lookup(-2117087076);
-		this.openButtonSpec.Click += new EventHandler(this.OnOptionsClick);
+		this.openButtonSpec.Click += new EventHandler(this.OnAboutClick);
 		this.contextCutItem.Image = (Image)ImageResources.LoadImage004();
 		this.contextCutItem.Text = StringTable.Lookup(-2117086987);
-		this.contextCutItem.Click += new EventHandler(this.OnCloseDocumentClick);
+		this.contextCutItem.Click += new EventHandler(this.OnNewDocumentClick);
 		this.contextCopyItem.Image = (Image)ImageResources.LoadImage045();
 		this.contextCopyItem.Text = StringTable.Lookup(-2117087026);
-		this.contextCopyItem.Click += new EventHandler(this.OnSaveAsClick);
+		this.contextCopyItem.Click += new EventHandler(this.OnOpenDocumentClick);
 		this.contextPasteItem.Image = (Image)ImageResources.LoadImage061();
 		this.contextPasteItem.Text = StringTable.Lookup(-2117087038);
 		this.contextPasteItem.Click += new EventHandler(this.OnSaveClick);
 		this.contextDeleteItem.Image = (Image)ImageResources.LoadImage063();
 		this.contextDeleteItem.Text = StringTable.Lookup(-2117087018);
-		this.contextDeleteItem.Click += new EventHandler(this.OnOpenClick);
+		this.contextDeleteItem.Click += new EventHandler(this.OnSaveDocumentAsClick);
 		this.contextSelectAllItem.Image = (Image)ImageResources.LoadImage057();
 		this.contextSelectAllItem.Text = StringTable.Lookup(-2117086937);
 		this.contextSelectAllItem.Click += new EventHandler(this.OnConnectionSettingsClick);
@@ -624,7 +624,7 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items2.AddRange(items3);
 		this.appTitleItem.Text = StringTable.Lookup(-2117082998);
-		this.appTitleItem.Click += new EventHandler(this.OnPreferencesClick);
+		this.appTitleItem.Click += new EventHandler(this.OnAboutClick);
 		KryptonContextMenuItemCollection items4 = this.fileMenuItems.Items;
 		KryptonContextMenuItemBase[] items5 = new KryptonContextMenuItemBase[]
 		{
@@ -672,7 +672,7 @@ public sealed partial class MainForm : KryptonForm
 		this.docsFileItem.Click += new EventHandler(this.OnDocsLinkClick);
 		this.exitFileItem.Image = (Image)ImageResources.LoadImage043();
 		this.exitFileItem.Text = StringTable.Lookup(-2117086843);
-		this.exitFileItem.Click += new EventHandler(this.OnOptionsClick);
+		this.exitFileItem.Click += new EventHandler(this.OnAboutClick);
 		this.contextExitItem.Image = (Image)ImageResources.LoadImage037();
 		this.contextExitItem.Text = StringTable.Lookup(-2117086829);
 		this.contextExitItem.Click += new EventHandler(this.OnExitClick);
@@ -710,7 +710,7 @@ public sealed partial class MainForm : KryptonForm
 		this.leftTargetComboBox.MaximumSize = new Size(155, 0);
 		this.leftTargetComboBox.MinimumSize = new Size(155, 0);
 		this.leftTargetComboBox.Text = string.Empty;
-		this.leftTargetComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftPageIndexChanged);
+		this.leftTargetComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftTargetSelected);
 		KryptonRibbonGroupCollection groups2 = this.rightPaneTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups2 = new KryptonRibbonGroup[]
 		{
@@ -745,7 +745,7 @@ public sealed partial class MainForm : KryptonForm
 		this.rightTargetComboBox.MaximumSize = new Size(155, 0);
 		this.rightTargetComboBox.MinimumSize = new Size(155, 0);
 		this.rightTargetComboBox.Text = string.Empty;
-		this.rightTargetComboBox.SelectedIndexChanged += new EventHandler(this.OnRightPageIndexChanged);
+		this.rightTargetComboBox.SelectedIndexChanged += new EventHandler(this.OnRightTargetSelected);
 		KryptonRibbonGroupCollection groups3 = this.scriptTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups3 = new KryptonRibbonGroup[]
 		{
@@ -778,17 +778,17 @@ public sealed partial class MainForm : KryptonForm
 		this.optionsButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086594));
 		this.optionsButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.optionsButton.TextLine1 = StringTable.Lookup(-2117086636);
-		this.optionsButton.Click += new EventHandler(this.OnClearSourceFindClick);
+		this.optionsButton.Click += new EventHandler(this.OnSourceClearClick);
 		this.resetButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086552));
 		this.resetButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086583));
 		this.resetButton.KeyTip = StringTable.Lookup(-2117086745);
 		this.resetButton.TextLine1 = StringTable.Lookup(-2117081621);
-		this.resetButton.Click += new EventHandler(this.OnResetSourceFindClick);
+		this.resetButton.Click += new EventHandler(this.OnSourceOpenClick);
 		this.clearAllButton.ImageLarge = ImageResources.LoadImage061();
 		this.clearAllButton.ImageSmall = ImageResources.LoadImage061();
 		this.clearAllButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.clearAllButton.TextLine1 = StringTable.Lookup(-2117086490);
-		this.clearAllButton.Click += new EventHandler(this.OnHideSourceFindClick);
+		this.clearAllButton.Click += new EventHandler(this.OnSourceSaveClick);
 		this.viewGroup.DialogBoxLauncher = false;
 		this.viewGroup.Image = ImageResources.LoadImage064();
 		KryptonRibbonGroupContainerCollection items20 = this.viewGroup.Items;
@@ -812,19 +812,19 @@ public sealed partial class MainForm : KryptonForm
 		this.startButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.startButton.TextLine1 = StringTable.Lookup(-2117086459);
 		this.startButton.TextLine2 = StringTable.Lookup(-2117086439);
-		this.startButton.Click += new EventHandler(this.OnRunPrimaryClick);
+		this.startButton.Click += new EventHandler(this.OnStartClick);
 		this.stepButton.Enabled = false;
 		this.stepButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086354));
 		this.stepButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086387));
 		this.stepButton.KeyTip = StringTable.Lookup(-2117086666);
 		this.stepButton.TextLine1 = StringTable.Lookup(-2117086384);
-		this.stepButton.Click += new EventHandler(this.OnRunSecondaryClick);
+		this.stepButton.Click += new EventHandler(this.OnStepClick);
 		this.pauseButton.Enabled = false;
 		this.pauseButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086299));
 		this.pauseButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086325));
 		this.pauseButton.KeyTip = StringTable.Lookup(-2117086231);
 		this.pauseButton.TextLine1 = StringTable.Lookup(-2117086239);
-		this.pauseButton.Click += new EventHandler(this.OnApplyClick);
+		this.pauseButton.Click += new EventHandler(this.OnPauseClick);
 		KryptonRibbonGroupTripleCollection items24 = this.wrapTriple.Items;
 		KryptonRibbonGroupItem[] items25 = new KryptonRibbonGroupItem[]
 		{
@@ -835,7 +835,7 @@ public sealed partial class MainForm : KryptonForm
 		this.stopButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117086219));
 		this.stopButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117086248));
 		this.stopButton.TextLine1 = StringTable.Lookup(-2117086145);
-		this.stopButton.Click += new EventHandler(this.OnRevertClick);
+		this.stopButton.Click += new EventHandler(this.OnStopClick);
 		this.windowGroup.DialogBoxLauncher = false;
 		this.windowGroup.Image = (Image)ImageResources.LoadImage048();
 		KryptonRibbonGroupContainerCollection items26 = this.windowGroup.Items;
@@ -894,12 +894,12 @@ public sealed partial class MainForm : KryptonForm
 		this.helpButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085901));
 		this.helpButton.KeyTip = StringTable.Lookup(-2117085930);
 		this.helpButton.TextLine1 = StringTable.Lookup(-2117077143);
-		this.helpButton.Click += new EventHandler(this.ResetSourceEditor);
+		this.helpButton.Click += new EventHandler(this.OnSourceFindClick);
 		this.aboutButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117085842));
 		this.aboutButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085874));
 		this.aboutButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.aboutButton.TextLine1 = StringTable.Lookup(-2117085778);
-		this.aboutButton.Click += new EventHandler(this.OnSourceFormatClick);
+		this.aboutButton.Click += new EventHandler(this.OnSourceReplaceClick);
 		KryptonRibbonGroupCollection groups4 = this.fileTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups4 = new KryptonRibbonGroup[]
 		{
@@ -930,14 +930,14 @@ public sealed partial class MainForm : KryptonForm
 		this.pasteButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085710));
 		this.pasteButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.pasteButton.TextLine1 = StringTable.Lookup(-2117086636);
-		this.pasteButton.Click += new EventHandler(this.ActivateEditorOne);
+		this.pasteButton.Click += new EventHandler(this.OnLeftEditorClearClick);
 		this.cutButton.ButtonType = GroupButtonType.Split;
 		this.cutButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117085654));
 		this.cutButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085669));
 		this.cutButton.KeyTip = StringTable.Lookup(-2117086745);
 		this.cutButton.KryptonContextMenu = this.findContextMenu;
 		this.cutButton.TextLine1 = StringTable.Lookup(-2117081621);
-		this.cutButton.Click += new EventHandler(this.OnLeftPaneUndoClick);
+		this.cutButton.Click += new EventHandler(this.OnLeftEditorOpenClick);
 		KryptonContextMenuCollection items40 = this.findContextMenu.Items;
 		KryptonContextMenuItemBase[] items41 = new KryptonContextMenuItemBase[]
 		{
@@ -953,10 +953,10 @@ public sealed partial class MainForm : KryptonForm
 		items42.AddRange(items43);
 		this.findNextItem.Image = (Image)ImageResources.LoadImage044();
 		this.findNextItem.Text = StringTable.Lookup(-2117085624);
-		this.findNextItem.Click += new EventHandler(this.OnLeftPaneUndoClick);
+		this.findNextItem.Click += new EventHandler(this.OnLeftEditorOpenClick);
 		this.findPrevItem.Image = (Image)ImageResources.LoadImage060();
 		this.findPrevItem.Text = StringTable.Lookup(-2117085523);
-		this.findPrevItem.Click += new EventHandler(this.OnLeftPaneRedoClick);
+		this.findPrevItem.Click += new EventHandler(this.OnLeftEditorSaveClick);
 		this.paragraphGroup.DialogBoxLauncher = false;
 		this.paragraphGroup.Image = (Image)ImageResources.LoadImage048();
 		KryptonRibbonGroupContainerCollection items44 = this.paragraphGroup.Items;
@@ -977,7 +977,7 @@ public sealed partial class MainForm : KryptonForm
 		this.copyButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085458));
 		this.copyButton.KeyTip = StringTable.Lookup(-2117086140);
 		this.copyButton.TextLine1 = StringTable.Lookup(-2117081162);
-		this.copyButton.Click += new EventHandler(this.OnEditorOneNextClicked);
+		this.copyButton.Click += new EventHandler(this.OnLeftEditorPasteClick);
 		KryptonRibbonGroupLinesCollection items48 = this.copyLines.Items;
 		KryptonRibbonGroupItem[] items49 = new KryptonRibbonGroupItem[]
 		{
@@ -989,12 +989,12 @@ public sealed partial class MainForm : KryptonForm
 		this.formatButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085380));
 		this.formatButton.KeyTip = StringTable.Lookup(-2117086076);
 		this.formatButton.TextLine1 = StringTable.Lookup(-2117081276);
-		this.formatButton.Click += new EventHandler(this.OnEditorOneAltClicked);
+		this.formatButton.Click += new EventHandler(this.OnLeftEditorCutClick);
 		this.boldButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117085414));
 		this.boldButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085325));
 		this.boldButton.KeyTip = StringTable.Lookup(-2117086010);
 		this.boldButton.TextLine1 = StringTable.Lookup(-2117081172);
-		this.boldButton.Click += new EventHandler(this.OnEditorOneRunClicked);
+		this.boldButton.Click += new EventHandler(this.OnLeftEditorCopyClick);
 		this.stylesGroup.DialogBoxLauncher = false;
 		this.stylesGroup.Image = (Image)ImageResources.LoadImage058();
 		KryptonRibbonGroupContainerCollection items50 = this.stylesGroup.Items;
@@ -1016,12 +1016,12 @@ public sealed partial class MainForm : KryptonForm
 		this.italicButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085311));
 		this.italicButton.KeyTip = StringTable.Lookup(-2117085930);
 		this.italicButton.TextLine1 = StringTable.Lookup(-2117077143);
-		this.italicButton.Click += new EventHandler(this.ClearEditorOne);
+		this.italicButton.Click += new EventHandler(this.OnLeftEditorFindClick);
 		this.underlineButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117085186));
 		this.underlineButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085232));
 		this.underlineButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.underlineButton.TextLine1 = StringTable.Lookup(-2117085778);
-		this.underlineButton.Click += new EventHandler(this.OnLeftPaneAiuClick);
+		this.underlineButton.Click += new EventHandler(this.OnLeftEditorReplaceClick);
 		KryptonRibbonGroupTripleCollection items54 = this.selectTriple.Items;
 		KryptonRibbonGroupItem[] items55 = new KryptonRibbonGroupItem[]
 		{
@@ -1034,7 +1034,7 @@ public sealed partial class MainForm : KryptonForm
 		this.leftWordWrapButton.KeyTip = StringTable.Lookup(-2117085174);
 		this.leftWordWrapButton.TextLine1 = StringTable.Lookup(-2117085182);
 		this.leftWordWrapButton.TextLine2 = StringTable.Lookup(-2117085161);
-		this.leftWordWrapButton.Click += new EventHandler(this.OnLeftAutoCommitChanged);
+		this.leftWordWrapButton.Click += new EventHandler(this.OnLeftWordWrapClick);
 		KryptonRibbonGroupCollection groups5 = this.insertTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups5 = new KryptonRibbonGroup[]
 		{
@@ -1065,14 +1065,14 @@ public sealed partial class MainForm : KryptonForm
 		this.findButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117085013));
 		this.findButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.findButton.TextLine1 = StringTable.Lookup(-2117086636);
-		this.findButton.Click += new EventHandler(this.ActivateEditorTwo);
+		this.findButton.Click += new EventHandler(this.OnRightEditorClearClick);
 		this.replaceButton.ButtonType = GroupButtonType.Split;
 		this.replaceButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117085054));
 		this.replaceButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117084942));
 		this.replaceButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.replaceButton.KryptonContextMenu = this.gotoContextMenu;
 		this.replaceButton.TextLine1 = StringTable.Lookup(-2117086490);
-		this.replaceButton.Click += new EventHandler(this.OnRightPaneUndoClick);
+		this.replaceButton.Click += new EventHandler(this.OnRightEditorOpenClick);
 		KryptonContextMenuCollection items60 = this.gotoContextMenu.Items;
 		KryptonContextMenuItemBase[] items61 = new KryptonContextMenuItemBase[]
 		{
@@ -1088,10 +1088,10 @@ public sealed partial class MainForm : KryptonForm
 		items62.AddRange(items63);
 		this.gotoLineItem.Image = (Image)ImageResources.LoadImage044();
 		this.gotoLineItem.Text = StringTable.Lookup(-2117085624);
-		this.gotoLineItem.Click += new EventHandler(this.OnRightPaneUndoClick);
+		this.gotoLineItem.Click += new EventHandler(this.OnRightEditorOpenClick);
 		this.gotoBookmarkItem.Image = (Image)ImageResources.LoadImage060();
 		this.gotoBookmarkItem.Text = StringTable.Lookup(-2117085523);
-		this.gotoBookmarkItem.Click += new EventHandler(this.OnRightPaneRedoClick);
+		this.gotoBookmarkItem.Click += new EventHandler(this.OnRightEditorSaveClick);
 		this.navigateGroup.DialogBoxLauncher = false;
 		this.navigateGroup.Image = (Image)ImageResources.LoadImage048();
 		KryptonRibbonGroupContainerCollection items64 = this.navigateGroup.Items;
@@ -1112,7 +1112,7 @@ public sealed partial class MainForm : KryptonForm
 		this.gotoButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117084907));
 		this.gotoButton.KeyTip = StringTable.Lookup(-2117086140);
 		this.gotoButton.TextLine1 = StringTable.Lookup(-2117081162);
-		this.gotoButton.Click += new EventHandler(this.OnLeftPaneAiiClick);
+		this.gotoButton.Click += new EventHandler(this.OnRightEditorPasteClick);
 		KryptonRibbonGroupLinesCollection items68 = this.navigateLines.Items;
 		KryptonRibbonGroupItem[] items69 = new KryptonRibbonGroupItem[]
 		{
@@ -1124,12 +1124,12 @@ public sealed partial class MainForm : KryptonForm
 		this.previousButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117084763));
 		this.previousButton.KeyTip = StringTable.Lookup(-2117086076);
 		this.previousButton.TextLine1 = StringTable.Lookup(-2117081276);
-		this.previousButton.Click += new EventHandler(this.OnRightPaneAihClick);
+		this.previousButton.Click += new EventHandler(this.OnRightEditorCutClick);
 		this.nextButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117084798));
 		this.nextButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117084678));
 		this.nextButton.KeyTip = StringTable.Lookup(-2117086010);
 		this.nextButton.TextLine1 = StringTable.Lookup(-2117081172);
-		this.nextButton.Click += new EventHandler(this.OnRightPaneAigClick);
+		this.nextButton.Click += new EventHandler(this.OnRightEditorCopyClick);
 		this.toolsGroup.DialogBoxLauncher = false;
 		this.toolsGroup.Image = (Image)ImageResources.LoadImage058();
 		KryptonRibbonGroupContainerCollection items70 = this.toolsGroup.Items;
@@ -1151,12 +1151,12 @@ public sealed partial class MainForm : KryptonForm
 		this.compileButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117084662));
 		this.compileButton.KeyTip = StringTable.Lookup(-2117085930);
 		this.compileButton.TextLine1 = StringTable.Lookup(-2117077143);
-		this.compileButton.Click += new EventHandler(this.ClearEditorTwo);
+		this.compileButton.Click += new EventHandler(this.OnRightEditorFindClick);
 		this.runButton.ImageLarge = (Image)resources.GetObject(StringTable.Lookup(-2117084574));
 		this.runButton.ImageSmall = (Image)resources.GetObject(StringTable.Lookup(-2117084585));
 		this.runButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.runButton.TextLine1 = StringTable.Lookup(-2117085778);
-		this.runButton.Click += new EventHandler(this.OnRightPaneAiuClick);
+		this.runButton.Click += new EventHandler(this.OnRightEditorReplaceClick);
 		KryptonRibbonGroupTripleCollection items74 = this.clearTriple.Items;
 		KryptonRibbonGroupItem[] items75 = new KryptonRibbonGroupItem[]
 		{
@@ -1169,7 +1169,7 @@ public sealed partial class MainForm : KryptonForm
 		this.rightWordWrapButton.KeyTip = StringTable.Lookup(-2117085174);
 		this.rightWordWrapButton.TextLine1 = StringTable.Lookup(-2117085182);
 		this.rightWordWrapButton.TextLine2 = StringTable.Lookup(-2117085161);
-		this.rightWordWrapButton.Click += new EventHandler(this.OnRightAutoCommitChanged);
+		this.rightWordWrapButton.Click += new EventHandler(this.OnRightWordWrapClick);
 		KryptonRibbonGroupCollection groups6 = this.formatTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups6 = new KryptonRibbonGroup[]
 		{
@@ -1200,14 +1200,14 @@ public sealed partial class MainForm : KryptonForm
 		this.newButton.ImageSmall = (Image)ImageResources.LoadImage003();
 		this.newButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.newButton.TextLine1 = StringTable.Lookup(-2117086636);
-		this.newButton.Click += new EventHandler(this.OnLeftClearFiltersClick);
+		this.newButton.Click += new EventHandler(this.OnLeftClearTableClick);
 		this.recentButton.ButtonType = GroupButtonType.Split;
 		this.recentButton.ImageLarge = (Image)ImageResources.LoadImage045();
 		this.recentButton.ImageSmall = (Image)ImageResources.LoadImage044();
 		this.recentButton.KeyTip = StringTable.Lookup(-2117086745);
 		this.recentButton.KryptonContextMenu = this.recentContextMenu;
 		this.recentButton.TextLine1 = StringTable.Lookup(-2117081621);
-		this.recentButton.Click += new EventHandler(this.OnLeftSelectAllClick);
+		this.recentButton.Click += new EventHandler(this.OnLeftGridOpenClick);
 		KryptonContextMenuCollection items80 = this.recentContextMenu.Items;
 		KryptonContextMenuItemBase[] items81 = new KryptonContextMenuItemBase[]
 		{
@@ -1223,10 +1223,10 @@ public sealed partial class MainForm : KryptonForm
 		items82.AddRange(items83);
 		this.recentFirstItem.Image = (Image)ImageResources.LoadImage044();
 		this.recentFirstItem.Text = StringTable.Lookup(-2117084520);
-		this.recentFirstItem.Click += new EventHandler(this.OnLeftSelectAllClick);
+		this.recentFirstItem.Click += new EventHandler(this.OnLeftGridOpenClick);
 		this.recentSecondItem.Image = (Image)ImageResources.LoadImage060();
 		this.recentSecondItem.Text = StringTable.Lookup(-2117084446);
-		this.recentSecondItem.Click += new EventHandler(this.OnLeftDeselectAllClick);
+		this.recentSecondItem.Click += new EventHandler(this.OnLeftGridSaveClick);
 		this.exportGroup.DialogBoxLauncher = false;
 		this.exportGroup.Image = (Image)ImageResources.LoadImage048();
 		KryptonRibbonGroupContainerCollection items84 = this.exportGroup.Items;
@@ -1247,7 +1247,7 @@ public sealed partial class MainForm : KryptonForm
 		this.pinButton.ImageSmall = (Image)ImageResources.LoadImage048();
 		this.pinButton.KeyTip = StringTable.Lookup(-2117086140);
 		this.pinButton.TextLine1 = StringTable.Lookup(-2117081162);
-		this.pinButton.Click += new EventHandler(this.OnLeftRefreshClick);
+		this.pinButton.Click += new EventHandler(this.OnLeftGridPasteClick);
 		KryptonRibbonGroupLinesCollection items88 = this.insertLines.Items;
 		KryptonRibbonGroupItem[] items89 = new KryptonRibbonGroupItem[]
 		{
@@ -1259,12 +1259,12 @@ public sealed partial class MainForm : KryptonForm
 		this.insertPictureButton.ImageSmall = (Image)ImageResources.LoadImage023();
 		this.insertPictureButton.KeyTip = StringTable.Lookup(-2117086076);
 		this.insertPictureButton.TextLine1 = StringTable.Lookup(-2117081276);
-		this.insertPictureButton.Click += new EventHandler(this.OnLeftExportClick);
+		this.insertPictureButton.Click += new EventHandler(this.OnLeftGridCutClick);
 		this.insertTableButton.ImageLarge = (Image)ImageResources.LoadImage008();
 		this.insertTableButton.ImageSmall = (Image)ImageResources.LoadImage007();
 		this.insertTableButton.KeyTip = StringTable.Lookup(-2117086010);
 		this.insertTableButton.TextLine1 = StringTable.Lookup(-2117081172);
-		this.insertTableButton.Click += new EventHandler(this.OnLeftResetClick);
+		this.insertTableButton.Click += new EventHandler(this.OnLeftGridCopyClick);
 		this.openGroup.DialogBoxLauncher = false;
 		this.openGroup.Image = (Image)ImageResources.LoadImage014();
 		KryptonRibbonGroupContainerCollection items90 = this.openGroup.Items;
@@ -1320,10 +1320,10 @@ public sealed partial class MainForm : KryptonForm
 		items98.AddRange(items99);
 		this.printItem.Image = (Image)ImageResources.LoadImage016();
 		this.printItem.Text = StringTable.Lookup(-2117080896);
-		this.printItem.Click += new EventHandler(this.OnLeftShowFilterClick);
+		this.printItem.Click += new EventHandler(this.OnLeftDeleteRowsClick);
 		this.printPreviewItem.Image = (Image)ImageResources.LoadImage009();
 		this.printPreviewItem.Text = StringTable.Lookup(-2117080779);
-		this.printPreviewItem.Click += new EventHandler(this.OnLeftHideColumnsClick);
+		this.printPreviewItem.Click += new EventHandler(this.OnLeftDeleteColumnsClick);
 		KryptonRibbonGroupTripleCollection items100 = this.printTriple.Items;
 		KryptonRibbonGroupItem[] items101 = new KryptonRibbonGroupItem[]
 		{
@@ -1337,18 +1337,18 @@ public sealed partial class MainForm : KryptonForm
 		this.printButton.KeyTip = StringTable.Lookup(-2117084394);
 		this.printButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.printButton.TextLine2 = StringTable.Lookup(-2117084291);
-		this.printButton.Click += new EventHandler(this.OnLeftSortAscClick);
+		this.printButton.Click += new EventHandler(this.OnLeftInsertRowsBeforeClick);
 		this.printPreviewButton.ImageLarge = (Image)ImageResources.LoadImage018();
 		this.printPreviewButton.ImageSmall = (Image)ImageResources.LoadImage017();
 		this.printPreviewButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.printPreviewButton.TextLine2 = StringTable.Lookup(-2117084303);
-		this.printPreviewButton.Click += new EventHandler(this.OnLeftSortDescClick);
+		this.printPreviewButton.Click += new EventHandler(this.OnLeftInsertRowsAfterClick);
 		this.printSetupButton.ImageLarge = (Image)ImageResources.LoadImage013();
 		this.printSetupButton.ImageSmall = (Image)ImageResources.LoadImage012();
 		this.printSetupButton.KeyTip = StringTable.Lookup(-2117084347);
 		this.printSetupButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.printSetupButton.TextLine2 = StringTable.Lookup(-2117084323);
-		this.printSetupButton.Click += new EventHandler(this.OnLeftFilterAscClick);
+		this.printSetupButton.Click += new EventHandler(this.OnLeftInsertColumnsBeforeClick);
 		KryptonRibbonGroupTripleCollection items102 = this.exportTriple.Items;
 		KryptonRibbonGroupItem[] items103 = new KryptonRibbonGroupItem[]
 		{
@@ -1360,7 +1360,7 @@ public sealed partial class MainForm : KryptonForm
 		this.exportButton.KeyTip = StringTable.Lookup(-2117086666);
 		this.exportButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.exportButton.TextLine2 = StringTable.Lookup(-2117084330);
-		this.exportButton.Click += new EventHandler(this.OnLeftFilterDescClick);
+		this.exportButton.Click += new EventHandler(this.OnLeftInsertColumnsAfterClick);
 		KryptonRibbonGroupCollection groups7 = this.toolTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups7 = new KryptonRibbonGroup[]
 		{
@@ -1391,14 +1391,14 @@ public sealed partial class MainForm : KryptonForm
 		this.insertLinkButton.ImageSmall = (Image)ImageResources.LoadImage003();
 		this.insertLinkButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.insertLinkButton.TextLine1 = StringTable.Lookup(-2117086636);
-		this.insertLinkButton.Click += new EventHandler(this.OnRightClearFiltersClick);
+		this.insertLinkButton.Click += new EventHandler(this.OnRightClearTableClick);
 		this.insertBookmarkButton.ButtonType = GroupButtonType.Split;
 		this.insertBookmarkButton.ImageLarge = (Image)ImageResources.LoadImage061();
 		this.insertBookmarkButton.ImageSmall = (Image)ImageResources.LoadImage060();
 		this.insertBookmarkButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.insertBookmarkButton.KryptonContextMenu = this.editContextMenu;
 		this.insertBookmarkButton.TextLine1 = StringTable.Lookup(-2117086490);
-		this.insertBookmarkButton.Click += new EventHandler(this.OnRightSelectAllClick);
+		this.insertBookmarkButton.Click += new EventHandler(this.OnRightGridOpenClick);
 		KryptonContextMenuCollection items108 = this.editContextMenu.Items;
 		KryptonContextMenuItemBase[] items109 = new KryptonContextMenuItemBase[]
 		{
@@ -1414,10 +1414,10 @@ public sealed partial class MainForm : KryptonForm
 		items110.AddRange(items111);
 		this.undoItem.Image = (Image)ImageResources.LoadImage044();
 		this.undoItem.Text = StringTable.Lookup(-2117084520);
-		this.undoItem.Click += new EventHandler(this.OnRightSelectAllClick);
+		this.undoItem.Click += new EventHandler(this.OnRightGridOpenClick);
 		this.redoItem.Image = (Image)ImageResources.LoadImage060();
 		this.redoItem.Text = StringTable.Lookup(-2117084446);
-		this.redoItem.Click += new EventHandler(this.OnRightDeselectAllClick);
+		this.redoItem.Click += new EventHandler(this.OnRightGridSaveClick);
 		this.commentGroup.DialogBoxLauncher = false;
 		this.commentGroup.Image = (Image)ImageResources.LoadImage048();
 		KryptonRibbonGroupContainerCollection items112 = this.commentGroup.Items;
@@ -1438,7 +1438,7 @@ public sealed partial class MainForm : KryptonForm
 		this.commentButton.ImageSmall = (Image)ImageResources.LoadImage048();
 		this.commentButton.KeyTip = StringTable.Lookup(-2117086140);
 		this.commentButton.TextLine1 = StringTable.Lookup(-2117081162);
-		this.commentButton.Click += new EventHandler(this.OnRightRefreshClick);
+		this.commentButton.Click += new EventHandler(this.OnRightGridPasteClick);
 		KryptonRibbonGroupLinesCollection items116 = this.commentLines.Items;
 		KryptonRibbonGroupItem[] items117 = new KryptonRibbonGroupItem[]
 		{
@@ -1450,12 +1450,12 @@ public sealed partial class MainForm : KryptonForm
 		this.uncommentButton.ImageSmall = (Image)ImageResources.LoadImage023();
 		this.uncommentButton.KeyTip = StringTable.Lookup(-2117086076);
 		this.uncommentButton.TextLine1 = StringTable.Lookup(-2117081276);
-		this.uncommentButton.Click += new EventHandler(this.OnRightExportClick);
+		this.uncommentButton.Click += new EventHandler(this.OnRightGridCutClick);
 		this.commentBlockButton.ImageLarge = (Image)ImageResources.LoadImage008();
 		this.commentBlockButton.ImageSmall = (Image)ImageResources.LoadImage007();
 		this.commentBlockButton.KeyTip = StringTable.Lookup(-2117086010);
 		this.commentBlockButton.TextLine1 = StringTable.Lookup(-2117081172);
-		this.commentBlockButton.Click += new EventHandler(this.OnRightResetClick);
+		this.commentBlockButton.Click += new EventHandler(this.OnRightGridCopyClick);
 		this.indentGroup.DialogBoxLauncher = false;
 		this.indentGroup.Image = (Image)ImageResources.LoadImage014();
 		KryptonRibbonGroupContainerCollection items118 = this.indentGroup.Items;
@@ -1511,10 +1511,10 @@ public sealed partial class MainForm : KryptonForm
 		items126.AddRange(items127);
 		this.macroRecordItem.Image = (Image)ImageResources.LoadImage016();
 		this.macroRecordItem.Text = StringTable.Lookup(-2117080896);
-		this.macroRecordItem.Click += new EventHandler(this.OnRightShowFilterClick);
+		this.macroRecordItem.Click += new EventHandler(this.OnRightDeleteRowsClick);
 		this.macroStopItem.Image = (Image)ImageResources.LoadImage009();
 		this.macroStopItem.Text = StringTable.Lookup(-2117080779);
-		this.macroStopItem.Click += new EventHandler(this.OnRightHideColumnsClick);
+		this.macroStopItem.Click += new EventHandler(this.OnRightDeleteColumnsClick);
 		KryptonRibbonGroupTripleCollection items128 = this.bookmarkTriple.Items;
 		KryptonRibbonGroupItem[] items129 = new KryptonRibbonGroupItem[]
 		{
@@ -1528,18 +1528,18 @@ public sealed partial class MainForm : KryptonForm
 		this.bookmarkButton.KeyTip = StringTable.Lookup(-2117084394);
 		this.bookmarkButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.bookmarkButton.TextLine2 = StringTable.Lookup(-2117084291);
-		this.bookmarkButton.Click += new EventHandler(this.OnRightSortAscClick);
+		this.bookmarkButton.Click += new EventHandler(this.OnRightInsertRowsBeforeClick);
 		this.bookmarkNextButton.ImageLarge = (Image)ImageResources.LoadImage018();
 		this.bookmarkNextButton.ImageSmall = (Image)ImageResources.LoadImage017();
 		this.bookmarkNextButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.bookmarkNextButton.TextLine2 = StringTable.Lookup(-2117084303);
-		this.bookmarkNextButton.Click += new EventHandler(this.OnRightSortDescClick);
+		this.bookmarkNextButton.Click += new EventHandler(this.OnRightInsertRowsAfterClick);
 		this.bookmarkPrevButton.ImageLarge = (Image)ImageResources.LoadImage013();
 		this.bookmarkPrevButton.ImageSmall = (Image)ImageResources.LoadImage012();
 		this.bookmarkPrevButton.KeyTip = StringTable.Lookup(-2117084347);
 		this.bookmarkPrevButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.bookmarkPrevButton.TextLine2 = StringTable.Lookup(-2117084323);
-		this.bookmarkPrevButton.Click += new EventHandler(this.OnRightFilterAscClick);
+		this.bookmarkPrevButton.Click += new EventHandler(this.OnRightInsertColumnsBeforeClick);
 		KryptonRibbonGroupTripleCollection items130 = this.macroTriple.Items;
 		KryptonRibbonGroupItem[] items131 = new KryptonRibbonGroupItem[]
 		{
@@ -1551,7 +1551,7 @@ public sealed partial class MainForm : KryptonForm
 		this.macroButton.KeyTip = StringTable.Lookup(-2117086666);
 		this.macroButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.macroButton.TextLine2 = StringTable.Lookup(-2117084330);
-		this.macroButton.Click += new EventHandler(this.OnRightFilterDescClick);
+		this.macroButton.Click += new EventHandler(this.OnRightInsertColumnsAfterClick);
 		KryptonRibbonGroupCollection groups8 = this.reviewTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups8 = new KryptonRibbonGroup[]
 		{
@@ -1585,7 +1585,7 @@ public sealed partial class MainForm : KryptonForm
 		this.leftPluginComboBox.ItemHeight = 15;
 		this.leftPluginComboBox.KeyTip = StringTable.Lookup(-2117084405);
 		this.leftPluginComboBox.Text = string.Empty;
-		this.leftPluginComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftObjectSelected);
+		this.leftPluginComboBox.SelectedIndexChanged += new EventHandler(this.OnLeftPluginSelected);
 		KryptonRibbonGroupTripleCollection items136 = this.debugTriple.Items;
 		KryptonRibbonGroupItem[] items137 = new KryptonRibbonGroupItem[]
 		{
@@ -1598,14 +1598,14 @@ public sealed partial class MainForm : KryptonForm
 		this.breakButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.breakButton.TextLine1 = StringTable.Lookup(-2117084210);
 		this.breakButton.TextLine2 = StringTable.Lookup(-2117084222);
-		this.breakButton.Click += new EventHandler(this.OnLeftPaneCloseClick);
+		this.breakButton.Click += new EventHandler(this.OnLeftCommitClick);
 		this.continueButton.ImageLarge = ImageResources.LoadImage028();
 		this.continueButton.ImageSmall = ImageResources.LoadImage027();
 		this.continueButton.KeyTip = StringTable.Lookup(-2117086763);
 		this.continueButton.TextLine1 = StringTable.Lookup(-2117084205);
 		this.continueButton.TextLine2 = StringTable.Lookup(-2117084124);
 		this.continueButton.Visible = false;
-		this.continueButton.Click += new EventHandler(this.OnLeftPaneResetClick);
+		this.continueButton.Click += new EventHandler(this.OnLeftShowMessageClick);
 		KryptonRibbonGroupCollection groups9 = this.developTab.Groups;
 		KryptonRibbonGroup[] ribbonGroups9 = new KryptonRibbonGroup[]
 		{
@@ -1639,7 +1639,7 @@ public sealed partial class MainForm : KryptonForm
 		this.rightPluginComboBox.ItemHeight = 15;
 		this.rightPluginComboBox.KeyTip = StringTable.Lookup(-2117084405);
 		this.rightPluginComboBox.Text = string.Empty;
-		this.rightPluginComboBox.SelectedIndexChanged += new EventHandler(this.OnRightObjectSelected);
+		this.rightPluginComboBox.SelectedIndexChanged += new EventHandler(this.OnRightPluginSelected);
 		KryptonRibbonGroupTripleCollection items142 = this.stepTriple.Items;
 		KryptonRibbonGroupItem[] items143 = new KryptonRibbonGroupItem[]
 		{
@@ -1652,14 +1652,14 @@ public sealed partial class MainForm : KryptonForm
 		this.stepOverButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.stepOverButton.TextLine1 = StringTable.Lookup(-2117084210);
 		this.stepOverButton.TextLine2 = StringTable.Lookup(-2117084222);
-		this.stepOverButton.Click += new EventHandler(this.OnRightPaneCloseClick);
+		this.stepOverButton.Click += new EventHandler(this.OnRightCommitClick);
 		this.stepIntoButton.ImageLarge = ImageResources.LoadImage028();
 		this.stepIntoButton.ImageSmall = ImageResources.LoadImage027();
 		this.stepIntoButton.KeyTip = StringTable.Lookup(-2117086763);
 		this.stepIntoButton.TextLine1 = StringTable.Lookup(-2117084205);
 		this.stepIntoButton.TextLine2 = StringTable.Lookup(-2117084124);
 		this.stepIntoButton.Visible = false;
-		this.stepIntoButton.Click += new EventHandler(this.OnRightPaneResetClick);
+		this.stepIntoButton.Click += new EventHandler(this.OnRightShowMessageClick);
 		this.statusStrip.Font = new Font(StringTable.Lookup(-2117075344), 9f);
 		ToolStripItemCollection items144 = this.statusStrip.Items;
 		ToolStripItem[] toolStripItems = new ToolStripItem[]
@@ -1699,7 +1699,7 @@ public sealed partial class MainForm : KryptonForm
 		base.TextExtra = string.Empty;
 		base.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
 		base.FormClosed += new FormClosedEventHandler(this.OnFormClosed);
-		base.Load += new EventHandler(this.OnAboutClicked);
+		base.Load += new EventHandler(this.OnMainFormLoad);
 		base.Paint += new PaintEventHandler(this.OnFirstPaint);
 		base.KeyDown += new KeyEventHandler(this.OnMainKeyDown);
 		this.dockableWorkspace.EndInit();

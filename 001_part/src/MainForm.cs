@@ -259,24 +259,24 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         InitializeComponent();
         // Palettes and the header font are applied before any page or menu is built, so those
         // items pick up the current look when they are created.
-        ApplyPalettes();
+        RegisterHelpTopics();
         ApplyHeaderFont();
         InitializeEngine();
         // The view mode is applied before the context menu is rebuilt and the panels are created,
         // so those steps see the chosen mode.
         ApplyViewMode(LicenseManager.jt().GetViewMode());
-        RebuildContextMenu();
+        RebuildLanguageMenu();
         BuildPanels();
         // UpdateToolbarState reads the side panels, so this runs once BuildPanels has made them.
-        ShowAbout();
+        RefreshToolbarState();
         RefreshTargetLists();
-        RefreshVersionLists();
+        RefreshPluginLists();
         AddQatButtons();
-        ShowStartupPage();
+        LoadRecentFiles();
         ConfigureFileDialogs();
         // This subscription is paired with the unsubscription in Dispose. Both must name the same
         // method, OnFormLoad, or the removal there will not match.
-        Localizer.GetInstance().AddLanguageChangedHandler(new System.EventHandler<System.EventArgs>(OnFormLoad));
+        Localizer.GetInstance().AddLanguageChangedHandler(new System.EventHandler<System.EventArgs>(OnLanguageChanged));
         // Localized text is applied after the subscription, so a change that arrives later is
         // still handled by OnFormLoad.
         ApplyLocalizedText();
@@ -315,7 +315,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // instance method compares equal, so this removes the original subscription. Without
             // it, the object returned by Localizer.bht() would keep this form reachable and could
             // call OnFormLoad on a disposed form.
-            Localizer.GetInstance().RemoveLanguageChangedHandler(new System.EventHandler<System.EventArgs>(this.OnFormLoad));
+            Localizer.GetInstance().RemoveLanguageChangedHandler(new System.EventHandler<System.EventArgs>(this.OnLanguageChanged));
             // The semantic parser service is static and shared, so it is stopped here, before the
             // components are disposed, so that no parse work continues against editors that are
             // being torn down.

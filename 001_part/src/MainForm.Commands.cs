@@ -21,48 +21,48 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         ((ComponentFactory.Krypton.Workspace.KryptonWorkspace)(e.FloatspaceControl)).ActivePageChanged += new EventHandler<ComponentFactory.Krypton.Workspace.ActivePageChangedEventArgs>(OnActivePageChanged);
     }
 
-    private void OnLeftPaneAiuClick(object sender, EventArgs e)
+    private void OnLeftEditorReplaceClick(object sender, EventArgs e)
     {
         leftTextEditor.ShowReplaceDialog();
     }
 
-    private void OnRightPaneAiuClick(object sender, EventArgs e)
+    private void OnRightEditorReplaceClick(object sender, EventArgs e)
     {
         rightTextEditor.ShowReplaceDialog();
     }
 
-    private void OnSourceFormatClick(object sender, EventArgs e)
+    private void OnSourceReplaceClick(object sender, EventArgs e)
     {
         documentHandler.ShowReplaceDialog();
     }
 
-    private void OnClearSourceFindClick(object sender, EventArgs e)
+    private void OnSourceClearClick(object sender, EventArgs e)
     {
         documentHandler.Text = string.Empty;
         documentHandler.Select();
     }
 
-    private void ResetSourceFind()
+    private void ShowSourceOpenDialog()
     {
         documentHandler.ShowOpenDialog();
     }
 
-    private void HideSourceFind()
+    private void ShowSourceSaveDialog()
     {
         documentHandler.ShowSaveDialog();
     }
 
-    private void OnResetSourceFindClick(object sender, EventArgs e)
+    private void OnSourceOpenClick(object sender, EventArgs e)
     {
-        ResetSourceFind();
+        ShowSourceOpenDialog();
     }
 
-    private void OnHideSourceFindClick(object sender, EventArgs e)
+    private void OnSourceSaveClick(object sender, EventArgs e)
     {
-        HideSourceFind();
+        ShowSourceSaveDialog();
     }
 
-    private void OnLeftPaneAiiClick(object sender, EventArgs e)
+    private void OnRightEditorPasteClick(object sender, EventArgs e)
     {
         rightTextEditor.PasteSelection();
         rightTextEditor.Select();
@@ -74,7 +74,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         documentHandler.Select();
     }
 
-    private void OnRightPaneAihClick(object sender, EventArgs e)
+    private void OnRightEditorCutClick(object sender, EventArgs e)
     {
         rightTextEditor.CutSelection();
         rightTextEditor.Select();
@@ -86,7 +86,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         documentHandler.Select();
     }
 
-    private void OnRightPaneAigClick(object sender, EventArgs e)
+    private void OnRightEditorCopyClick(object sender, EventArgs e)
     {
         rightTextEditor.Select();
         rightTextEditor.CopySelection();
@@ -98,7 +98,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         documentHandler.SelectedView.CopyToClipboard();
     }
 
-    private void RefreshBoundRows()
+    private void SyncBreakpoints()
     {
         // Everything registered by bkj is cleared first so that the loop below rebuilds the set
         // from scratch. Entries from lines that were removed are therefore not kept.
@@ -111,7 +111,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void RunPrimaryAction()
+    private void StartOrContinueRun()
     {
         // When bkb reports true, this action does nothing at all, including the trial check below.
         if (DebuggerSession.GetInstance().GetService().IsActive())
@@ -130,7 +130,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         // second path refreshes and calls bkf, but only while bkc is true.
         if (!DebuggerSession.GetInstance().GetService().IsRunning())
         {
-            RefreshBoundRows();
+            SyncBreakpoints();
 
             try
             {
@@ -149,22 +149,22 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         else if (DebuggerSession.GetInstance().GetService().IsAtBreak())
         {
             // The same line refresh comes before bkf, so the session works from current line data.
-            RefreshBoundRows();
+            SyncBreakpoints();
             DebuggerSession.GetInstance().GetService().Continue();
         }
     }
 
-    private void RunSecondaryAction()
+    private void StepRun()
     {
         if (DebuggerSession.GetInstance().GetService().IsAtBreak())
         {
             // The line refresh happens before bkd, as in the primary action.
-            RefreshBoundRows();
+            SyncBreakpoints();
             DebuggerSession.GetInstance().GetService().Step();
         }
     }
 
-    private void ApplyPendingChanges()
+    private void PauseRun()
     {
         if (DebuggerSession.GetInstance().GetService().IsActive())
         {
@@ -172,7 +172,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void RevertPendingChanges()
+    private void StopRun()
     {
         if (DebuggerSession.GetInstance().GetService().IsRunning())
         {
@@ -180,24 +180,24 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void OnRunPrimaryClick(object sender, EventArgs e)
+    private void OnStartClick(object sender, EventArgs e)
     {
-        RunPrimaryAction();
+        StartOrContinueRun();
     }
 
-    private void OnRunSecondaryClick(object sender, EventArgs e)
+    private void OnStepClick(object sender, EventArgs e)
     {
-        RunSecondaryAction();
+        StepRun();
     }
 
-    private void OnApplyClick(object sender, EventArgs e)
+    private void OnPauseClick(object sender, EventArgs e)
     {
-        ApplyPendingChanges();
+        PauseRun();
     }
 
-    private void OnRevertClick(object sender, EventArgs e)
+    private void OnStopClick(object sender, EventArgs e)
     {
-        RevertPendingChanges();
+        StopRun();
     }
 
     /// <summary>
@@ -255,7 +255,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         HelpNavigator.ShowTopic(ResourceKeys.TitleKey);
     }
 
-    private void ShowOptionsDialog()
+    private void ShowAboutDialog()
     {
         AboutForm2 dialog = new AboutForm2();
         HelpService.CenterForm(dialog, this);
@@ -273,9 +273,9 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         ShowHelpTopic();
     }
 
-    private void OnOptionsClick(object sender, EventArgs e)
+    private void OnAboutClick(object sender, EventArgs e)
     {
-        ShowOptionsDialog();
+        ShowAboutDialog();
     }
 
     /// <summary>
@@ -300,7 +300,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         statusStrip.Enabled = true;
     }
 
-    private void ShowStartupPage()
+    private void LoadRecentFiles()
     {
         RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087845)));
 
@@ -342,9 +342,9 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     /// Returns true only when the dialog is confirmed and zp completes. Cancelling the dialog or a
     /// thrown exception returns false.
     /// </summary>
-    private bool OpenDocument()
+    private bool SaveDocumentAs()
     {
-        saveFileDialog.Filter = BuildAboutText();
+        saveFileDialog.Filter = BuildFileFilter();
         // With no current path, the initial directory is empty and the dialog chooses its own
         // starting folder.
         saveFileDialog.InitialDirectory = GetDocumentDirectory();
@@ -402,7 +402,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             return true;
         }
 
-        return OpenDocument();
+        return SaveDocumentAs();
     }
 
     private string GetDocumentDisplayName()
@@ -442,7 +442,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         return true;
     }
 
-    private void CloseDocument()
+    private void NewDocument()
     {
         if (ConfirmDiscardChanges())
         {
@@ -450,7 +450,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void SaveDocumentToPath(string path)
+    private void OpenDocument(string path)
     {
         // Pending changes are settled first. Cancelling or a failed save leaves the current
         // document untouched.
@@ -465,7 +465,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             openFileDialog.InitialDirectory = GetDocumentDirectory();
             openFileDialog.FileName = string.Empty;
-            openFileDialog.Filter = BuildAboutText();
+            openFileDialog.Filter = BuildFileFilter();
 
             if (openFileDialog.ShowDialog() == DialogResult.Cancel)
             {
@@ -493,14 +493,14 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void SaveDocumentAs()
+    private void OpenDocumentWithDialog()
     {
-        SaveDocumentToPath(string.Empty);
+        OpenDocument(string.Empty);
     }
 
-    private void OnCloseDocumentClick(object sender, EventArgs e)
+    private void OnNewDocumentClick(object sender, EventArgs e)
     {
-        CloseDocument();
+        NewDocument();
     }
 
     private void OnSaveClick(object sender, EventArgs e)
@@ -508,14 +508,14 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         SaveDocument();
     }
 
-    private void OnOpenClick(object sender, EventArgs e)
-    {
-        OpenDocument();
-    }
-
-    private void OnSaveAsClick(object sender, EventArgs e)
+    private void OnSaveDocumentAsClick(object sender, EventArgs e)
     {
         SaveDocumentAs();
+    }
+
+    private void OnOpenDocumentClick(object sender, EventArgs e)
+    {
+        OpenDocumentWithDialog();
     }
 
     private void OnSourceKeyDown(object sender, KeyEventArgs e)
@@ -739,23 +739,23 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
                 break;
 
             case Keys.F5:
-                RunPrimaryAction();
+                StartOrContinueRun();
                 break;
 
             case Keys.F11:
-                RunSecondaryAction();
+                StepRun();
                 break;
 
             case Keys.F5 | Keys.Shift:
-                RevertPendingChanges();
+                StopRun();
                 break;
 
             case Keys.N | Keys.Control:
-                CloseDocument();
+                NewDocument();
                 break;
 
             case Keys.O | Keys.Control:
-                SaveDocumentAs();
+                OpenDocumentWithDialog();
                 break;
 
             case Keys.S | Keys.Control:
@@ -765,7 +765,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             // Keys.Cancel (value 3) combined with Ctrl+Alt. Only that exact combination triggers
             // the apply.
             case Keys.Cancel | Keys.Alt | Keys.Control:
-                ApplyPendingChanges();
+                PauseRun();
                 break;
 
             // Keys.Back (8) | Keys.LButton (1) equals 9, which is Keys.Tab, so this case is
@@ -799,11 +799,6 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         // Closing is cancelled whenever the user cancels the prompt or a save fails.
         e.Cancel = !ConfirmDiscardChanges();
-    }
-
-    private void OnPreferencesClick(object sender, EventArgs e)
-    {
-        ShowOptionsDialog();
     }
 
     private void OnEditorMouseDown(object sender, EditorViewMouseEventArgs e)
@@ -854,7 +849,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
         if (clickedMenuRecentDoc != null)
         {
-            SaveDocumentToPath(clickedMenuRecentDoc.Text);
+            OpenDocument(clickedMenuRecentDoc.Text);
         }
     }
 
@@ -918,7 +913,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         HelpService.OpenLink(AppConstants.InstallFolder);
     }
 
-    private void OnPageSelectedClick(object sender, EventArgs e)
+    private void OnPageEnter(object sender, EventArgs e)
     {
         KryptonPage page = sender as KryptonPage;
 
@@ -953,7 +948,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         dialog.Dispose();
     }
 
-    private void OnLeftPageIndexChanged(object sender, EventArgs e)
+    private void OnLeftTargetSelected(object sender, EventArgs e)
     {
         if (leftTargetComboBox.SelectedIndex >= 0)
         {
@@ -973,7 +968,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void OnRightPageIndexChanged(object sender, EventArgs e)
+    private void OnRightTargetSelected(object sender, EventArgs e)
     {
         if (rightTargetComboBox.SelectedIndex >= 0)
         {
@@ -995,62 +990,62 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         leftGridEditor.GetTable().FirstRowIsHeader = leftHeaderRowButton.Checked;
     }
 
-    private void OnLeftSortAscClick(object sender, EventArgs e)
+    private void OnLeftInsertRowsBeforeClick(object sender, EventArgs e)
     {
         leftGridEditor.InsertRows(InsertDirection.Before);
     }
 
-    private void OnLeftSortDescClick(object sender, EventArgs e)
+    private void OnLeftInsertRowsAfterClick(object sender, EventArgs e)
     {
         leftGridEditor.InsertRows(InsertDirection.After);
     }
 
-    private void OnLeftFilterAscClick(object sender, EventArgs e)
+    private void OnLeftInsertColumnsBeforeClick(object sender, EventArgs e)
     {
         leftGridEditor.InsertColumns(InsertDirection.Before);
     }
 
-    private void OnLeftFilterDescClick(object sender, EventArgs e)
+    private void OnLeftInsertColumnsAfterClick(object sender, EventArgs e)
     {
         leftGridEditor.InsertColumns(InsertDirection.After);
     }
 
-    private void OnLeftClearFiltersClick(object sender, EventArgs e)
+    private void OnLeftClearTableClick(object sender, EventArgs e)
     {
         leftGridEditor.ClearTable();
     }
 
-    private void OnLeftRefreshClick(object sender, EventArgs e)
+    private void OnLeftGridPasteClick(object sender, EventArgs e)
     {
         leftGridEditor.PasteFromClipboard();
     }
 
-    private void OnLeftExportClick(object sender, EventArgs e)
+    private void OnLeftGridCutClick(object sender, EventArgs e)
     {
         leftGridEditor.CutSelection();
     }
 
-    private void OnLeftResetClick(object sender, EventArgs e)
+    private void OnLeftGridCopyClick(object sender, EventArgs e)
     {
         leftGridEditor.CopySelection();
     }
 
-    private void OnLeftHideColumnsClick(object sender, EventArgs e)
+    private void OnLeftDeleteColumnsClick(object sender, EventArgs e)
     {
         leftGridEditor.DeleteColumns(false);
     }
 
-    private void OnLeftShowFilterClick(object sender, EventArgs e)
+    private void OnLeftDeleteRowsClick(object sender, EventArgs e)
     {
         leftGridEditor.DeleteRows(false);
     }
 
-    private void OnLeftSelectAllClick(object sender, EventArgs e)
+    private void OnLeftGridOpenClick(object sender, EventArgs e)
     {
         leftGridEditor.ShowOpenDialog();
     }
 
-    private void OnLeftDeselectAllClick(object sender, EventArgs e)
+    private void OnLeftGridSaveClick(object sender, EventArgs e)
     {
         leftGridEditor.ShowSaveDialog();
     }
@@ -1067,42 +1062,42 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         macroRecordItem.Enabled = rightGridEditor.CanDeleteRows(false);
     }
 
-    private void OnRightShowFilterClick(object sender, EventArgs e)
+    private void OnRightDeleteRowsClick(object sender, EventArgs e)
     {
         rightGridEditor.DeleteRows(false);
     }
 
-    private void OnRightHideColumnsClick(object sender, EventArgs e)
+    private void OnRightDeleteColumnsClick(object sender, EventArgs e)
     {
         rightGridEditor.DeleteColumns(false);
     }
 
-    private void OnRightSelectAllClick(object sender, EventArgs e)
+    private void OnRightGridOpenClick(object sender, EventArgs e)
     {
         rightGridEditor.ShowOpenDialog();
     }
 
-    private void OnRightDeselectAllClick(object sender, EventArgs e)
+    private void OnRightGridSaveClick(object sender, EventArgs e)
     {
         rightGridEditor.ShowSaveDialog();
     }
 
-    private void OnRightClearFiltersClick(object sender, EventArgs e)
+    private void OnRightClearTableClick(object sender, EventArgs e)
     {
         rightGridEditor.ClearTable();
     }
 
-    private void OnRightRefreshClick(object sender, EventArgs e)
+    private void OnRightGridPasteClick(object sender, EventArgs e)
     {
         rightGridEditor.PasteFromClipboard();
     }
 
-    private void OnRightExportClick(object sender, EventArgs e)
+    private void OnRightGridCutClick(object sender, EventArgs e)
     {
         rightGridEditor.CutSelection();
     }
 
-    private void OnRightResetClick(object sender, EventArgs e)
+    private void OnRightGridCopyClick(object sender, EventArgs e)
     {
         rightGridEditor.CopySelection();
     }
@@ -1112,42 +1107,42 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         rightGridEditor.GetTable().FirstRowIsHeader = rightHeaderRowButton.Checked;
     }
 
-    private void OnRightSortAscClick(object sender, EventArgs e)
+    private void OnRightInsertRowsBeforeClick(object sender, EventArgs e)
     {
         rightGridEditor.InsertRows(InsertDirection.Before);
     }
 
-    private void OnRightSortDescClick(object sender, EventArgs e)
+    private void OnRightInsertRowsAfterClick(object sender, EventArgs e)
     {
         rightGridEditor.InsertRows(InsertDirection.After);
     }
 
-    private void OnRightFilterAscClick(object sender, EventArgs e)
+    private void OnRightInsertColumnsBeforeClick(object sender, EventArgs e)
     {
         rightGridEditor.InsertColumns(InsertDirection.Before);
     }
 
-    private void OnRightFilterDescClick(object sender, EventArgs e)
+    private void OnRightInsertColumnsAfterClick(object sender, EventArgs e)
     {
         rightGridEditor.InsertColumns(InsertDirection.After);
     }
 
-    private void OnLeftPaneUndoClick(object sender, EventArgs e)
+    private void OnLeftEditorOpenClick(object sender, EventArgs e)
     {
         leftTextEditor.OpenFile();
     }
 
-    private void OnLeftPaneRedoClick(object sender, EventArgs e)
+    private void OnLeftEditorSaveClick(object sender, EventArgs e)
     {
         leftTextEditor.SaveFile();
     }
 
-    private void OnRightPaneUndoClick(object sender, EventArgs e)
+    private void OnRightEditorOpenClick(object sender, EventArgs e)
     {
         rightTextEditor.OpenFile();
     }
 
-    private void OnRightPaneRedoClick(object sender, EventArgs e)
+    private void OnRightEditorSaveClick(object sender, EventArgs e)
     {
         rightTextEditor.SaveFile();
     }
@@ -1253,87 +1248,87 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         HelpService.OpenLink(AppConstants.InstallBackupFolder);
     }
 
-    private void OnLeftAutoCommitChanged(object sender, EventArgs e)
+    private void OnLeftWordWrapClick(object sender, EventArgs e)
     {
         leftTextEditor.SetWordWrap(leftWordWrapButton.Checked);
     }
 
-    private void OnRightAutoCommitChanged(object sender, EventArgs e)
+    private void OnRightWordWrapClick(object sender, EventArgs e)
     {
         rightTextEditor.SetWordWrap(rightWordWrapButton.Checked);
     }
 
-    private void OnLeftAutoCommitSync(object sender, EventArgs e)
+    private void OnLeftWordWrapChanged(object sender, EventArgs e)
     {
         leftWordWrapButton.Checked = leftTextEditor.GetWordWrap();
     }
 
-    private void OnRightAutoCommitSync(object sender, EventArgs e)
+    private void OnRightWordWrapChanged(object sender, EventArgs e)
     {
         rightWordWrapButton.Checked = rightTextEditor.GetWordWrap();
     }
 
-    private void OnContextChanged(object sender, FileDialogEventArgs e)
+    private void OnFileDialogOpening(object sender, FileDialogEventArgs e)
     {
         AddCustomPlaces(e.GetDialog());
     }
 
-    private void OnBeginBusyClick(object sender, EventArgs e)
+    private void OnBusyStarted(object sender, EventArgs e)
     {
         BeginBusyState();
     }
 
-    private void OnEndBusyClick(object sender, EventArgs e)
+    private void OnBusyEnded(object sender, EventArgs e)
     {
         EndBusyState();
     }
 
-    private void OnGridEditorActivated(object sender, EventArgs e)
+    private void OnEditorPositionChanged(object sender, EventArgs e)
     {
         EditorControl editor = sender as EditorControl;
 
         if (editor != null)
         {
-            ShowGridEditorStatus(editor);
+            ShowEditorPosition(editor);
         }
     }
 
-    private void OnTreeEditorActivated(object sender, EventArgs e)
+    private void OnGridPositionChanged(object sender, EventArgs e)
     {
         GridEditor editor = sender as GridEditor;
 
         if (editor != null)
         {
-            ShowTreeEditorStatus(editor);
+            ShowGridPosition(editor);
         }
     }
 
-    private void OnClearStatusClick(object sender, EventArgs e)
+    private void OnEditorLeave(object sender, EventArgs e)
     {
         statusPositionLabel.Text = string.Empty;
     }
 
-    private void OnLeftPaneCloseClick(object sender, EventArgs e)
+    private void OnLeftCommitClick(object sender, EventArgs e)
     {
         leftObjectPanel.CommitChanges();
     }
 
-    private void OnLeftPaneResetClick(object sender, EventArgs e)
+    private void OnLeftShowMessageClick(object sender, EventArgs e)
     {
         leftObjectPanel.ShowMessage();
     }
 
-    private void OnRightPaneCloseClick(object sender, EventArgs e)
+    private void OnRightCommitClick(object sender, EventArgs e)
     {
         rightObjectPanel.CommitChanges();
     }
 
-    private void OnRightPaneResetClick(object sender, EventArgs e)
+    private void OnRightShowMessageClick(object sender, EventArgs e)
     {
         rightObjectPanel.ShowMessage();
     }
 
-    private void OnLeftObjectSelected(object sender, EventArgs e)
+    private void OnLeftPluginSelected(object sender, EventArgs e)
     {
         if (leftPluginComboBox.SelectedIndex >= 0)
         {
@@ -1341,7 +1336,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void OnRightObjectSelected(object sender, EventArgs e)
+    private void OnRightPluginSelected(object sender, EventArgs e)
     {
         if (rightPluginComboBox.SelectedIndex >= 0)
         {
@@ -1353,10 +1348,10 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         documentHandler.IntelliPrompt.MemberList.Abort();
         // Closing the member list also clears the position text in the status bar.
-        OnClearStatusClick(this, e);
+        OnEditorLeave(this, e);
     }
 
-    private void ShowGridEditorStatus(EditorControl editor)
+    private void ShowEditorPosition(EditorControl editor)
     {
         if (editor.Focused)
         {
@@ -1365,7 +1360,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
     }
 
-    private void ShowTreeEditorStatus(GridEditor editor)
+    private void ShowGridPosition(GridEditor editor)
     {
         if (editor.Focused)
         {
@@ -1398,7 +1393,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         ShowSourceCaretStatus();
     }
 
-    private void OnSourceCaretMoved(object sender, EventArgs e)
+    private void OnSourceEditorEnter(object sender, EventArgs e)
     {
         ShowSourceCaretStatus();
     }

@@ -20,12 +20,12 @@ using ActiproSoftware.SyntaxEditor.Addons.DotNet.Dom;
 
 public sealed partial class MainForm : KryptonForm
 {
-    private void ShowDebugPanel(bool selected)
+    private void ShowPrimaryPanel(bool captionOnly)
     {
         // The page's controls are cleared only when selected is false, so each call with false
         // swaps in exactly one editor; a call with true only refreshes the caption and leaves the
         // hosted control and visibility as they are.
-        if (!selected)
+        if (!captionOnly)
         {
             secondWorkspacePage.Controls.Clear();
         }
@@ -35,7 +35,7 @@ public sealed partial class MainForm : KryptonForm
         if (DebuggerSession.GetInstance().GetLeftTarget() == ApplicationState.GetInstance())
         {
             secondWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
-            if (!selected)
+            if (!captionOnly)
             {
                 secondWorkspacePage.Controls.Add(leftTextEditor);
                 secondWorkspacePage.Visible = true;
@@ -45,7 +45,7 @@ public sealed partial class MainForm : KryptonForm
         else if (DebuggerSession.GetInstance().GetLeftTarget() == ProcessTarget.GetInstance())
         {
             secondWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
-            if (!selected)
+            if (!captionOnly)
             {
                 secondWorkspacePage.Controls.Add(leftGridEditor);
                 secondWorkspacePage.Visible = true;
@@ -55,7 +55,7 @@ public sealed partial class MainForm : KryptonForm
         else if (DebuggerSession.GetInstance().GetLeftTarget() == ModuleTarget.GetInstance())
         {
             secondWorkspacePage.Text = StringTable.Lookup(-2117088101);
-            if (!selected)
+            if (!captionOnly)
             {
                 secondWorkspacePage.Controls.Add(leftObjectPanel);
                 secondWorkspacePage.Visible = true;
@@ -64,7 +64,7 @@ public sealed partial class MainForm : KryptonForm
         }
         else if (DebuggerSession.GetInstance().GetLeftTarget() == EmptyTarget.GetInstance())
         {
-            if (!selected)
+            if (!captionOnly)
             {
                 secondWorkspacePage.Visible = false;
             }
@@ -76,11 +76,11 @@ public sealed partial class MainForm : KryptonForm
         }
     }
 
-    private void ShowSecondaryPanel(bool selected)
+    private void ShowSecondaryPanel(bool captionOnly)
     {
         // Mirrors ShowDebugPanel for the right-hand page, hosting the secondary editors instead of
         // the primary ones.
-        if (!selected)
+        if (!captionOnly)
         {
             thirdWorkspacePage.Controls.Clear();
         }
@@ -88,7 +88,7 @@ public sealed partial class MainForm : KryptonForm
         if (DebuggerSession.GetInstance().GetRightTarget() == ApplicationState.GetInstance())
         {
             thirdWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076913));
-            if (!selected)
+            if (!captionOnly)
             {
                 thirdWorkspacePage.Controls.Add(rightTextEditor);
                 thirdWorkspacePage.Visible = true;
@@ -98,7 +98,7 @@ public sealed partial class MainForm : KryptonForm
         else if (DebuggerSession.GetInstance().GetRightTarget() == ProcessTarget.GetInstance())
         {
             thirdWorkspacePage.Text = Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117078065));
-            if (!selected)
+            if (!captionOnly)
             {
                 thirdWorkspacePage.Controls.Add(rightGridEditor);
                 thirdWorkspacePage.Visible = true;
@@ -108,7 +108,7 @@ public sealed partial class MainForm : KryptonForm
         else if (DebuggerSession.GetInstance().GetRightTarget() == ModuleTarget.GetInstance())
         {
             thirdWorkspacePage.Text = StringTable.Lookup(-2117088101);
-            if (!selected)
+            if (!captionOnly)
             {
                 thirdWorkspacePage.Controls.Add(rightObjectPanel);
                 thirdWorkspacePage.Visible = true;
@@ -117,7 +117,7 @@ public sealed partial class MainForm : KryptonForm
         }
         else if (DebuggerSession.GetInstance().GetRightTarget() == EmptyTarget.GetInstance())
         {
-            if (!selected)
+            if (!captionOnly)
             {
                 thirdWorkspacePage.Visible = false;
             }
@@ -134,9 +134,9 @@ public sealed partial class MainForm : KryptonForm
     /// Runs when the session's left target changes: the page is rebuilt first so the combo box and
     /// ribbon groups are synced against the page that now holds the new editor.
     /// </summary>
-    private void OnDebugMenuOpened(object sender, EventArgs e)
+    private void OnLeftTargetChanged(object sender, EventArgs e)
     {
-        ShowDebugPanel(false);
+        ShowPrimaryPanel(false);
         SyncTargetComboBox(PageSide.Left);
         RebuildRibbonGroups(PageSide.Left);
     }
@@ -144,7 +144,7 @@ public sealed partial class MainForm : KryptonForm
     /// <summary>
     /// Right-hand counterpart of OnDebugMenuOpened, wired to the session's right-target change.
     /// </summary>
-    private void OnSecondaryMenuOpened(object sender, EventArgs e)
+    private void OnRightTargetChanged(object sender, EventArgs e)
     {
         ShowSecondaryPanel(false);
         SyncTargetComboBox(PageSide.Right);
@@ -170,7 +170,7 @@ public sealed partial class MainForm : KryptonForm
         SetStatusText(e.GetMessage());
     }
 
-    private void OnOutputCleared(object sender, MessageEventArgs2 e)
+    private void OnDocumentPathChanged(object sender, MessageEventArgs2 e)
     {
         UpdateWindowTitle();
     }
@@ -279,13 +279,13 @@ public sealed partial class MainForm : KryptonForm
     {
         RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117088031)));
 
-        DebuggerSession.GetInstance().AddEditorRequested(new EventHandler<PayloadEventArgs<SyntaxCodeEditor>>(AttachPrintDocument));
-        DebuggerSession.GetInstance().AddConfigApplied(new EventHandler<ConfigEventArgs>(ApplyWorkspaceState));
-        DebuggerSession.GetInstance().AddLeftTargetChanged(new EventHandler(OnDebugMenuOpened));
-        DebuggerSession.GetInstance().AddRightTargetChanged(new EventHandler(OnSecondaryMenuOpened));
+        DebuggerSession.GetInstance().AddEditorRequested(new EventHandler<PayloadEventArgs<SyntaxCodeEditor>>(OnScriptEditorRequested));
+        DebuggerSession.GetInstance().AddConfigApplied(new EventHandler<ConfigEventArgs>(OnPaneControlRequested));
+        DebuggerSession.GetInstance().AddLeftTargetChanged(new EventHandler(OnLeftTargetChanged));
+        DebuggerSession.GetInstance().AddRightTargetChanged(new EventHandler(OnRightTargetChanged));
         DebuggerSession.GetInstance().AddCompileErrors(new EventHandler<CompilerErrorsEventArgs>(ShowCompileErrors));
         DebuggerSession.GetInstance().AddMessage(new EventHandler<MessageEventArgs>(OnLogMessage));
-        DebuggerSession.GetInstance().AddDocumentChanged(new EventHandler<MessageEventArgs2>(OnOutputCleared));
+        DebuggerSession.GetInstance().AddDocumentChanged(new EventHandler<MessageEventArgs2>(OnDocumentPathChanged));
 
         DebuggerSession.GetInstance().GetService().AddRuntimeStateChanged(new EventHandler<RuntimeStateEventArgs>(OnRuntimeStateChanged));
         DebuggerSession.GetInstance().GetService().AddCurrentLineHandler(new EventHandler<CodeRangeEventArgs>(OnSourceLineChanged));
@@ -309,7 +309,7 @@ public sealed partial class MainForm : KryptonForm
     /// Menu items built in RebuildContextMenu carry their ContextCommand in Tag; any other sender
     /// or tag is ignored.
     /// </summary>
-    private void OnContextCommandClicked(object sender, EventArgs e)
+    private void OnLanguageItemClick(object sender, EventArgs e)
     {
         KryptonContextMenuItem item = sender as KryptonContextMenuItem;
         if (item == null)
@@ -329,7 +329,7 @@ public sealed partial class MainForm : KryptonForm
         }
     }
 
-    private void RebuildContextMenu()
+    private void RebuildLanguageMenu()
     {
         // The language menu entry and its separator are shown only when more than one language is
         // available.
@@ -346,13 +346,13 @@ public sealed partial class MainForm : KryptonForm
             menuItem.Tag = command;
 
             menuItem.Image = command.GetBitmap();
-            menuItem.Click += new EventHandler(OnContextCommandClicked);
+            menuItem.Click += new EventHandler(OnLanguageItemClick);
 
             selectContextItems.Items.Add(menuItem);
         }
     }
 
-    private ColumnKey GetRuntimeOption(PageSide side)
+    private ColumnKey GetPanelPlugin(PageSide side)
     {
         if (side == PageSide.Left)
         {
@@ -369,7 +369,7 @@ public sealed partial class MainForm : KryptonForm
     /// The combo box index follows the panel model's key position in the plugin list. If the key is
     /// missing, IndexOf gives -1 and the selection is cleared.
     /// </summary>
-    private void SyncVersionComboBox(PageSide side)
+    private void SyncPluginComboBox(PageSide side)
     {
         KryptonRibbonGroupComboBox comboBox = null;
         if (side == PageSide.Left)
@@ -385,7 +385,7 @@ public sealed partial class MainForm : KryptonForm
             throw new Exception(StringTable.Lookup(-2117088073));
         }
 
-        int index = PluginRegistry.GetInstance().GetPlugins().IndexOf(GetRuntimeOption(side));
+        int index = PluginRegistry.GetInstance().GetPlugins().IndexOf(GetPanelPlugin(side));
         // The index is assigned only when it differs, so that a SelectedIndexChanged handler does
         // not fire again for no change.
         if (index != comboBox.SelectedIndex)
@@ -398,7 +398,7 @@ public sealed partial class MainForm : KryptonForm
     /// Both lists are filled from the same plugin list in the same order, so an index in either
     /// list matches the position used by SyncVersionComboBox.
     /// </summary>
-    private void RefreshVersionLists()
+    private void RefreshPluginLists()
     {
         leftPluginComboBox.Items.Clear();
         rightPluginComboBox.Items.Clear();
@@ -419,54 +419,54 @@ public sealed partial class MainForm : KryptonForm
         leftTextEditor = new EditorControl();
         leftTextEditor.SetSearchText(StringTable.Lookup(-2117079909));
         leftTextEditor.Dock = DockStyle.Fill;
-        leftTextEditor.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        leftTextEditor.AddWordWrapChanged(new EventHandler(OnLeftAutoCommitSync));
-        leftTextEditor.AddBusyStarted(new EventHandler(OnBeginBusyClick));
-        leftTextEditor.AddBusyEnded(new EventHandler(OnEndBusyClick));
-        leftTextEditor.AddCaretMoved(new EventHandler(OnGridEditorActivated));
-        leftTextEditor.Enter += new EventHandler(OnGridEditorActivated);
-        leftTextEditor.Leave += new EventHandler(OnClearStatusClick);
+        leftTextEditor.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnFileDialogOpening));
+        leftTextEditor.AddWordWrapChanged(new EventHandler(OnLeftWordWrapChanged));
+        leftTextEditor.AddBusyStarted(new EventHandler(OnBusyStarted));
+        leftTextEditor.AddBusyEnded(new EventHandler(OnBusyEnded));
+        leftTextEditor.AddCaretMoved(new EventHandler(OnEditorPositionChanged));
+        leftTextEditor.Enter += new EventHandler(OnEditorPositionChanged);
+        leftTextEditor.Leave += new EventHandler(OnEditorLeave);
 
         rightTextEditor = new EditorControl();
         rightTextEditor.SetSearchText(StringTable.Lookup(-2117079708));
         rightTextEditor.Dock = DockStyle.Fill;
-        rightTextEditor.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnContextChanged));
-        rightTextEditor.AddWordWrapChanged(new EventHandler(OnRightAutoCommitSync));
-        rightTextEditor.AddBusyStarted(new EventHandler(OnBeginBusyClick));
-        rightTextEditor.AddBusyEnded(new EventHandler(OnEndBusyClick));
-        rightTextEditor.AddCaretMoved(new EventHandler(OnGridEditorActivated));
-        rightTextEditor.Enter += new EventHandler(OnGridEditorActivated);
-        rightTextEditor.Leave += new EventHandler(OnClearStatusClick);
+        rightTextEditor.AddDialogOpening(new EventHandler<FileDialogEventArgs>(OnFileDialogOpening));
+        rightTextEditor.AddWordWrapChanged(new EventHandler(OnRightWordWrapChanged));
+        rightTextEditor.AddBusyStarted(new EventHandler(OnBusyStarted));
+        rightTextEditor.AddBusyEnded(new EventHandler(OnBusyEnded));
+        rightTextEditor.AddCaretMoved(new EventHandler(OnEditorPositionChanged));
+        rightTextEditor.Enter += new EventHandler(OnEditorPositionChanged);
+        rightTextEditor.Leave += new EventHandler(OnEditorLeave);
 
         leftGridEditor = new GridEditor();
         leftGridEditor.Dock = DockStyle.Fill;
-        leftGridEditor.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
+        leftGridEditor.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnFileDialogOpening));
         leftGridEditor.AddContentChanged(new EventHandler<EventArgs>(OnLeftHeaderCheckSync));
-        leftGridEditor.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
-        leftGridEditor.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
-        leftGridEditor.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
-        leftGridEditor.Enter += new EventHandler(OnTreeEditorActivated);
-        leftGridEditor.Leave += new EventHandler(OnClearStatusClick);
+        leftGridEditor.AddBusyStarted(new EventHandler<EventArgs>(OnBusyStarted));
+        leftGridEditor.AddBusyEnded(new EventHandler<EventArgs>(OnBusyEnded));
+        leftGridEditor.AddSelectionChanged(new EventHandler(OnGridPositionChanged));
+        leftGridEditor.Enter += new EventHandler(OnGridPositionChanged);
+        leftGridEditor.Leave += new EventHandler(OnEditorLeave);
         // Starts editable; UpdateToolbarState later makes it read-only while a script runs.
         leftGridEditor.SetReadOnly(false);
 
         rightGridEditor = new GridEditor();
         rightGridEditor.Dock = DockStyle.Fill;
-        rightGridEditor.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnContextChanged));
+        rightGridEditor.AddFileDialogShowing(new EventHandler<FileDialogEventArgs>(OnFileDialogOpening));
         rightGridEditor.AddContentChanged(new EventHandler<EventArgs>(OnRightHeaderCheckSync));
-        rightGridEditor.AddBusyStarted(new EventHandler<EventArgs>(OnBeginBusyClick));
-        rightGridEditor.AddBusyEnded(new EventHandler<EventArgs>(OnEndBusyClick));
-        rightGridEditor.AddSelectionChanged(new EventHandler(OnTreeEditorActivated));
-        rightGridEditor.Enter += new EventHandler(OnTreeEditorActivated);
-        rightGridEditor.Leave += new EventHandler(OnClearStatusClick);
+        rightGridEditor.AddBusyStarted(new EventHandler<EventArgs>(OnBusyStarted));
+        rightGridEditor.AddBusyEnded(new EventHandler<EventArgs>(OnBusyEnded));
+        rightGridEditor.AddSelectionChanged(new EventHandler(OnGridPositionChanged));
+        rightGridEditor.Enter += new EventHandler(OnGridPositionChanged);
+        rightGridEditor.Leave += new EventHandler(OnEditorLeave);
         rightGridEditor.SetReadOnly(false);
 
         leftObjectPanel = new ObjectEditorPanel();
-        leftObjectPanel.AddModelChanged(new EventHandler(OnFirstPanelShown));
+        leftObjectPanel.AddModelChanged(new EventHandler(OnLeftPanelModelChanged));
         leftObjectPanel.Dock = DockStyle.Fill;
 
         rightObjectPanel = new ObjectEditorPanel();
-        rightObjectPanel.AddModelChanged(new EventHandler(OnSecondPanelShown));
+        rightObjectPanel.AddModelChanged(new EventHandler(OnRightPanelModelChanged));
         rightObjectPanel.Dock = DockStyle.Fill;
 
         documentHandler.FilePath = StringTable.Lookup(-2117079593);
@@ -478,14 +478,14 @@ public sealed partial class MainForm : KryptonForm
         ConfigureSyntaxEditor();
     }
 
-    protected void OnFirstPanelShown(object sender, EventArgs e)
+    protected void OnLeftPanelModelChanged(object sender, EventArgs e)
     {
-        SyncVersionComboBox(PageSide.Left);
+        SyncPluginComboBox(PageSide.Left);
     }
 
-    protected void OnSecondPanelShown(object sender, EventArgs e)
+    protected void OnRightPanelModelChanged(object sender, EventArgs e)
     {
-        SyncVersionComboBox(PageSide.Right);
+        SyncPluginComboBox(PageSide.Right);
     }
 
     private void ConfigureSyntaxEditor()
@@ -628,9 +628,9 @@ public sealed partial class MainForm : KryptonForm
 
     private void AddQatButtons()
     {
-        AddQatButton(contextCopyItem.Text, ImageResources.LoadImage044(), new EventHandler(OnSaveAsClick));
+        AddQatButton(contextCopyItem.Text, ImageResources.LoadImage044(), new EventHandler(OnOpenDocumentClick));
         AddQatButton(contextPasteItem.Text, ImageResources.LoadImage060(), new EventHandler(OnSaveClick));
-        AddQatButton(contextDeleteItem.Text, ImageResources.LoadImage062(), new EventHandler(OnOpenClick));
+        AddQatButton(contextDeleteItem.Text, ImageResources.LoadImage062(), new EventHandler(OnSaveDocumentAsClick));
     }
 
     private void ClearErrorList()
@@ -673,7 +673,7 @@ public sealed partial class MainForm : KryptonForm
         ActivatePageWindow(editorPage);
     }
 
-    private void OnAboutClicked(object sender, EventArgs e)
+    private void OnMainFormLoad(object sender, EventArgs e)
     {
         RaiseMessage(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087969)));
         Activate();
@@ -695,7 +695,7 @@ public sealed partial class MainForm : KryptonForm
         e.Cell.StateCommon.RibbonTab.Content.Padding = new Padding(5, -1, 5, -1);
     }
 
-    private void OnNewTabRequested(object sender, EventArgs e)
+    private void OnRestoreLayoutClick(object sender, EventArgs e)
     {
         RestoreConfig();
     }
@@ -711,11 +711,11 @@ public sealed partial class MainForm : KryptonForm
             KryptonContextMenuItems items = (KryptonContextMenuItems)menu.Items[1];
 
             items.Items.Clear();
-            items.Items.Add(new KryptonContextMenuItem(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087878)), new EventHandler(OnNewTabRequested)));
+            items.Items.Add(new KryptonContextMenuItem(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087878)), new EventHandler(OnRestoreLayoutClick)));
         }
     }
 
-    private void OnLanguageChanged(object sender, SyntaxLanguageEventArgs e)
+    private void OnSyntaxLanguageLoaded(object sender, SyntaxLanguageEventArgs e)
     {
         if (e.Language is DotNetSyntaxLanguage)
         {
@@ -723,13 +723,13 @@ public sealed partial class MainForm : KryptonForm
         }
     }
 
-    private void ActivateEditorTwo(object sender, EventArgs e)
+    private void OnRightEditorClearClick(object sender, EventArgs e)
     {
         rightTextEditor.ClearText();
         rightTextEditor.Select();
     }
 
-    private void ClearSearchBox()
+    private void ClearOutput()
     {
         outputEditor.Text = string.Empty;
     }
@@ -788,7 +788,7 @@ public sealed partial class MainForm : KryptonForm
         }
     }
 
-    private void UpdateFilterVisibility(object sender, EventArgs e)
+    private void UpdateOutputPageVisibility(object sender, EventArgs e)
     {
         // The output page is visible only while the output has text, and it is brought forward
         // whenever text is present.
@@ -799,48 +799,48 @@ public sealed partial class MainForm : KryptonForm
         }
     }
 
-    private void ActivateEditorOne(object sender, EventArgs e)
+    private void OnLeftEditorClearClick(object sender, EventArgs e)
     {
         leftTextEditor.ClearText();
         leftTextEditor.Select();
     }
 
-    private string BuildAboutText()
+    private string BuildFileFilter()
     {
         return string.Format(StringTable.Lookup(-2117087906),
             string.Format(Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117087820)), Application.ProductName),
             Localizer.GetInstance().ResolveUIString(StringTable.Lookup(-2117076334)));
     }
 
-    private void OnEditorOneNextClicked(object sender, EventArgs e)
+    private void OnLeftEditorPasteClick(object sender, EventArgs e)
     {
         leftTextEditor.PasteSelection();
         leftTextEditor.Select();
     }
 
-    private void OnEditorOneAltClicked(object sender, EventArgs e)
+    private void OnLeftEditorCutClick(object sender, EventArgs e)
     {
         leftTextEditor.CutSelection();
         leftTextEditor.Select();
     }
 
-    private void OnEditorOneRunClicked(object sender, EventArgs e)
+    private void OnLeftEditorCopyClick(object sender, EventArgs e)
     {
         leftTextEditor.Select();
         leftTextEditor.CopySelection();
     }
 
-    private void ClearEditorOne(object sender, EventArgs e)
+    private void OnLeftEditorFindClick(object sender, EventArgs e)
     {
         leftTextEditor.ShowFindDialog();
     }
 
-    private void ClearEditorTwo(object sender, EventArgs e)
+    private void OnRightEditorFindClick(object sender, EventArgs e)
     {
         rightTextEditor.ShowFindDialog();
     }
 
-    private void ResetSourceEditor(object sender, EventArgs e)
+    private void OnSourceFindClick(object sender, EventArgs e)
     {
         documentHandler.ShowFindDialog();
     }
@@ -923,7 +923,7 @@ public sealed partial class MainForm : KryptonForm
         SelectRibbonTabForPage(activePage);
     }
 
-    private void OnActiveFormChanged(object sender, EventArgs e)
+    private void OnRibbonMinimizedModeChanged(object sender, EventArgs e)
     {
         SelectActivePageForForm(Form.ActiveForm);
     }

@@ -11,14 +11,14 @@ using Microsoft.Win32;
 /// The main form.
 /// </summary>
 public sealed partial class MainForm : KryptonForm {
-    EventHandler<ChangeArgs> themeChangedHandler;
+    EventHandler<ChangeArgs> messageHandler;
 
     /// <summary>
     /// Adds a handler that receives the messages raised by this form.
     /// </summary>
     /// <param name="handler">The handler to add.</param>
     public void AddMessageHandler(EventHandler<ChangeArgs> handler) {
-        themeChangedHandler += handler;
+        messageHandler += handler;
     }
 
     /// <summary>
@@ -26,7 +26,7 @@ public sealed partial class MainForm : KryptonForm {
     /// </summary>
     /// <param name="handler">The handler to remove.</param>
     public void RemoveMessageHandler(EventHandler<ChangeArgs> handler) {
-        themeChangedHandler -= handler;
+        messageHandler -= handler;
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ public sealed partial class MainForm : KryptonForm {
     /// </summary>
     /// <param name="sender">The source of the event.</param>
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-    void OnFormLoad(object sender, EventArgs e) {
+    void OnLanguageChanged(object sender, EventArgs e) {
         ApplyLocalizedText();
     }
 
@@ -234,7 +234,7 @@ public sealed partial class MainForm : KryptonForm {
         #endregion
 
         // Both panels are shown while the text is applied. RestoreConfig hides them again.
-        ShowDebugPanel(true);
+        ShowPrimaryPanel(true);
         ShowSecondaryPanel(true);
 
         #region Windows
@@ -331,7 +331,7 @@ public sealed partial class MainForm : KryptonForm {
         // Only the pages that the docking manager holds at this point get the Enter handler and
         // lose AllowConfigSave. A page added later keeps the default flags.
         foreach (KryptonPage page in dockingManager.Pages) {
-            page.Enter += new EventHandler(OnPageSelectedClick);
+            page.Enter += new EventHandler(OnPageEnter);
             page.ClearFlags(KryptonPageFlags.AllowConfigSave);
         }
     }
@@ -339,11 +339,11 @@ public sealed partial class MainForm : KryptonForm {
     /// Raises a message to the registered message handlers.
     /// </summary>
     /// <param name="message">The message text.</param>
-    /// <param name="fileName">Name of the file, or the details of the message.</param>
-    protected void RaiseMessage(string message, string fileName) {
+    /// <param name="detail">Name of the file, or the details of the message.</param>
+    protected void RaiseMessage(string message, string detail) {
         // With no handler registered, the message is dropped without error.
-        if (themeChangedHandler != null) {
-            themeChangedHandler(this, new ChangeArgs(message, fileName));
+        if (messageHandler != null) {
+            messageHandler(this, new ChangeArgs(message, detail));
         }
     }
     /// <summary>
@@ -359,7 +359,7 @@ public sealed partial class MainForm : KryptonForm {
         // file is ignored without any message.
         if (cmds.Length >= 2 && System.IO.File.Exists(cmds[1])) {
             RaiseMessage(Localizer.GetInstance().ResolveUIString("UI_OPENPROGRAM"));
-            SaveDocumentToPath(cmds[1]);
+            OpenDocument(cmds[1]);
         }
     }
     void OpenRecentOrDefaultFile() {
@@ -371,14 +371,14 @@ public sealed partial class MainForm : KryptonForm {
                 string openedFileName = recentFiles.GetItems()[0];
                 if (System.IO.File.Exists(openedFileName)) {
                     RaiseMessage(Localizer.GetInstance().ResolveUIString("UI_OPENLASTFILE"));
-                    SaveDocumentToPath(openedFileName);
+                    OpenDocument(openedFileName);
                     return;
                 }
             }
             // 2. Open the default file, also when the last file is gone.
             if (File.Exists(AppConstants.UserCacheFolder)) {
                 RaiseMessage(Localizer.GetInstance().ResolveUIString("UI_SOURCE_DIRECTORY"));
-                SaveDocumentToPath(AppConstants.UserCacheFolder);
+                OpenDocument(AppConstants.UserCacheFolder);
             }
         }
     }
@@ -421,7 +421,7 @@ public sealed partial class MainForm : KryptonForm {
     /// Returns null for any group other than the three singletons, including EmptyTarget. The
     /// comparison is by reference.
     /// </summary>
-    ResourceKey MapPaletteForTarget(ConfigGroup group) {
+    ResourceKey GetHelpTopicForGroup(ConfigGroup group) {
         if (group == ApplicationState.GetInstance()) {
             return ResourceKeys.HeaderKey;
         }
@@ -433,18 +433,18 @@ public sealed partial class MainForm : KryptonForm {
         }
         return null;
     }
-    ResourceKey GetPrimaryPalette() {
-        return MapPaletteForTarget(DebuggerSession.GetInstance().GetLeftTarget());
+    ResourceKey GetPrimaryHelpTopic() {
+        return GetHelpTopicForGroup(DebuggerSession.GetInstance().GetLeftTarget());
     }
-    ResourceKey GetSecondaryPalette() {
-        return MapPaletteForTarget(DebuggerSession.GetInstance().GetRightTarget());
+    ResourceKey GetSecondaryHelpTopic() {
+        return GetHelpTopicForGroup(DebuggerSession.GetInstance().GetRightTarget());
     }
-    void ApplyPalettes() {
+    void RegisterHelpTopics() {
         helpNavigator.RegisterTipGroup(this, ResourceKeys.TitleKey);
         // These two pages take a callback instead of a fixed key, so their palette follows the
         // session's current primary and secondary groups each time it is asked for.
-        helpNavigator.RegisterTipGroup(secondWorkspacePage, new HelpNavigator.KeyProvider(GetPrimaryPalette));
-        helpNavigator.RegisterTipGroup(thirdWorkspacePage, new HelpNavigator.KeyProvider(GetSecondaryPalette));
+        helpNavigator.RegisterTipGroup(secondWorkspacePage, new HelpNavigator.KeyProvider(GetPrimaryHelpTopic));
+        helpNavigator.RegisterTipGroup(thirdWorkspacePage, new HelpNavigator.KeyProvider(GetSecondaryHelpTopic));
         helpNavigator.RegisterTipGroup(workspacePage, ResourceKeys.WarningKey);
         helpNavigator.RegisterTipGroup(documentHandler, ResourceKeys.WarningKey);
         helpNavigator.RegisterTipGroup(outputPage, ResourceKeys.InfoKey);
@@ -502,7 +502,7 @@ public sealed partial class MainForm : KryptonForm {
         // The layout is loaded first and both panels are hidden after it. If the order were
         // swapped, the loaded layout could show them again.
         dockingManager.LoadConfigFromArray(initialDockingLayout);
-        ShowDebugPanel(false);
+        ShowPrimaryPanel(false);
         ShowSecondaryPanel(false);
     }
     void LoadSettings() {
@@ -527,13 +527,13 @@ public sealed partial class MainForm : KryptonForm {
         catch {
         }
     }
-    void ShowAbout() {
+    void RefreshToolbarState() {
         UpdateToolbarState(DebuggerSession.GetInstance().GetService().GetRuntimeState());
     }
-    void AttachPrintDocument(object sender, PayloadEventArgs<SyntaxCodeEditor> e) {
+    void OnScriptEditorRequested(object sender, PayloadEventArgs<SyntaxCodeEditor> e) {
         e.SetPayload(documentHandler);
     }
-    void ApplyWorkspaceState(object sender, ConfigEventArgs e) {
+    void OnPaneControlRequested(object sender, ConfigEventArgs e) {
         // Equals is used to match the config against each singleton. For the three known configs,
         // a side other than Left or Right falls through and leaves the payload unset. EmptyTarget
         // always sets a null payload. Any other config throws.
