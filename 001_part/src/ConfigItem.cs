@@ -3,8 +3,8 @@ using System.IO;
 /// <summary>
 /// 配置项的基类：一个目标类型在项目文档中保存的内容
 /// </summary>
-/// <remarks>Each contract member stands under two names (Load/ReadFrom, Save/WriteTo, GetFormatKind/FormatKind,
-/// wj/GetName); a subclass overrides one of each pair and the other forwards to it.</remarks>
+/// <remarks>Each contract member stands under two names (Load/ReadFrom, Save/WriteTo, GetFormatKind/FormatKind);
+/// a subclass overrides one of each pair and the other forwards to it.</remarks>
 public abstract class ConfigItem
 {
 	private string 名称;

@@ -4,8 +4,7 @@ using System.Linq;
 using Lantevex.RenmeVex.Debugger;
 
 /// <summary>
-/// The rest of DebugSession: stepping through IDebugger, the names the main window and the editor call the
-/// run service by, and the launcher that cleans up after the runtime host.
+/// The rest of DebugSession: stepping through IDebugger, the run service calls of the main window and the editor, and the launcher that cleans up after the runtime host.
 /// </summary>
 public sealed partial class DebugSession {
     public void Step() {

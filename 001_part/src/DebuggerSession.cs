@@ -7,7 +7,6 @@ using Lantevex.RenmeVex.Debugger;
 /// <summary>
 /// The session singleton: owns the project document, the left and right targets with their data objects, the
 /// build and run service (DebugSession) and the remoting channel that serves the data to a running script.
-/// Where callers use several names for one member, the first one written does the work and the others forward.
 /// </summary>
 public sealed class DebuggerSession
 {
@@ -198,7 +197,7 @@ public sealed class DebuggerSession
     public void SetDownloadUrl(string value) { GetDocument().SetDownloadUrl(value); }
 
     /// <summary>
-    /// The main window hands over its script editor through DocumentCreated; null while nobody listens.
+    /// The main window hands over its script editor through EditorRequested; null while nobody listens.
     /// </summary>
     private SyntaxCodeEditor GetEditor()
     {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 /// <summary>
 /// 帮助导航: which help topic belongs to which control (a fixed ResourceKey, or a KeyProvider that
 /// is asked each time), and opening a topic: the page of that name in the help folder of the
-/// vendor's site (AppConstants.InstallHelpFolder). bxg is ShowHelp and aaq ShowTopic.
+/// vendor's site (AppConstants.InstallHelpFolder).
 /// </summary>
 public sealed class HelpNavigator
 {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 辅助服务类: folders, files, links, clipboard, window placement and thread marshalling used
-/// all over the program. The short names (alr, alu, alv, bzb) forward to the named helpers.
+/// all over the program.
 /// </summary>
 internal static class HelpService
 {

@@ -119,7 +119,7 @@ public sealed class LayoutSettings : ConfigItem
 
 	/// <summary>
 	/// The grid's names for the same settings: column widths, the open dialog's separator and
-	/// encoding, the save dialog's separator (stored as 引号字符), line end and encoding.
+	/// encoding, the save dialog's separator (stored as saveSeparator), line end and encoding.
 	/// </summary>
 	public List<int> Widths
 	{

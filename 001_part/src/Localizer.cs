@@ -8,8 +8,8 @@ using System.Resources;
 /// 本地化类: the program's texts in the current language. The languages are the plain .resx files
 /// in the "lang" folder beside the program, one a culture (e.g. lang/en.resx); the one matching the
 /// user's UI culture is taken at start, else English. A key with no text gives the key itself.
-/// One instance under four names (GetInstance/Instance/bht/获取事实), one lookup under seven
-/// (ResolveUIString and its forwards) and one event under five (LanguageChangeEvent and its forwards).
+/// NagDialog and the about box still reach the instance as Instance and the lookup as Translate and
+/// GetMessageInfo, which forward to GetInstance and ResolveUIString.
 /// </summary>
 public sealed class Localizer
 {

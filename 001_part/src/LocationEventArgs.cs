@@ -8,7 +8,7 @@ public sealed class LocationEventArgs : EventArgs {
     }
 
     /// <summary>
-    /// This returns the range's ColumnAction despite its name.
+    /// The range's ColumnAction.
     /// </summary>
     public ColumnAction GetAction() {
         return _range.GetAction();

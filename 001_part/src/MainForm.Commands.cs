@@ -100,20 +100,20 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void SyncBreakpoints()
     {
-        // Everything registered by bkj is cleared first so that the loop below rebuilds the set
+        // Everything registered by ClearBreakpoints is cleared first so that the loop below rebuilds the set
         // from scratch. Entries from lines that were removed are therefore not kept.
         DebuggerSession.GetInstance().GetService().ClearBreakpoints();
 
         foreach (int line in documentHandler.GetBreakpointLines())
         {
-            // Each line from bxn is added once, against the same fixed index path.
+            // Each line from GetBreakpointLines is added once, against the same fixed index path.
             DebuggerSession.GetInstance().GetService().AddBreakpoint(AppConstants.TemplatesIndexPath, line);
         }
     }
 
     private void StartOrContinueRun()
     {
-        // When bkb reports true, this action does nothing at all, including the trial check below.
+        // When IsActive reports true, this action does nothing at all, including the trial check below.
         if (DebuggerSession.GetInstance().GetService().IsActive())
         {
             return;
@@ -126,8 +126,8 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             ShowConnectionDialog(true);
         }
 
-        // When bka is false, the first path refreshes the lines and calls bkw. Otherwise the
-        // second path refreshes and calls bkf, but only while bkc is true.
+        // When IsRunning is false, the first path refreshes the lines and calls Start. Otherwise the
+        // second path refreshes and calls Continue, but only while IsAtBreak is true.
         if (!DebuggerSession.GetInstance().GetService().IsRunning())
         {
             SyncBreakpoints();
@@ -148,7 +148,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         }
         else if (DebuggerSession.GetInstance().GetService().IsAtBreak())
         {
-            // The same line refresh comes before bkf, so the session works from current line data.
+            // The same line refresh comes before Continue, so the session works from current line data.
             SyncBreakpoints();
             DebuggerSession.GetInstance().GetService().Continue();
         }
@@ -158,7 +158,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         if (DebuggerSession.GetInstance().GetService().IsAtBreak())
         {
-            // The line refresh happens before bkd, as in the primary action.
+            // The line refresh happens before Step, as in the primary action.
             SyncBreakpoints();
             DebuggerSession.GetInstance().GetService().Step();
         }
@@ -315,7 +315,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void AddRecentFile(string path)
     {
-        // A failure in wo propagates to the caller. Only a failure in wp is ignored.
+        // A failure in AddRecent propagates to the caller. Only a failure in Save is ignored.
         recentFiles.AddRecent(path);
 
         try
@@ -339,7 +339,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     }
 
     /// <summary>
-    /// Returns true only when the dialog is confirmed and zp completes. Cancelling the dialog or a
+    /// Returns true only when the dialog is confirmed and SaveAs completes. Cancelling the dialog or a
     /// thrown exception returns false.
     /// </summary>
     private bool SaveDocumentAs()
@@ -377,15 +377,15 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private bool SaveDocument()
     {
-        // The in-place path is taken only when the session has a path and alv reports false for
-        // it. Every other case goes through the dialog in OpenDocument.
+        // The in-place path is taken only when the session has a path and IsReadOnlyFile reports false for
+        // it. Every other case goes through the dialog in SaveDocumentAs.
         if (DebuggerSession.GetInstance().GetDocumentPath() != string.Empty && !HelpService.IsReadOnlyFile(DebuggerSession.GetInstance().GetDocumentPath()))
         {
             BeginBusyState();
             try
             {
                 DebuggerSession.GetInstance().Save();
-                // The path recorded in the recent list is read back from the session after zw, not
+                // The path recorded in the recent list is read back from the session after Save, not
                 // taken from the dialog.
                 AddRecentFile(DebuggerSession.GetInstance().GetDocumentPath());
             }
@@ -459,7 +459,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
             return;
         }
 
-        // An empty path, as passed by SaveDocumentAs, asks the user for a file. A non-empty path,
+        // An empty path, as passed by OpenDocumentWithDialog, asks the user for a file. A non-empty path,
         // such as a recent-document entry, is used as given.
         if (string.IsNullOrEmpty(path))
         {
@@ -523,7 +523,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         switch (e.KeyData)
         {
             case Keys.F9:
-                // Caret lines are 0-based, and acd is given a 1-based number here. For example,
+                // Caret lines are 0-based, and ToggleBreakpoint is given a 1-based number here. For example,
                 // caret line 0 is passed as 1.
                 documentHandler.ToggleBreakpoint(documentHandler.Caret.EditPosition.Line + 1);
                 break;
@@ -1209,7 +1209,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
 
     private void OnFirstPaint(object sender, PaintEventArgs e)
     {
-        // isBusy works as a run-once flag, so this body runs only on the first paint.
+        // firstPaintDone works as a run-once flag, so this body runs only on the first paint.
         if (!firstPaintDone)
         {
             if (TextExtra != string.Empty)
@@ -1364,7 +1364,7 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
     {
         if (editor.Focused)
         {
-            // The label depends on which table has focus. Any editor other than primaryCollection
+            // The label depends on which table has focus. Any editor other than leftGridEditor
             // gets the second label.
             statusPositionLabel.Text = string.Format(StringTable.Lookup(-2117087529),
                 editor == leftGridEditor ? StringTable.Lookup(-2117079909) : StringTable.Lookup(-2117079708),

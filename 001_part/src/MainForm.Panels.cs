@@ -78,7 +78,7 @@ public sealed partial class MainForm : KryptonForm
 
     private void ShowSecondaryPanel(bool captionOnly)
     {
-        // Mirrors ShowDebugPanel for the right-hand page, hosting the secondary editors instead of
+        // Mirrors ShowPrimaryPanel for the right-hand page, hosting the secondary editors instead of
         // the primary ones.
         if (!captionOnly)
         {
@@ -142,7 +142,7 @@ public sealed partial class MainForm : KryptonForm
     }
 
     /// <summary>
-    /// Right-hand counterpart of OnDebugMenuOpened, wired to the session's right-target change.
+    /// Right-hand counterpart of OnLeftTargetChanged, wired to the session's right-target change.
     /// </summary>
     private void OnRightTargetChanged(object sender, EventArgs e)
     {
@@ -306,7 +306,7 @@ public sealed partial class MainForm : KryptonForm
     }
 
     /// <summary>
-    /// Menu items built in RebuildContextMenu carry their ContextCommand in Tag; any other sender
+    /// Menu items built in RebuildLanguageMenu carry their ContextCommand in Tag; any other sender
     /// or tag is ignored.
     /// </summary>
     private void OnLanguageItemClick(object sender, EventArgs e)
@@ -396,7 +396,7 @@ public sealed partial class MainForm : KryptonForm
 
     /// <summary>
     /// Both lists are filled from the same plugin list in the same order, so an index in either
-    /// list matches the position used by SyncVersionComboBox.
+    /// list matches the position used by SyncPluginComboBox.
     /// </summary>
     private void RefreshPluginLists()
     {
@@ -411,7 +411,7 @@ public sealed partial class MainForm : KryptonForm
     }
 
     /// <summary>
-    /// Each side gets its own editor, grid and object panel; ShowDebugPanel and ShowSecondaryPanel
+    /// Each side gets its own editor, grid and object panel; ShowPrimaryPanel and ShowSecondaryPanel
     /// move them in and out of the pages instead of creating new ones.
     /// </summary>
     private void BuildPanels()
@@ -846,8 +846,8 @@ public sealed partial class MainForm : KryptonForm
     }
 
     /// <summary>
-    /// The first workspace page maps to homeTab, the second to editTab, and the shared tool pages
-    /// to viewTab. Any other page returns null, which leaves the ribbon tab unchanged.
+    /// The first workspace page maps to leftPaneTab, the second to rightPaneTab, and the shared tool pages
+    /// to scriptTab. Any other page returns null, which leaves the ribbon tab unchanged.
     /// </summary>
     private KryptonRibbonTab GetRibbonTabForPage(KryptonPage page)
     {

@@ -30,7 +30,7 @@ public sealed partial class MainForm : KryptonForm {
     }
 
     /// <summary>
-    /// Handles the Load event of the form.
+    /// Handles a change of the user interface language.
     /// </summary>
     /// <param name="sender">The source of the event.</param>
     /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>

@@ -275,10 +275,10 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         LoadRecentFiles();
         ConfigureFileDialogs();
         // This subscription is paired with the unsubscription in Dispose. Both must name the same
-        // method, OnFormLoad, or the removal there will not match.
+        // method, OnLanguageChanged, or the removal there will not match.
         Localizer.GetInstance().AddLanguageChangedHandler(new System.EventHandler<System.EventArgs>(OnLanguageChanged));
         // Localized text is applied after the subscription, so a change that arrives later is
-        // still handled by OnFormLoad.
+        // still handled by OnLanguageChanged.
         ApplyLocalizedText();
         // Application.ProductName comes from the assembly's product attribute, with a fallback
         // taken from the assembly itself, so it needs no localization step.
@@ -313,14 +313,14 @@ public sealed partial class MainForm : ComponentFactory.Krypton.Toolkit.KryptonF
         {
             // Unsubscribes the handler added in the constructor. A new delegate over the same
             // instance method compares equal, so this removes the original subscription. Without
-            // it, the object returned by Localizer.bht() would keep this form reachable and could
-            // call OnFormLoad on a disposed form.
+            // it, the object returned by Localizer.GetInstance() would keep this form reachable and could
+            // call OnLanguageChanged on a disposed form.
             Localizer.GetInstance().RemoveLanguageChangedHandler(new System.EventHandler<System.EventArgs>(this.OnLanguageChanged));
             // The semantic parser service is static and shared, so it is stopped here, before the
             // components are disposed, so that no parse work continues against editors that are
             // being torn down.
             ActiproSoftware.SyntaxEditor.SemanticParserService.Stop();
-            // The object returned by bwi() is disposed first, and the cache is pruned on the same
+            // The object returned by GetProjectResolver() is disposed first, and the cache is pruned on the same
             // object afterwards.
             DebuggerSession.GetInstance().GetProjectResolver().Dispose();
             // Any exception from pruning is swallowed so that disposal of the component container

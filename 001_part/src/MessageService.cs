@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// 消息服务类: the program's message boxes, shown over the active window with the product name
-/// as caption. bsy is ShowError and bsz is ShowInfo under their short names.
+/// as caption.
 /// </summary>
 internal static class MessageService
 {

@@ -97,7 +97,7 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         this.pageSelect.StateNormal.HeaderGroup.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.Bottom;
         this.pageSelect.TabIndex = 10;
         // 
-        // pageA
+        // pageMap
         // 
         this.pageMap.AutoHiddenSlideSize = new System.Drawing.Size(200, 200);
         this.pageMap.Flags = 65534;
@@ -111,7 +111,7 @@ public sealed class ObjectEditorPanel : System.Windows.Forms.UserControl, IGridH
         this.pageMap.ToolTipTitle = "Page ToolTip";
         this.pageMap.UniqueName = "ce1e95168a074d7b8f9ca301bcc57999";
         // 
-        // pageB
+        // pageDetails
         // 
         this.pageDetails.AutoHiddenSlideSize = new System.Drawing.Size(200, 200);
         this.pageDetails.Controls.Add(this.groupBoxPropertyGrid);

@@ -51,7 +51,7 @@ public sealed class ProcessTarget : ConfigGroup
 
 	public override ConfigItem CreateDocument(string 名称)
 	{
-		// LayoutSettings.FormatKind returns ProcessTarget.Instance, so a document created here
+		// LayoutSettings.FormatKind returns ProcessTarget.GetInstance(), so a document created here
 		// maps back to this type.
 		return new LayoutSettings(名称);
 	}

@@ -99,7 +99,7 @@ public sealed partial class ProjectDocument
     //从上下文文件载入（文本流内容）    
     private void CopyFromContext(string fileName, Stream stream)
     {
-        // The archive is reopened for every entry read, so _fastPath must point to an existing zip
+        // The archive is reopened for every entry read, so _filePath must point to an existing zip
         // before any read.
         using (ZipFile zipFile = ZipFile.Read(_filePath))
         {
@@ -339,7 +339,7 @@ public sealed partial class ProjectDocument
                 }
 
                 // When there is no explicit entry attribute, the entry name defaults to the kind
-                // plus a fixed suffix; SaveContent omits the attribute in exactly that case.
+                // plus a fixed suffix; SaveConfigFile omits the attribute in exactly that case.
                 string entryName = kind + StringTable.Lookup(-2117077026);
                 if (puid != null)
                 {
@@ -485,7 +485,7 @@ public sealed partial class ProjectDocument
         primaryElement.SetAttribute(StringTable.Lookup(-2117098580), _primaryItem.GetKind());
 
         // The entry attribute is written only when it differs from the default, which keeps the
-        // round trip with CheckContent symmetric.
+        // round trip with ReadConfigFile symmetric.
         if (_primaryItem.GetEntryName() != _primaryItem.GetKind() + StringTable.Lookup(-2117077026))
         {
             primaryElement.SetAttribute(StringTable.Lookup(-2117084222), _primaryItem.GetEntryName());
@@ -637,7 +637,7 @@ public sealed partial class ProjectDocument
         }
 
         // The content is written before the description entry. Both writes go to the file at
-        // _fastPath, which must already exist as an archive, because SaveAs only copies an
+        // _filePath, which must already exist as an archive, because SaveAs only copies an
         // existing file.
         SaveDocumentContent();
 

@@ -22,7 +22,7 @@ public sealed class ProjectLaunchConfig {
     public ProjectLaunchConfig() { }
 
     /// <summary>
-    /// When no path has been set, the value is loaded lazily from the embedded template, and the
+    /// When no template has been set, the value is loaded lazily from the embedded template, and the
     /// result is cached after the first read.
     /// </summary>
     public string GetTemplate() {

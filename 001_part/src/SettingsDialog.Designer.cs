@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 /// <summary>
-/// 用户界面组件: the document's properties: its file (im, shown only), its notes address (io) and
-/// its download address (ip); OK keeps the two addresses.
+/// 用户界面组件: the document's properties: its file (SetFileName, shown only), its notes address
+/// (SetNotesUrl) and its download address (SetDownloadUrl); OK keeps the two addresses.
 /// </summary>
 public sealed partial class SettingsDialog
 {
