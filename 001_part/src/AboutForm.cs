@@ -15,7 +15,7 @@ public sealed class AboutForm : Form
 	public AboutForm()
 	{
 		PictureBox 图标 = new PictureBox();
-		图标.Image = ImageResources.LoadImage025();
+		图标.Image = ImageResources.LoadRenmeVex64Transp();
 		图标.SetBounds(20, 20, 64, 64);
 		Label 名称标签 = new Label();
 		名称标签.Text = Application.ProductName;

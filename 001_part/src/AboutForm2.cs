@@ -236,7 +236,7 @@ public sealed class AboutForm2 : KryptonForm
         // 
         // kmi_CopyText
         // 
-        this.kmi_CopyText.Image = ImageResources.LoadImage007();
+        this.kmi_CopyText.Image = ImageResources.Load32ActionClear();
         this.kmi_CopyText.Text = StringTable.Lookup(-2117075129);
         this.kmi_CopyText.Click += new EventHandler(mi_Clipboard_Click);
         // 

@@ -32,7 +32,7 @@ public sealed class ApplicationState : ConfigGroup
 	{
 		get
 		{
-			return ImageResources.LoadImage074();
+			return ImageResources.LoadRiskLow32();
 		}
 	}
 

@@ -32,7 +32,7 @@ public sealed class EmptyTarget : ConfigGroup
 	{
 		get
 		{
-			return ImageResources.LoadImage079();
+			return ImageResources.LoadRiskRemote32();
 		}
 	}
 

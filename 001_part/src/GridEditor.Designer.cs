@@ -120,7 +120,7 @@ partial class GridEditor
         // 
         // rowAboveMenuItem
         // 
-        this.rowAboveMenuItem.Image = ImageResources.LoadImage019();
+        this.rowAboveMenuItem.Image = ImageResources.LoadRenmeVex200Transp();
         this.rowAboveMenuItem.Name = StringTable.Lookup(-2117081102);
         this.rowAboveMenuItem.Size = new System.Drawing.Size(172, 22);
         this.rowAboveMenuItem.Text = StringTable.Lookup(-2117081126);
@@ -128,7 +128,7 @@ partial class GridEditor
         // 
         // rowBelowMenuItem
         // 
-        this.rowBelowMenuItem.Image = ImageResources.LoadImage017();
+        this.rowBelowMenuItem.Image = ImageResources.LoadRenmeVex16NoTransp();
         this.rowBelowMenuItem.Name = StringTable.Lookup(-2117081054);
         this.rowBelowMenuItem.Size = new System.Drawing.Size(172, 22);
         this.rowBelowMenuItem.Text = StringTable.Lookup(-2117081078);
@@ -145,7 +145,7 @@ partial class GridEditor
         // 
         // columnLeftMenuItem
         // 
-        this.columnLeftMenuItem.Image = ImageResources.LoadImage012();
+        this.columnLeftMenuItem.Image = ImageResources.Load32MiscHome();
         this.columnLeftMenuItem.Name = StringTable.Lookup(-2117081020);
         this.columnLeftMenuItem.Size = new System.Drawing.Size(201, 22);
         this.columnLeftMenuItem.Text = StringTable.Lookup(-2117080914);
@@ -153,7 +153,7 @@ partial class GridEditor
         // 
         // columnRightMenuItem
         // 
-        this.columnRightMenuItem.Image = ImageResources.LoadImage010();
+        this.columnRightMenuItem.Image = ImageResources.Load32LanguageXml();
         this.columnRightMenuItem.Name = StringTable.Lookup(-2117080947);
         this.columnRightMenuItem.Size = new System.Drawing.Size(201, 22);
         this.columnRightMenuItem.Text = StringTable.Lookup(-2117080938);
@@ -161,7 +161,7 @@ partial class GridEditor
         // 
         // deleteRowMenuItem
         // 
-        this.deleteRowMenuItem.Image = ImageResources.LoadImage016();
+        this.deleteRowMenuItem.Image = ImageResources.LoadBlackMin16Transp();
         this.deleteRowMenuItem.Name = "deleteRowMenuItem";
         this.deleteRowMenuItem.Size = new System.Drawing.Size(164, 22);
         this.deleteRowMenuItem.Text = StringTable.Lookup(-2117080896);
@@ -169,7 +169,7 @@ partial class GridEditor
         // 
         // deleteColumnMenuItem
         // 
-        this.deleteColumnMenuItem.Image = ImageResources.LoadImage009();
+        this.deleteColumnMenuItem.Image = ImageResources.Load32ActionOpen();
         this.deleteColumnMenuItem.Name = "deleteColumnMenuItem";
         this.deleteColumnMenuItem.Size = new System.Drawing.Size(164, 22);
         this.deleteColumnMenuItem.Text = StringTable.Lookup(-2117080779);

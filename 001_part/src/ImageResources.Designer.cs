@@ -39,7 +39,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage001() {
+    internal static System.Drawing.Bitmap Load32Home() {
         object obj = GetResourceManager().GetObject("_32_home", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -47,7 +47,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage002() {
+    internal static System.Drawing.Bitmap Load16ActionAdd() {
         object obj = GetResourceManager().GetObject("_16_action_add", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -55,7 +55,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage003() {
+    internal static System.Drawing.Bitmap Load16ActionClear() {
         object obj = GetResourceManager().GetObject("_16_action_clear", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -63,7 +63,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage004() {
+    internal static System.Drawing.Bitmap Load16ActionClose() {
         object obj = GetResourceManager().GetObject("_16_action_close", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -71,7 +71,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage005() {
+    internal static System.Drawing.Bitmap Load16ActionOpen() {
         object obj = GetResourceManager().GetObject("_16_action_open", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -79,7 +79,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage006() {
+    internal static System.Drawing.Bitmap Load32ActionAdd() {
         object obj = GetResourceManager().GetObject("_32_action_add", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -87,7 +87,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage007() {
+    internal static System.Drawing.Bitmap Load32ActionClear() {
         object obj = GetResourceManager().GetObject("_32_action_clear", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -95,7 +95,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage008() {
+    internal static System.Drawing.Bitmap Load32ActionClose() {
         object obj = GetResourceManager().GetObject("_32_action_close", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -103,7 +103,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage009() {
+    internal static System.Drawing.Bitmap Load32ActionOpen() {
         object obj = GetResourceManager().GetObject("_32_action_open", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -111,7 +111,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage010() {
+    internal static System.Drawing.Bitmap Load32LanguageXml() {
         object obj = GetResourceManager().GetObject("_32_language_xml", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -119,7 +119,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage011() {
+    internal static System.Drawing.Bitmap Load16Home() {
         object obj = GetResourceManager().GetObject("_16_home", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -127,7 +127,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage012() {
+    internal static System.Drawing.Bitmap Load32MiscHome() {
         object obj = GetResourceManager().GetObject("_32_misc_home", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -135,7 +135,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage013() {
+    internal static System.Drawing.Bitmap LoadBlank16NoTransp() {
         object obj = GetResourceManager().GetObject("_Blank_16_NoTransp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -143,7 +143,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage014() {
+    internal static System.Drawing.Bitmap LoadBlank16Transp() {
         object obj = GetResourceManager().GetObject("_Blank_16_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -151,7 +151,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage015() {
+    internal static System.Drawing.Bitmap LoadBlackMin16NoTransp() {
         object obj = GetResourceManager().GetObject("BlackMin16_NoTransp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -159,7 +159,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage016() {
+    internal static System.Drawing.Bitmap LoadBlackMin16Transp() {
         object obj = GetResourceManager().GetObject("BlackMin16_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -167,7 +167,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage017() {
+    internal static System.Drawing.Bitmap LoadRenmeVex16NoTransp() {
         object obj = GetResourceManager().GetObject("RenmeVex_16_NoTransp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -175,7 +175,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage018() {
+    internal static System.Drawing.Bitmap LoadRenmeVex16Transp() {
         object obj = GetResourceManager().GetObject("RenmeVex_16_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -183,7 +183,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage019() {
+    internal static System.Drawing.Bitmap LoadRenmeVex200Transp() {
         object obj = GetResourceManager().GetObject("RenmeVex_200_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -191,7 +191,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage020() {
+    internal static System.Drawing.Bitmap LoadRenmeVex24Transp() {
         object obj = GetResourceManager().GetObject("RenmeVex_24_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -199,7 +199,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage021() {
+    internal static System.Drawing.Bitmap LoadRenmeVex32NoTransp() {
         object obj = GetResourceManager().GetObject("RenmeVex_32_NoTransp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -207,7 +207,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage022() {
+    internal static System.Drawing.Bitmap LoadRenmeVex32Transp() {
         object obj = GetResourceManager().GetObject("RenmeVex_32_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -215,7 +215,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage023() {
+    internal static System.Drawing.Bitmap LoadRenmeVex48Transp() {
         object obj = GetResourceManager().GetObject("RenmeVex_48_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -223,7 +223,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage024() {
+    internal static System.Drawing.Bitmap LoadRenmeVex64NoTransp() {
         object obj = GetResourceManager().GetObject("RenmeVex_64_NoTransp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -231,7 +231,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage025() {
+    internal static System.Drawing.Bitmap LoadRenmeVex64Transp() {
         object obj = GetResourceManager().GetObject("RenmeVex_64_Transp", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -239,7 +239,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage026() {
+    internal static System.Drawing.Bitmap LoadLinkedin70() {
         object obj = GetResourceManager().GetObject("linkedin_70", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -247,7 +247,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage027() {
+    internal static System.Drawing.Bitmap Load16EditorCopy() {
         object obj = GetResourceManager().GetObject("_16_editor_copy", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -255,7 +255,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage028() {
+    internal static System.Drawing.Bitmap Load16EditorIndent() {
         object obj = GetResourceManager().GetObject("_16_editor_indent", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -263,7 +263,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage029() {
+    internal static System.Drawing.Bitmap Load16EditorOutdent() {
         object obj = GetResourceManager().GetObject("_16_editor_outdent", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -271,7 +271,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage030() {
+    internal static System.Drawing.Bitmap Load16EditorFormatComment() {
         object obj = GetResourceManager().GetObject("_16_editor_format_comment", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -279,7 +279,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage031() {
+    internal static System.Drawing.Bitmap Load16EditorRemoveComment() {
         object obj = GetResourceManager().GetObject("_16_editor_remove_comment", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -287,7 +287,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage032() {
+    internal static System.Drawing.Bitmap Load16MiscError() {
         object obj = GetResourceManager().GetObject("_16_misc_error", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -295,7 +295,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage033() {
+    internal static System.Drawing.Bitmap Load16MiscInfo() {
         object obj = GetResourceManager().GetObject("_16_misc_info", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -303,7 +303,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage034() {
+    internal static System.Drawing.Bitmap Load16MiscWarning() {
         object obj = GetResourceManager().GetObject("_16_misc_warning", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -311,7 +311,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage035() {
+    internal static System.Drawing.Bitmap LoadHome() {
         object obj = GetResourceManager().GetObject("home", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -319,7 +319,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage036() {
+    internal static System.Drawing.Bitmap Load32MiscInfo() {
         object obj = GetResourceManager().GetObject("_32_misc_info", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -327,7 +327,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage037() {
+    internal static System.Drawing.Bitmap Load32MiscError() {
         object obj = GetResourceManager().GetObject("_32_misc_error", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -335,7 +335,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage038() {
+    internal static System.Drawing.Bitmap Load32MiscWarning() {
         object obj = GetResourceManager().GetObject("_32_misc_warning", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -343,7 +343,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage039() {
+    internal static System.Drawing.Bitmap Load16NavigationFirst() {
         object obj = GetResourceManager().GetObject("_16_navigation_first", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -351,7 +351,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage040() {
+    internal static System.Drawing.Bitmap Load16NavigationPrevious() {
         object obj = GetResourceManager().GetObject("_16_navigation_previous", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -359,7 +359,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage041() {
+    internal static System.Drawing.Bitmap Load16NavigationNext() {
         object obj = GetResourceManager().GetObject("_16_navigation_next", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -367,7 +367,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage042() {
+    internal static System.Drawing.Bitmap Load16NavigationLast() {
         object obj = GetResourceManager().GetObject("_16_navigation_last", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -375,7 +375,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage043() {
+    internal static System.Drawing.Bitmap Load32LanguageCsproj() {
         object obj = GetResourceManager().GetObject("_32_language_csproj", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -383,7 +383,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage044() {
+    internal static System.Drawing.Bitmap Load32LanguageConfig() {
         object obj = GetResourceManager().GetObject("_32_language_config", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -391,7 +391,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage045() {
+    internal static System.Drawing.Bitmap Load32LanguageSln() {
         object obj = GetResourceManager().GetObject("_32_language_sln", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -399,7 +399,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage046() {
+    internal static System.Drawing.Bitmap Load16ToolsScreenshot() {
         object obj = GetResourceManager().GetObject("_16_tools_screenshot", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -407,7 +407,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage047() {
+    internal static System.Drawing.Bitmap Load16NavigationHome() {
         object obj = GetResourceManager().GetObject("_16_navigation_home", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -415,7 +415,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage048() {
+    internal static System.Drawing.Bitmap Load16EditorCopy2() {
         object obj = GetResourceManager().GetObject("_16_editor_copy2", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -423,7 +423,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage049() {
+    internal static System.Drawing.Bitmap Load16EditorComment() {
         object obj = GetResourceManager().GetObject("_16_editor_comment", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -431,7 +431,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage050() {
+    internal static System.Drawing.Bitmap Load16EditorUncomment() {
         object obj = GetResourceManager().GetObject("_16_editor_uncomment", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -439,7 +439,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage051() {
+    internal static System.Drawing.Bitmap Load16EditorSave() {
         object obj = GetResourceManager().GetObject("_16_editor_save", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -447,7 +447,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage052() {
+    internal static System.Drawing.Bitmap Load16EditorUndo() {
         object obj = GetResourceManager().GetObject("_16_editor_undo", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -455,7 +455,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage053() {
+    internal static System.Drawing.Bitmap Load16EditorRedo() {
         object obj = GetResourceManager().GetObject("_16_editor_redo", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -463,7 +463,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage054() {
+    internal static System.Drawing.Bitmap Load16EditorSelectall() {
         object obj = GetResourceManager().GetObject("_16_editor_selectall", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -471,7 +471,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage055() {
+    internal static System.Drawing.Bitmap Load16EditorCut() {
         object obj = GetResourceManager().GetObject("_16_editor_cut", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -479,7 +479,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage056() {
+    internal static System.Drawing.Bitmap Load16EditorPaste() {
         object obj = GetResourceManager().GetObject("_16_editor_paste", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -487,7 +487,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage057() {
+    internal static System.Drawing.Bitmap Load16EditorDelete() {
         object obj = GetResourceManager().GetObject("_16_editor_delete", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -495,7 +495,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage058() {
+    internal static System.Drawing.Bitmap Load16KeysSearch() {
         object obj = GetResourceManager().GetObject("_16_keys_search", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -503,7 +503,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage059() {
+    internal static System.Drawing.Bitmap Load16EditorFindReplace() {
         object obj = GetResourceManager().GetObject("_16_editor_find_replace", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -511,7 +511,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage060() {
+    internal static System.Drawing.Bitmap Load16ToolsRefresh() {
         object obj = GetResourceManager().GetObject("_16_tools_refresh", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -519,7 +519,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage061() {
+    internal static System.Drawing.Bitmap Load16ActionRun() {
         object obj = GetResourceManager().GetObject("_16_action_run", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -527,7 +527,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage062() {
+    internal static System.Drawing.Bitmap Load16ToolsConsole() {
         object obj = GetResourceManager().GetObject("_16_tools_console", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -535,7 +535,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage063() {
+    internal static System.Drawing.Bitmap LoadMinimize() {
         object obj = GetResourceManager().GetObject("Minimize", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -543,7 +543,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage064() {
+    internal static System.Drawing.Bitmap Load16WindowsAutohide() {
         object obj = GetResourceManager().GetObject("_16_windows_autohide", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -551,7 +551,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage065() {
+    internal static System.Drawing.Bitmap Load16WindowsUnpin() {
         object obj = GetResourceManager().GetObject("_16_windows_unpin", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -559,7 +559,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage066() {
+    internal static System.Drawing.Bitmap Load16MiscProperties() {
         object obj = GetResourceManager().GetObject("_16_misc_properties", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -567,7 +567,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage067() {
+    internal static System.Drawing.Bitmap Load16ToolsBookmark() {
         object obj = GetResourceManager().GetObject("_16_tools_bookmark", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -575,7 +575,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage068() {
+    internal static System.Drawing.Bitmap Load16ThisFolderopenfilledYellowShadow() {
         object obj = GetResourceManager().GetObject("_16_this_folderopenfilled_yellow_shadow", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -583,7 +583,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage069() {
+    internal static System.Drawing.Bitmap Load32Sound() {
         object obj = GetResourceManager().GetObject("_32_Sound", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -591,7 +591,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage070() {
+    internal static System.Drawing.Bitmap Load32_2608PostMini() {
         object obj = GetResourceManager().GetObject("_32_2608_Post_Mini", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -599,7 +599,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage071() {
+    internal static System.Drawing.Bitmap Load16Logout() {
         object obj = GetResourceManager().GetObject("_16_Logout", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -607,7 +607,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage072() {
+    internal static System.Drawing.Bitmap Load16FileXmlFile() {
         object obj = GetResourceManager().GetObject("_16_file_xml_file", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -615,7 +615,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage073() {
+    internal static System.Drawing.Bitmap Load2_128_24() {
         object obj = GetResourceManager().GetObject("_2_128_24", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -623,7 +623,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage074() {
+    internal static System.Drawing.Bitmap LoadRiskLow32() {
         object obj = GetResourceManager().GetObject("_risk_low_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -631,7 +631,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage075() {
+    internal static System.Drawing.Bitmap LoadRiskUserdefined32() {
         object obj = GetResourceManager().GetObject("_risk_userdefined_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -639,7 +639,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage076() {
+    internal static System.Drawing.Bitmap LoadRiskHigh32() {
         object obj = GetResourceManager().GetObject("_risk_high_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -647,7 +647,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage077() {
+    internal static System.Drawing.Bitmap LoadRiskModerate32() {
         object obj = GetResourceManager().GetObject("_risk_moderate_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -655,7 +655,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage078() {
+    internal static System.Drawing.Bitmap LoadRiskRare32() {
         object obj = GetResourceManager().GetObject("_risk_rare_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -663,7 +663,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage079() {
+    internal static System.Drawing.Bitmap LoadRiskRemote32() {
         object obj = GetResourceManager().GetObject("_risk_remote_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -671,7 +671,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadImage080() {
+    internal static System.Drawing.Bitmap LoadRiskEuclidean32() {
         object obj = GetResourceManager().GetObject("_risk_euclidean_32", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }

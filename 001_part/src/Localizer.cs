@@ -76,7 +76,7 @@ public sealed class Localizer
 				continue;
 			}
 			语言文件[名称] = 文件;
-			语言列表.Add(new ContextCommand(名称, 文化.NativeName, 文化.EnglishName, ImageResources.LoadImage010()));
+			语言列表.Add(new ContextCommand(名称, 文化.NativeName, 文化.EnglishName, ImageResources.Load32LanguageXml()));
 		}
 		语言列表.Sort((a, b) => string.CompareOrdinal(a.GetName(), b.GetName()));
 

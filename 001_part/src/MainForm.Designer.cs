@@ -308,7 +308,7 @@ public sealed partial class MainForm : KryptonForm
 		this.secondWorkspaceCell.UniqueName = StringTable.Lookup(-2117079979);
 		this.secondWorkspacePage.AutoHiddenSlideSize = new Size(200, 200);
 		this.secondWorkspacePage.Flags = 65534;
-		this.secondWorkspacePage.ImageSmall = ImageResources.LoadImage075();
+		this.secondWorkspacePage.ImageSmall = ImageResources.LoadRiskUserdefined32();
 		this.secondWorkspacePage.LastVisibleSet = true;
 		this.secondWorkspacePage.MinimumSize = new Size(50, 50);
 		this.secondWorkspacePage.Name = StringTable.Lookup(-2117079886);
@@ -333,7 +333,7 @@ public sealed partial class MainForm : KryptonForm
 		this.thirdWorkspaceCell.UniqueName = StringTable.Lookup(-2117079769);
 		this.thirdWorkspacePage.AutoHiddenSlideSize = new Size(200, 200);
 		this.thirdWorkspacePage.Flags = 65534;
-		this.thirdWorkspacePage.ImageSmall = ImageResources.LoadImage076();
+		this.thirdWorkspacePage.ImageSmall = ImageResources.LoadRiskHigh32();
 		this.thirdWorkspacePage.LastVisibleSet = true;
 		this.thirdWorkspacePage.MinimumSize = new Size(50, 50);
 		this.thirdWorkspacePage.Name = StringTable.Lookup(-2117079780);
@@ -591,32 +591,32 @@ public sealed partial class MainForm : KryptonForm
 		this.ribbon.TabIndex = 7;
 		this.ribbon.AppButtonMenuOpening += new CancelEventHandler(this.OnAppMenuOpening);
 		this.ribbon.MinimizedModeChanged += new EventHandler(this.OnRibbonMinimizedModeChanged);
-		this.helpButtonSpec.Image = (Image)ImageResources.LoadImage029();
+		this.helpButtonSpec.Image = ImageResources.Load16EditorOutdent();
 		this.helpButtonSpec.Text = StringTable.Lookup(-2117078449);
 		this.helpButtonSpec.UniqueName = StringTable.Lookup(-2117087154);
 		this.helpButtonSpec.Click += new EventHandler(this.OnConnectionMenuClick);
-		this.saveButtonSpec.Image = (Image)ImageResources.LoadImage040();
+		this.saveButtonSpec.Image = ImageResources.Load16NavigationPrevious();
 		this.saveButtonSpec.UniqueName = StringTable.Lookup(-2117087065);
 		this.saveButtonSpec.Click += new EventHandler(this.OnHelpClick);
-		this.openButtonSpec.Image = (Image)ImageResources.LoadImage042();
+		this.openButtonSpec.Image = ImageResources.Load16NavigationLast();
 		this.openButtonSpec.UniqueName = StringTable.Lookup(-2117087076);
 		this.openButtonSpec.Click += new EventHandler(this.OnAboutClick);
-		this.contextCutItem.Image = (Image)ImageResources.LoadImage004();
+		this.contextCutItem.Image = ImageResources.Load16ActionClose();
 		this.contextCutItem.Text = StringTable.Lookup(-2117086987);
 		this.contextCutItem.Click += new EventHandler(this.OnNewDocumentClick);
-		this.contextCopyItem.Image = (Image)ImageResources.LoadImage045();
+		this.contextCopyItem.Image = ImageResources.Load32LanguageSln();
 		this.contextCopyItem.Text = StringTable.Lookup(-2117087026);
 		this.contextCopyItem.Click += new EventHandler(this.OnOpenDocumentClick);
-		this.contextPasteItem.Image = (Image)ImageResources.LoadImage061();
+		this.contextPasteItem.Image = ImageResources.Load16ActionRun();
 		this.contextPasteItem.Text = StringTable.Lookup(-2117087038);
 		this.contextPasteItem.Click += new EventHandler(this.OnSaveClick);
-		this.contextDeleteItem.Image = (Image)ImageResources.LoadImage063();
+		this.contextDeleteItem.Image = ImageResources.LoadMinimize();
 		this.contextDeleteItem.Text = StringTable.Lookup(-2117087018);
 		this.contextDeleteItem.Click += new EventHandler(this.OnSaveDocumentAsClick);
-		this.contextSelectAllItem.Image = (Image)ImageResources.LoadImage057();
+		this.contextSelectAllItem.Image = ImageResources.Load16EditorDelete();
 		this.contextSelectAllItem.Text = StringTable.Lookup(-2117086937);
 		this.contextSelectAllItem.Click += new EventHandler(this.OnConnectionSettingsClick);
-		this.appTitleItem.Image = (Image)ImageResources.LoadImage043();
+		this.appTitleItem.Image = ImageResources.Load32LanguageCsproj();
 		KryptonContextMenuCollection items2 = this.appTitleItem.Items;
 		KryptonContextMenuItemBase[] items3 = new KryptonContextMenuItemBase[]
 		{
@@ -641,20 +641,20 @@ public sealed partial class MainForm : KryptonForm
 			this.exitFileItem
 		};
 		items4.AddRange(items5);
-		this.selectWordItem.Image = (Image)ImageResources.LoadImage053();
+		this.selectWordItem.Image = ImageResources.Load16EditorRedo();
 		this.selectWordItem.Text = StringTable.Lookup(-2117086967);
 		this.selectWordItem.Click += new EventHandler(this.OnDocsMenuClick);
-		this.newFileItem.Image = (Image)ImageResources.LoadImage002();
+		this.newFileItem.Image = ImageResources.Load16ActionAdd();
 		this.newFileItem.Text = StringTable.Lookup(-2117086871);
 		this.newFileItem.Click += new EventHandler(this.OnSupportMenuClick);
-		this.openFileItem.Image = (Image)ImageResources.LoadImage030();
+		this.openFileItem.Image = ImageResources.Load16EditorFormatComment();
 		this.openFileItem.Text = StringTable.Lookup(-2117078449);
 		this.openFileItem.Click += new EventHandler(this.OnConnectionMenuClick);
-		this.selectLineItem.Image = (Image)ImageResources.LoadImage030();
+		this.selectLineItem.Image = ImageResources.Load16EditorFormatComment();
 		this.selectLineItem.Text = StringTable.Lookup(-2117078271);
 		this.selectLineItem.Visible = false;
 		this.selectLineItem.Click += new EventHandler(this.OnSettingsMenuClick);
-		this.selectAllItem.Image = (Image)ImageResources.LoadImage047();
+		this.selectAllItem.Image = ImageResources.Load16NavigationHome();
 		KryptonContextMenuCollection items6 = this.selectAllItem.Items;
 		KryptonContextMenuItemBase[] items7 = new KryptonContextMenuItemBase[]
 		{
@@ -664,16 +664,16 @@ public sealed partial class MainForm : KryptonForm
 		this.selectAllItem.Text = StringTable.Lookup(-2117086900);
 		this.selectAllItem.Visible = false;
 		this.fileSeparatorTwo.Visible = false;
-		this.saveFileItem.Image = (Image)ImageResources.LoadImage073();
+		this.saveFileItem.Image = ImageResources.Load2_128_24();
 		this.saveFileItem.Text = StringTable.Lookup(-2117086891);
 		this.saveFileItem.Click += new EventHandler(this.OnSupportLinkClick);
-		this.docsFileItem.Image = (Image)ImageResources.LoadImage071();
+		this.docsFileItem.Image = ImageResources.Load16Logout();
 		this.docsFileItem.Text = StringTable.Lookup(-2117086787);
 		this.docsFileItem.Click += new EventHandler(this.OnDocsLinkClick);
-		this.exitFileItem.Image = (Image)ImageResources.LoadImage043();
+		this.exitFileItem.Image = ImageResources.Load32LanguageCsproj();
 		this.exitFileItem.Text = StringTable.Lookup(-2117086843);
 		this.exitFileItem.Click += new EventHandler(this.OnAboutClick);
-		this.contextExitItem.Image = (Image)ImageResources.LoadImage037();
+		this.contextExitItem.Image = ImageResources.Load32MiscError();
 		this.contextExitItem.Text = StringTable.Lookup(-2117086829);
 		this.contextExitItem.Click += new EventHandler(this.OnExitClick);
 		KryptonRibbonGroupCollection groups = this.leftPaneTab.Groups;
@@ -686,7 +686,7 @@ public sealed partial class MainForm : KryptonForm
 		this.leftPaneTab.Text = StringTable.Lookup(-2117079909);
 		this.clipboardGroup.AllowCollapsed = false;
 		this.clipboardGroup.DialogBoxLauncher = false;
-		this.clipboardGroup.Image = (Image)ImageResources.LoadImage056();
+		this.clipboardGroup.Image = ImageResources.Load16EditorPaste();
 		KryptonRibbonGroupContainerCollection items8 = this.clipboardGroup.Items;
 		KryptonRibbonGroupContainer[] items9 = new KryptonRibbonGroupContainer[]
 		{
@@ -721,7 +721,7 @@ public sealed partial class MainForm : KryptonForm
 		this.rightPaneTab.Text = StringTable.Lookup(-2117079708);
 		this.editorGroup.AllowCollapsed = false;
 		this.editorGroup.DialogBoxLauncher = false;
-		this.editorGroup.Image = (Image)ImageResources.LoadImage056();
+		this.editorGroup.Image = ImageResources.Load16EditorPaste();
 		KryptonRibbonGroupContainerCollection items12 = this.editorGroup.Items;
 		KryptonRibbonGroupContainer[] items13 = new KryptonRibbonGroupContainer[]
 		{
@@ -758,7 +758,7 @@ public sealed partial class MainForm : KryptonForm
 		this.scriptTab.KeyTip = StringTable.Lookup(-2117086666);
 		this.scriptTab.Text = StringTable.Lookup(-2117086706);
 		this.optionsGroup.DialogBoxLauncher = false;
-		this.optionsGroup.Image = (Image)ImageResources.LoadImage003();
+		this.optionsGroup.Image = ImageResources.Load16ActionClear();
 		KryptonRibbonGroupContainerCollection items16 = this.optionsGroup.Items;
 		KryptonRibbonGroupContainer[] items17 = new KryptonRibbonGroupContainer[]
 		{
@@ -784,13 +784,13 @@ public sealed partial class MainForm : KryptonForm
 		this.resetButton.KeyTip = StringTable.Lookup(-2117086745);
 		this.resetButton.TextLine1 = StringTable.Lookup(-2117081621);
 		this.resetButton.Click += new EventHandler(this.OnSourceOpenClick);
-		this.clearAllButton.ImageLarge = ImageResources.LoadImage061();
-		this.clearAllButton.ImageSmall = ImageResources.LoadImage061();
+		this.clearAllButton.ImageLarge = ImageResources.Load16ActionRun();
+		this.clearAllButton.ImageSmall = ImageResources.Load16ActionRun();
 		this.clearAllButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.clearAllButton.TextLine1 = StringTable.Lookup(-2117086490);
 		this.clearAllButton.Click += new EventHandler(this.OnSourceSaveClick);
 		this.viewGroup.DialogBoxLauncher = false;
-		this.viewGroup.Image = ImageResources.LoadImage064();
+		this.viewGroup.Image = ImageResources.Load16WindowsAutohide();
 		KryptonRibbonGroupContainerCollection items20 = this.viewGroup.Items;
 		KryptonRibbonGroupContainer[] items21 = new KryptonRibbonGroupContainer[]
 		{
@@ -837,7 +837,7 @@ public sealed partial class MainForm : KryptonForm
 		this.stopButton.TextLine1 = StringTable.Lookup(-2117086145);
 		this.stopButton.Click += new EventHandler(this.OnStopClick);
 		this.windowGroup.DialogBoxLauncher = false;
-		this.windowGroup.Image = (Image)ImageResources.LoadImage048();
+		this.windowGroup.Image = ImageResources.Load16EditorCopy2();
 		KryptonRibbonGroupContainerCollection items26 = this.windowGroup.Items;
 		KryptonRibbonGroupContainer[] items27 = new KryptonRibbonGroupContainer[]
 		{
@@ -875,7 +875,7 @@ public sealed partial class MainForm : KryptonForm
 		this.windowSplitButton.TextLine1 = StringTable.Lookup(-2117081172);
 		this.windowSplitButton.Click += new EventHandler(this.OnCopyClick);
 		this.helpGroup.DialogBoxLauncher = false;
-		this.helpGroup.Image = (Image)ImageResources.LoadImage058();
+		this.helpGroup.Image = ImageResources.Load16KeysSearch();
 		KryptonRibbonGroupContainerCollection items32 = this.helpGroup.Items;
 		KryptonRibbonGroupContainer[] items33 = new KryptonRibbonGroupContainer[]
 		{
@@ -911,7 +911,7 @@ public sealed partial class MainForm : KryptonForm
 		this.fileTab.Text = StringTable.Lookup(-2117085764);
 		this.fileTab.Visible = false;
 		this.fontGroup.DialogBoxLauncher = false;
-		this.fontGroup.Image = (Image)ImageResources.LoadImage003();
+		this.fontGroup.Image = ImageResources.Load16ActionClear();
 		KryptonRibbonGroupContainerCollection items36 = this.fontGroup.Items;
 		KryptonRibbonGroupContainer[] items37 = new KryptonRibbonGroupContainer[]
 		{
@@ -951,14 +951,14 @@ public sealed partial class MainForm : KryptonForm
 			this.findPrevItem
 		};
 		items42.AddRange(items43);
-		this.findNextItem.Image = (Image)ImageResources.LoadImage044();
+		this.findNextItem.Image = ImageResources.Load32LanguageConfig();
 		this.findNextItem.Text = StringTable.Lookup(-2117085624);
 		this.findNextItem.Click += new EventHandler(this.OnLeftEditorOpenClick);
-		this.findPrevItem.Image = (Image)ImageResources.LoadImage060();
+		this.findPrevItem.Image = ImageResources.Load16ToolsRefresh();
 		this.findPrevItem.Text = StringTable.Lookup(-2117085523);
 		this.findPrevItem.Click += new EventHandler(this.OnLeftEditorSaveClick);
 		this.paragraphGroup.DialogBoxLauncher = false;
-		this.paragraphGroup.Image = (Image)ImageResources.LoadImage048();
+		this.paragraphGroup.Image = ImageResources.Load16EditorCopy2();
 		KryptonRibbonGroupContainerCollection items44 = this.paragraphGroup.Items;
 		KryptonRibbonGroupContainer[] items45 = new KryptonRibbonGroupContainer[]
 		{
@@ -996,7 +996,7 @@ public sealed partial class MainForm : KryptonForm
 		this.boldButton.TextLine1 = StringTable.Lookup(-2117081172);
 		this.boldButton.Click += new EventHandler(this.OnLeftEditorCopyClick);
 		this.stylesGroup.DialogBoxLauncher = false;
-		this.stylesGroup.Image = (Image)ImageResources.LoadImage058();
+		this.stylesGroup.Image = ImageResources.Load16KeysSearch();
 		KryptonRibbonGroupContainerCollection items50 = this.stylesGroup.Items;
 		KryptonRibbonGroupContainer[] items51 = new KryptonRibbonGroupContainer[]
 		{
@@ -1029,8 +1029,8 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items54.AddRange(items55);
 		this.leftWordWrapButton.ButtonType = GroupButtonType.Check;
-		this.leftWordWrapButton.ImageLarge = (Image)ImageResources.LoadImage055();
-		this.leftWordWrapButton.ImageSmall = (Image)ImageResources.LoadImage054();
+		this.leftWordWrapButton.ImageLarge = ImageResources.Load16EditorCut();
+		this.leftWordWrapButton.ImageSmall = ImageResources.Load16EditorSelectall();
 		this.leftWordWrapButton.KeyTip = StringTable.Lookup(-2117085174);
 		this.leftWordWrapButton.TextLine1 = StringTable.Lookup(-2117085182);
 		this.leftWordWrapButton.TextLine2 = StringTable.Lookup(-2117085161);
@@ -1046,7 +1046,7 @@ public sealed partial class MainForm : KryptonForm
 		this.insertTab.Text = StringTable.Lookup(-2117085080);
 		this.insertTab.Visible = false;
 		this.searchGroup.DialogBoxLauncher = false;
-		this.searchGroup.Image = (Image)ImageResources.LoadImage003();
+		this.searchGroup.Image = ImageResources.Load16ActionClear();
 		KryptonRibbonGroupContainerCollection items56 = this.searchGroup.Items;
 		KryptonRibbonGroupContainer[] items57 = new KryptonRibbonGroupContainer[]
 		{
@@ -1086,14 +1086,14 @@ public sealed partial class MainForm : KryptonForm
 			this.gotoBookmarkItem
 		};
 		items62.AddRange(items63);
-		this.gotoLineItem.Image = (Image)ImageResources.LoadImage044();
+		this.gotoLineItem.Image = ImageResources.Load32LanguageConfig();
 		this.gotoLineItem.Text = StringTable.Lookup(-2117085624);
 		this.gotoLineItem.Click += new EventHandler(this.OnRightEditorOpenClick);
-		this.gotoBookmarkItem.Image = (Image)ImageResources.LoadImage060();
+		this.gotoBookmarkItem.Image = ImageResources.Load16ToolsRefresh();
 		this.gotoBookmarkItem.Text = StringTable.Lookup(-2117085523);
 		this.gotoBookmarkItem.Click += new EventHandler(this.OnRightEditorSaveClick);
 		this.navigateGroup.DialogBoxLauncher = false;
-		this.navigateGroup.Image = (Image)ImageResources.LoadImage048();
+		this.navigateGroup.Image = ImageResources.Load16EditorCopy2();
 		KryptonRibbonGroupContainerCollection items64 = this.navigateGroup.Items;
 		KryptonRibbonGroupContainer[] items65 = new KryptonRibbonGroupContainer[]
 		{
@@ -1131,7 +1131,7 @@ public sealed partial class MainForm : KryptonForm
 		this.nextButton.TextLine1 = StringTable.Lookup(-2117081172);
 		this.nextButton.Click += new EventHandler(this.OnRightEditorCopyClick);
 		this.toolsGroup.DialogBoxLauncher = false;
-		this.toolsGroup.Image = (Image)ImageResources.LoadImage058();
+		this.toolsGroup.Image = ImageResources.Load16KeysSearch();
 		KryptonRibbonGroupContainerCollection items70 = this.toolsGroup.Items;
 		KryptonRibbonGroupContainer[] items71 = new KryptonRibbonGroupContainer[]
 		{
@@ -1164,8 +1164,8 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items74.AddRange(items75);
 		this.rightWordWrapButton.ButtonType = GroupButtonType.Check;
-		this.rightWordWrapButton.ImageLarge = (Image)ImageResources.LoadImage055();
-		this.rightWordWrapButton.ImageSmall = (Image)ImageResources.LoadImage054();
+		this.rightWordWrapButton.ImageLarge = ImageResources.Load16EditorCut();
+		this.rightWordWrapButton.ImageSmall = ImageResources.Load16EditorSelectall();
 		this.rightWordWrapButton.KeyTip = StringTable.Lookup(-2117085174);
 		this.rightWordWrapButton.TextLine1 = StringTable.Lookup(-2117085182);
 		this.rightWordWrapButton.TextLine2 = StringTable.Lookup(-2117085161);
@@ -1181,7 +1181,7 @@ public sealed partial class MainForm : KryptonForm
 		this.formatTab.Text = StringTable.Lookup(-2117084536);
 		this.formatTab.Visible = false;
 		this.fileGroup.DialogBoxLauncher = false;
-		this.fileGroup.Image = (Image)ImageResources.LoadImage003();
+		this.fileGroup.Image = ImageResources.Load16ActionClear();
 		KryptonRibbonGroupContainerCollection items76 = this.fileGroup.Items;
 		KryptonRibbonGroupContainer[] items77 = new KryptonRibbonGroupContainer[]
 		{
@@ -1196,14 +1196,14 @@ public sealed partial class MainForm : KryptonForm
 			this.recentButton
 		};
 		items78.AddRange(items79);
-		this.newButton.ImageLarge = (Image)ImageResources.LoadImage004();
-		this.newButton.ImageSmall = (Image)ImageResources.LoadImage003();
+		this.newButton.ImageLarge = ImageResources.Load16ActionClose();
+		this.newButton.ImageSmall = ImageResources.Load16ActionClear();
 		this.newButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.newButton.TextLine1 = StringTable.Lookup(-2117086636);
 		this.newButton.Click += new EventHandler(this.OnLeftClearTableClick);
 		this.recentButton.ButtonType = GroupButtonType.Split;
-		this.recentButton.ImageLarge = (Image)ImageResources.LoadImage045();
-		this.recentButton.ImageSmall = (Image)ImageResources.LoadImage044();
+		this.recentButton.ImageLarge = ImageResources.Load32LanguageSln();
+		this.recentButton.ImageSmall = ImageResources.Load32LanguageConfig();
 		this.recentButton.KeyTip = StringTable.Lookup(-2117086745);
 		this.recentButton.KryptonContextMenu = this.recentContextMenu;
 		this.recentButton.TextLine1 = StringTable.Lookup(-2117081621);
@@ -1221,14 +1221,14 @@ public sealed partial class MainForm : KryptonForm
 			this.recentSecondItem
 		};
 		items82.AddRange(items83);
-		this.recentFirstItem.Image = (Image)ImageResources.LoadImage044();
+		this.recentFirstItem.Image = ImageResources.Load32LanguageConfig();
 		this.recentFirstItem.Text = StringTable.Lookup(-2117084520);
 		this.recentFirstItem.Click += new EventHandler(this.OnLeftGridOpenClick);
-		this.recentSecondItem.Image = (Image)ImageResources.LoadImage060();
+		this.recentSecondItem.Image = ImageResources.Load16ToolsRefresh();
 		this.recentSecondItem.Text = StringTable.Lookup(-2117084446);
 		this.recentSecondItem.Click += new EventHandler(this.OnLeftGridSaveClick);
 		this.exportGroup.DialogBoxLauncher = false;
-		this.exportGroup.Image = (Image)ImageResources.LoadImage048();
+		this.exportGroup.Image = ImageResources.Load16EditorCopy2();
 		KryptonRibbonGroupContainerCollection items84 = this.exportGroup.Items;
 		KryptonRibbonGroupContainer[] items85 = new KryptonRibbonGroupContainer[]
 		{
@@ -1243,8 +1243,8 @@ public sealed partial class MainForm : KryptonForm
 			this.pinButton
 		};
 		items86.AddRange(items87);
-		this.pinButton.ImageLarge = (Image)ImageResources.LoadImage049();
-		this.pinButton.ImageSmall = (Image)ImageResources.LoadImage048();
+		this.pinButton.ImageLarge = ImageResources.Load16EditorComment();
+		this.pinButton.ImageSmall = ImageResources.Load16EditorCopy2();
 		this.pinButton.KeyTip = StringTable.Lookup(-2117086140);
 		this.pinButton.TextLine1 = StringTable.Lookup(-2117081162);
 		this.pinButton.Click += new EventHandler(this.OnLeftGridPasteClick);
@@ -1255,18 +1255,18 @@ public sealed partial class MainForm : KryptonForm
 			this.insertTableButton
 		};
 		items88.AddRange(items89);
-		this.insertPictureButton.ImageLarge = (Image)ImageResources.LoadImage024();
-		this.insertPictureButton.ImageSmall = (Image)ImageResources.LoadImage023();
+		this.insertPictureButton.ImageLarge = ImageResources.LoadRenmeVex64NoTransp();
+		this.insertPictureButton.ImageSmall = ImageResources.LoadRenmeVex48Transp();
 		this.insertPictureButton.KeyTip = StringTable.Lookup(-2117086076);
 		this.insertPictureButton.TextLine1 = StringTable.Lookup(-2117081276);
 		this.insertPictureButton.Click += new EventHandler(this.OnLeftGridCutClick);
-		this.insertTableButton.ImageLarge = (Image)ImageResources.LoadImage008();
-		this.insertTableButton.ImageSmall = (Image)ImageResources.LoadImage007();
+		this.insertTableButton.ImageLarge = ImageResources.Load32ActionClose();
+		this.insertTableButton.ImageSmall = ImageResources.Load32ActionClear();
 		this.insertTableButton.KeyTip = StringTable.Lookup(-2117086010);
 		this.insertTableButton.TextLine1 = StringTable.Lookup(-2117081172);
 		this.insertTableButton.Click += new EventHandler(this.OnLeftGridCopyClick);
 		this.openGroup.DialogBoxLauncher = false;
-		this.openGroup.Image = (Image)ImageResources.LoadImage014();
+		this.openGroup.Image = ImageResources.LoadBlank16Transp();
 		KryptonRibbonGroupContainerCollection items90 = this.openGroup.Items;
 		KryptonRibbonGroupContainer[] items91 = new KryptonRibbonGroupContainer[]
 		{
@@ -1286,8 +1286,8 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items92.AddRange(items93);
 		this.leftHeaderRowButton.ButtonType = GroupButtonType.Check;
-		this.leftHeaderRowButton.ImageLarge = (Image)ImageResources.LoadImage015();
-		this.leftHeaderRowButton.ImageSmall = (Image)ImageResources.LoadImage014();
+		this.leftHeaderRowButton.ImageLarge = ImageResources.LoadBlackMin16NoTransp();
+		this.leftHeaderRowButton.ImageSmall = ImageResources.LoadBlank16Transp();
 		this.leftHeaderRowButton.KeyTip = StringTable.Lookup(-2117084461);
 		this.leftHeaderRowButton.TextLine1 = StringTable.Lookup(-2117084373);
 		this.leftHeaderRowButton.TextLine2 = StringTable.Lookup(-2117084357);
@@ -1299,8 +1299,8 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items94.AddRange(items95);
 		this.saveFileButton.ButtonType = GroupButtonType.DropDown;
-		this.saveFileButton.ImageLarge = (Image)ImageResources.LoadImage022();
-		this.saveFileButton.ImageSmall = (Image)ImageResources.LoadImage021();
+		this.saveFileButton.ImageLarge = ImageResources.LoadRenmeVex32Transp();
+		this.saveFileButton.ImageSmall = ImageResources.LoadRenmeVex32NoTransp();
 		this.saveFileButton.KeyTip = StringTable.Lookup(-2117084405);
 		this.saveFileButton.KryptonContextMenu = this.fileContextMenu;
 		this.saveFileButton.TextLine1 = StringTable.Lookup(-2117084413);
@@ -1318,10 +1318,10 @@ public sealed partial class MainForm : KryptonForm
 			this.printPreviewItem
 		};
 		items98.AddRange(items99);
-		this.printItem.Image = (Image)ImageResources.LoadImage016();
+		this.printItem.Image = ImageResources.LoadBlackMin16Transp();
 		this.printItem.Text = StringTable.Lookup(-2117080896);
 		this.printItem.Click += new EventHandler(this.OnLeftDeleteRowsClick);
-		this.printPreviewItem.Image = (Image)ImageResources.LoadImage009();
+		this.printPreviewItem.Image = ImageResources.Load32ActionOpen();
 		this.printPreviewItem.Text = StringTable.Lookup(-2117080779);
 		this.printPreviewItem.Click += new EventHandler(this.OnLeftDeleteColumnsClick);
 		KryptonRibbonGroupTripleCollection items100 = this.printTriple.Items;
@@ -1332,19 +1332,19 @@ public sealed partial class MainForm : KryptonForm
 			this.printSetupButton
 		};
 		items100.AddRange(items101);
-		this.printButton.ImageLarge = (Image)ImageResources.LoadImage020();
-		this.printButton.ImageSmall = (Image)ImageResources.LoadImage019();
+		this.printButton.ImageLarge = ImageResources.LoadRenmeVex24Transp();
+		this.printButton.ImageSmall = ImageResources.LoadRenmeVex200Transp();
 		this.printButton.KeyTip = StringTable.Lookup(-2117084394);
 		this.printButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.printButton.TextLine2 = StringTable.Lookup(-2117084291);
 		this.printButton.Click += new EventHandler(this.OnLeftInsertRowsBeforeClick);
-		this.printPreviewButton.ImageLarge = (Image)ImageResources.LoadImage018();
-		this.printPreviewButton.ImageSmall = (Image)ImageResources.LoadImage017();
+		this.printPreviewButton.ImageLarge = ImageResources.LoadRenmeVex16Transp();
+		this.printPreviewButton.ImageSmall = ImageResources.LoadRenmeVex16NoTransp();
 		this.printPreviewButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.printPreviewButton.TextLine2 = StringTable.Lookup(-2117084303);
 		this.printPreviewButton.Click += new EventHandler(this.OnLeftInsertRowsAfterClick);
-		this.printSetupButton.ImageLarge = (Image)ImageResources.LoadImage013();
-		this.printSetupButton.ImageSmall = (Image)ImageResources.LoadImage012();
+		this.printSetupButton.ImageLarge = ImageResources.LoadBlank16NoTransp();
+		this.printSetupButton.ImageSmall = ImageResources.Load32MiscHome();
 		this.printSetupButton.KeyTip = StringTable.Lookup(-2117084347);
 		this.printSetupButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.printSetupButton.TextLine2 = StringTable.Lookup(-2117084323);
@@ -1355,8 +1355,8 @@ public sealed partial class MainForm : KryptonForm
 			this.exportButton
 		};
 		items102.AddRange(items103);
-		this.exportButton.ImageLarge = (Image)ImageResources.LoadImage011();
-		this.exportButton.ImageSmall = (Image)ImageResources.LoadImage010();
+		this.exportButton.ImageLarge = ImageResources.Load16Home();
+		this.exportButton.ImageSmall = ImageResources.Load32LanguageXml();
 		this.exportButton.KeyTip = StringTable.Lookup(-2117086666);
 		this.exportButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.exportButton.TextLine2 = StringTable.Lookup(-2117084330);
@@ -1372,7 +1372,7 @@ public sealed partial class MainForm : KryptonForm
 		this.toolTab.Text = StringTable.Lookup(-2117084246);
 		this.toolTab.Visible = false;
 		this.insertGroup.DialogBoxLauncher = false;
-		this.insertGroup.Image = (Image)ImageResources.LoadImage003();
+		this.insertGroup.Image = ImageResources.Load16ActionClear();
 		KryptonRibbonGroupContainerCollection items104 = this.insertGroup.Items;
 		KryptonRibbonGroupContainer[] items105 = new KryptonRibbonGroupContainer[]
 		{
@@ -1387,14 +1387,14 @@ public sealed partial class MainForm : KryptonForm
 			this.insertBookmarkButton
 		};
 		items106.AddRange(items107);
-		this.insertLinkButton.ImageLarge = (Image)ImageResources.LoadImage004();
-		this.insertLinkButton.ImageSmall = (Image)ImageResources.LoadImage003();
+		this.insertLinkButton.ImageLarge = ImageResources.Load16ActionClose();
+		this.insertLinkButton.ImageSmall = ImageResources.Load16ActionClear();
 		this.insertLinkButton.KeyTip = StringTable.Lookup(-2117086628);
 		this.insertLinkButton.TextLine1 = StringTable.Lookup(-2117086636);
 		this.insertLinkButton.Click += new EventHandler(this.OnRightClearTableClick);
 		this.insertBookmarkButton.ButtonType = GroupButtonType.Split;
-		this.insertBookmarkButton.ImageLarge = (Image)ImageResources.LoadImage061();
-		this.insertBookmarkButton.ImageSmall = (Image)ImageResources.LoadImage060();
+		this.insertBookmarkButton.ImageLarge = ImageResources.Load16ActionRun();
+		this.insertBookmarkButton.ImageSmall = ImageResources.Load16ToolsRefresh();
 		this.insertBookmarkButton.KeyTip = StringTable.Lookup(-2117086482);
 		this.insertBookmarkButton.KryptonContextMenu = this.editContextMenu;
 		this.insertBookmarkButton.TextLine1 = StringTable.Lookup(-2117086490);
@@ -1412,14 +1412,14 @@ public sealed partial class MainForm : KryptonForm
 			this.redoItem
 		};
 		items110.AddRange(items111);
-		this.undoItem.Image = (Image)ImageResources.LoadImage044();
+		this.undoItem.Image = ImageResources.Load32LanguageConfig();
 		this.undoItem.Text = StringTable.Lookup(-2117084520);
 		this.undoItem.Click += new EventHandler(this.OnRightGridOpenClick);
-		this.redoItem.Image = (Image)ImageResources.LoadImage060();
+		this.redoItem.Image = ImageResources.Load16ToolsRefresh();
 		this.redoItem.Text = StringTable.Lookup(-2117084446);
 		this.redoItem.Click += new EventHandler(this.OnRightGridSaveClick);
 		this.commentGroup.DialogBoxLauncher = false;
-		this.commentGroup.Image = (Image)ImageResources.LoadImage048();
+		this.commentGroup.Image = ImageResources.Load16EditorCopy2();
 		KryptonRibbonGroupContainerCollection items112 = this.commentGroup.Items;
 		KryptonRibbonGroupContainer[] items113 = new KryptonRibbonGroupContainer[]
 		{
@@ -1434,8 +1434,8 @@ public sealed partial class MainForm : KryptonForm
 			this.commentButton
 		};
 		items114.AddRange(items115);
-		this.commentButton.ImageLarge = (Image)ImageResources.LoadImage049();
-		this.commentButton.ImageSmall = (Image)ImageResources.LoadImage048();
+		this.commentButton.ImageLarge = ImageResources.Load16EditorComment();
+		this.commentButton.ImageSmall = ImageResources.Load16EditorCopy2();
 		this.commentButton.KeyTip = StringTable.Lookup(-2117086140);
 		this.commentButton.TextLine1 = StringTable.Lookup(-2117081162);
 		this.commentButton.Click += new EventHandler(this.OnRightGridPasteClick);
@@ -1446,18 +1446,18 @@ public sealed partial class MainForm : KryptonForm
 			this.commentBlockButton
 		};
 		items116.AddRange(items117);
-		this.uncommentButton.ImageLarge = (Image)ImageResources.LoadImage024();
-		this.uncommentButton.ImageSmall = (Image)ImageResources.LoadImage023();
+		this.uncommentButton.ImageLarge = ImageResources.LoadRenmeVex64NoTransp();
+		this.uncommentButton.ImageSmall = ImageResources.LoadRenmeVex48Transp();
 		this.uncommentButton.KeyTip = StringTable.Lookup(-2117086076);
 		this.uncommentButton.TextLine1 = StringTable.Lookup(-2117081276);
 		this.uncommentButton.Click += new EventHandler(this.OnRightGridCutClick);
-		this.commentBlockButton.ImageLarge = (Image)ImageResources.LoadImage008();
-		this.commentBlockButton.ImageSmall = (Image)ImageResources.LoadImage007();
+		this.commentBlockButton.ImageLarge = ImageResources.Load32ActionClose();
+		this.commentBlockButton.ImageSmall = ImageResources.Load32ActionClear();
 		this.commentBlockButton.KeyTip = StringTable.Lookup(-2117086010);
 		this.commentBlockButton.TextLine1 = StringTable.Lookup(-2117081172);
 		this.commentBlockButton.Click += new EventHandler(this.OnRightGridCopyClick);
 		this.indentGroup.DialogBoxLauncher = false;
-		this.indentGroup.Image = (Image)ImageResources.LoadImage014();
+		this.indentGroup.Image = ImageResources.LoadBlank16Transp();
 		KryptonRibbonGroupContainerCollection items118 = this.indentGroup.Items;
 		KryptonRibbonGroupContainer[] items119 = new KryptonRibbonGroupContainer[]
 		{
@@ -1477,8 +1477,8 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items120.AddRange(items121);
 		this.rightHeaderRowButton.ButtonType = GroupButtonType.Check;
-		this.rightHeaderRowButton.ImageLarge = (Image)ImageResources.LoadImage015();
-		this.rightHeaderRowButton.ImageSmall = (Image)ImageResources.LoadImage014();
+		this.rightHeaderRowButton.ImageLarge = ImageResources.LoadBlackMin16NoTransp();
+		this.rightHeaderRowButton.ImageSmall = ImageResources.LoadBlank16Transp();
 		this.rightHeaderRowButton.KeyTip = StringTable.Lookup(-2117084461);
 		this.rightHeaderRowButton.TextLine1 = StringTable.Lookup(-2117084373);
 		this.rightHeaderRowButton.TextLine2 = StringTable.Lookup(-2117084357);
@@ -1490,8 +1490,8 @@ public sealed partial class MainForm : KryptonForm
 		};
 		items122.AddRange(items123);
 		this.outdentButton.ButtonType = GroupButtonType.DropDown;
-		this.outdentButton.ImageLarge = (Image)ImageResources.LoadImage022();
-		this.outdentButton.ImageSmall = (Image)ImageResources.LoadImage021();
+		this.outdentButton.ImageLarge = ImageResources.LoadRenmeVex32Transp();
+		this.outdentButton.ImageSmall = ImageResources.LoadRenmeVex32NoTransp();
 		this.outdentButton.KeyTip = StringTable.Lookup(-2117084405);
 		this.outdentButton.KryptonContextMenu = this.macroContextMenu;
 		this.outdentButton.TextLine1 = StringTable.Lookup(-2117084413);
@@ -1509,10 +1509,10 @@ public sealed partial class MainForm : KryptonForm
 			this.macroStopItem
 		};
 		items126.AddRange(items127);
-		this.macroRecordItem.Image = (Image)ImageResources.LoadImage016();
+		this.macroRecordItem.Image = ImageResources.LoadBlackMin16Transp();
 		this.macroRecordItem.Text = StringTable.Lookup(-2117080896);
 		this.macroRecordItem.Click += new EventHandler(this.OnRightDeleteRowsClick);
-		this.macroStopItem.Image = (Image)ImageResources.LoadImage009();
+		this.macroStopItem.Image = ImageResources.Load32ActionOpen();
 		this.macroStopItem.Text = StringTable.Lookup(-2117080779);
 		this.macroStopItem.Click += new EventHandler(this.OnRightDeleteColumnsClick);
 		KryptonRibbonGroupTripleCollection items128 = this.bookmarkTriple.Items;
@@ -1523,19 +1523,19 @@ public sealed partial class MainForm : KryptonForm
 			this.bookmarkPrevButton
 		};
 		items128.AddRange(items129);
-		this.bookmarkButton.ImageLarge = (Image)ImageResources.LoadImage020();
-		this.bookmarkButton.ImageSmall = (Image)ImageResources.LoadImage019();
+		this.bookmarkButton.ImageLarge = ImageResources.LoadRenmeVex24Transp();
+		this.bookmarkButton.ImageSmall = ImageResources.LoadRenmeVex200Transp();
 		this.bookmarkButton.KeyTip = StringTable.Lookup(-2117084394);
 		this.bookmarkButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.bookmarkButton.TextLine2 = StringTable.Lookup(-2117084291);
 		this.bookmarkButton.Click += new EventHandler(this.OnRightInsertRowsBeforeClick);
-		this.bookmarkNextButton.ImageLarge = (Image)ImageResources.LoadImage018();
-		this.bookmarkNextButton.ImageSmall = (Image)ImageResources.LoadImage017();
+		this.bookmarkNextButton.ImageLarge = ImageResources.LoadRenmeVex16Transp();
+		this.bookmarkNextButton.ImageSmall = ImageResources.LoadRenmeVex16NoTransp();
 		this.bookmarkNextButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.bookmarkNextButton.TextLine2 = StringTable.Lookup(-2117084303);
 		this.bookmarkNextButton.Click += new EventHandler(this.OnRightInsertRowsAfterClick);
-		this.bookmarkPrevButton.ImageLarge = (Image)ImageResources.LoadImage013();
-		this.bookmarkPrevButton.ImageSmall = (Image)ImageResources.LoadImage012();
+		this.bookmarkPrevButton.ImageLarge = ImageResources.LoadBlank16NoTransp();
+		this.bookmarkPrevButton.ImageSmall = ImageResources.Load32MiscHome();
 		this.bookmarkPrevButton.KeyTip = StringTable.Lookup(-2117084347);
 		this.bookmarkPrevButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.bookmarkPrevButton.TextLine2 = StringTable.Lookup(-2117084323);
@@ -1546,8 +1546,8 @@ public sealed partial class MainForm : KryptonForm
 			this.macroButton
 		};
 		items130.AddRange(items131);
-		this.macroButton.ImageLarge = (Image)ImageResources.LoadImage011();
-		this.macroButton.ImageSmall = (Image)ImageResources.LoadImage010();
+		this.macroButton.ImageLarge = ImageResources.Load16Home();
+		this.macroButton.ImageSmall = ImageResources.Load32LanguageXml();
 		this.macroButton.KeyTip = StringTable.Lookup(-2117086666);
 		this.macroButton.TextLine1 = StringTable.Lookup(-2117084306);
 		this.macroButton.TextLine2 = StringTable.Lookup(-2117084330);
@@ -1561,7 +1561,7 @@ public sealed partial class MainForm : KryptonForm
 		this.reviewTab.Text = StringTable.Lookup(-2117084235);
 		this.reviewTab.Visible = false;
 		this.debugGroup.DialogBoxLauncher = false;
-		this.debugGroup.Image = (Image)ImageResources.LoadImage027();
+		this.debugGroup.Image = ImageResources.Load16EditorCopy();
 		KryptonRibbonGroupContainerCollection items132 = this.debugGroup.Items;
 		KryptonRibbonGroupContainer[] items133 = new KryptonRibbonGroupContainer[]
 		{
@@ -1593,14 +1593,14 @@ public sealed partial class MainForm : KryptonForm
 			this.continueButton
 		};
 		items136.AddRange(items137);
-		this.breakButton.ImageLarge = ImageResources.LoadImage026();
-		this.breakButton.ImageSmall = ImageResources.LoadImage025();
+		this.breakButton.ImageLarge = ImageResources.LoadLinkedin70();
+		this.breakButton.ImageSmall = ImageResources.LoadRenmeVex64Transp();
 		this.breakButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.breakButton.TextLine1 = StringTable.Lookup(-2117084210);
 		this.breakButton.TextLine2 = StringTable.Lookup(-2117084222);
 		this.breakButton.Click += new EventHandler(this.OnLeftCommitClick);
-		this.continueButton.ImageLarge = ImageResources.LoadImage028();
-		this.continueButton.ImageSmall = ImageResources.LoadImage027();
+		this.continueButton.ImageLarge = ImageResources.Load16EditorIndent();
+		this.continueButton.ImageSmall = ImageResources.Load16EditorCopy();
 		this.continueButton.KeyTip = StringTable.Lookup(-2117086763);
 		this.continueButton.TextLine1 = StringTable.Lookup(-2117084205);
 		this.continueButton.TextLine2 = StringTable.Lookup(-2117084124);
@@ -1615,7 +1615,7 @@ public sealed partial class MainForm : KryptonForm
 		this.developTab.Text = StringTable.Lookup(-2117084105);
 		this.developTab.Visible = false;
 		this.watchGroup.DialogBoxLauncher = false;
-		this.watchGroup.Image = (Image)ImageResources.LoadImage027();
+		this.watchGroup.Image = ImageResources.Load16EditorCopy();
 		KryptonRibbonGroupContainerCollection items138 = this.watchGroup.Items;
 		KryptonRibbonGroupContainer[] items139 = new KryptonRibbonGroupContainer[]
 		{
@@ -1647,14 +1647,14 @@ public sealed partial class MainForm : KryptonForm
 			this.stepIntoButton
 		};
 		items142.AddRange(items143);
-		this.stepOverButton.ImageLarge = ImageResources.LoadImage026();
-		this.stepOverButton.ImageSmall = ImageResources.LoadImage025();
+		this.stepOverButton.ImageLarge = ImageResources.LoadLinkedin70();
+		this.stepOverButton.ImageSmall = ImageResources.LoadRenmeVex64Transp();
 		this.stepOverButton.KeyTip = StringTable.Lookup(-2117086451);
 		this.stepOverButton.TextLine1 = StringTable.Lookup(-2117084210);
 		this.stepOverButton.TextLine2 = StringTable.Lookup(-2117084222);
 		this.stepOverButton.Click += new EventHandler(this.OnRightCommitClick);
-		this.stepIntoButton.ImageLarge = ImageResources.LoadImage028();
-		this.stepIntoButton.ImageSmall = ImageResources.LoadImage027();
+		this.stepIntoButton.ImageLarge = ImageResources.Load16EditorIndent();
+		this.stepIntoButton.ImageSmall = ImageResources.Load16EditorCopy();
 		this.stepIntoButton.KeyTip = StringTable.Lookup(-2117086763);
 		this.stepIntoButton.TextLine1 = StringTable.Lookup(-2117084205);
 		this.stepIntoButton.TextLine2 = StringTable.Lookup(-2117084124);

@@ -628,9 +628,9 @@ public sealed partial class MainForm : KryptonForm
 
     private void AddQatButtons()
     {
-        AddQatButton(contextCopyItem.Text, ImageResources.LoadImage044(), new EventHandler(OnOpenDocumentClick));
-        AddQatButton(contextPasteItem.Text, ImageResources.LoadImage060(), new EventHandler(OnSaveClick));
-        AddQatButton(contextDeleteItem.Text, ImageResources.LoadImage062(), new EventHandler(OnSaveDocumentAsClick));
+        AddQatButton(contextCopyItem.Text, ImageResources.Load32LanguageConfig(), new EventHandler(OnOpenDocumentClick));
+        AddQatButton(contextPasteItem.Text, ImageResources.Load16ToolsRefresh(), new EventHandler(OnSaveClick));
+        AddQatButton(contextDeleteItem.Text, ImageResources.Load16ToolsConsole(), new EventHandler(OnSaveDocumentAsClick));
     }
 
     private void ClearErrorList()

@@ -44,7 +44,7 @@ public sealed class ModuleTarget : ConfigGroup
 	{
 		get
 		{
-			return ImageResources.LoadImage078();
+			return ImageResources.LoadRiskRare32();
 		}
 	}
 

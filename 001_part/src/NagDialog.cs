@@ -143,7 +143,7 @@ public sealed class NagDialog : BaseForm
 		itemCollection.AddRange(value2);
 		this.openLinkMenuItem.Text = StringTable.Lookup(-2117075081);
 		this.openLinkMenuItem.Click += new EventHandler(this.OnOpenLinkMenuItemClick);
-		this.copyLinkMenuItem.Image = ImageResources.LoadImage007();
+		this.copyLinkMenuItem.Image = ImageResources.Load32ActionClear();
 		this.copyLinkMenuItem.Text = StringTable.Lookup(-2117075129);
 		this.copyLinkMenuItem.Click += new EventHandler(this.OnCopyLinkMenuItemClick);
 		this.secondaryLinkLabel.KryptonContextMenu = this.linkContextMenu;

@@ -45,7 +45,7 @@ public sealed class ProcessTarget : ConfigGroup
 	{
 		get
 		{
-			return ImageResources.LoadImage077();
+			return ImageResources.LoadRiskModerate32();
 		}
 	}
 
