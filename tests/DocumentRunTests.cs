@@ -6,7 +6,7 @@ using Lantevex.RenmeVex.Debugger;
 using Xunit;
 
 /// <summary>
-/// Issues 8 and 10: the recent list, and the run service's steps up to where hidden strings stop them (the
+/// The recent list, and the run service's steps up to where hidden strings stop them (the
 /// script template's resource, the launcher config's resource, the compiler's language name). The project
 /// document cannot be made with the real StringTable (XML declaration keys), so New/Open/Save are not tested here.
 /// </summary>

@@ -104,7 +104,7 @@ public class RuntimeHostTests
         EventHandler<ConsoleOutputEventArgs> onOutput = (s, e) => { lock (lines) lines.Add(e.Text); };
         EventHandler<RuntimeStateEventArgs> onState = (s, e) => { lock (states) states.Add(e.RuntimeState); if (e.RuntimeState == RuntimeState.NotRunning) exited.Set(); };
         run.AddConsoleOutputHandler(onOutput);
-        run.AddRuntimeStateChanged(onState);
+        run.AddStateHandler(onState);
         string exe = DebuggerTests.CompileConsoleProgram("System.Console.WriteLine(\"first\"); System.Console.WriteLine(\"second\");");
 
         Process host = StartHost("\"" + channel.GetDebuggerServiceAddress() + "\" \"" + exe + "\"");

@@ -26,10 +26,10 @@ public sealed class CsvColumnCollection : MarshalByRefObject, IEnumerable<Lantev
   }
   
   IEnumerator IEnumerable.GetEnumerator() {
-    return (IEnumerator)this.columns.GetEnumerator();
+    return this.columns.GetEnumerator();
   }
   IEnumerator<Lantevex.RenmeVex.UserCodeInterface.ICsvColumn> IEnumerable<Lantevex.RenmeVex.UserCodeInterface.ICsvColumn>.GetEnumerator() {
-    return (IEnumerator<Lantevex.RenmeVex.UserCodeInterface.ICsvColumn>)this.columns.GetEnumerator();
+    return this.columns.GetEnumerator();
   }
   public Lantevex.RenmeVex.UserCodeInterface.ICsvColumn this[int index] {
     get {

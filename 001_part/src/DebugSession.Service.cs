@@ -43,10 +43,7 @@ public sealed partial class DebugSession {
         return !string.IsNullOrEmpty(fileName) && MapCodeRange(new CodeRange(fileName, line, 0, line, 0)) != null;
     }
 
-    #region names used by the main window and the editor
-    public void AddRuntimeStateChanged(EventHandler<RuntimeStateEventArgs> handler) { AddStateHandler(handler); }
     public RuntimeState GetRuntimeState() { return _runtimeState; }
-    #endregion
 
     private sealed partial class ThreadLauncher {
         /// <summary>

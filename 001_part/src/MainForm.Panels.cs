@@ -287,7 +287,7 @@ public sealed partial class MainForm : KryptonForm
         DebuggerSession.GetInstance().AddMessage(new EventHandler<MessageEventArgs>(OnLogMessage));
         DebuggerSession.GetInstance().AddDocumentChanged(new EventHandler<MessageEventArgs2>(OnDocumentPathChanged));
 
-        DebuggerSession.GetInstance().GetService().AddRuntimeStateChanged(new EventHandler<RuntimeStateEventArgs>(OnRuntimeStateChanged));
+        DebuggerSession.GetInstance().GetService().AddStateHandler(new EventHandler<RuntimeStateEventArgs>(OnRuntimeStateChanged));
         DebuggerSession.GetInstance().GetService().AddCurrentLineHandler(new EventHandler<CodeRangeEventArgs>(OnSourceLineChanged));
         DebuggerSession.GetInstance().GetService().AddBreakpointHitHandler(new EventHandler<BreakpointEventArgs>(OnBreakpointHit));
         DebuggerSession.GetInstance().GetService().AddExceptionHandler(new EventHandler<ExceptionEventArgs>(OnExceptionThrown));

@@ -28,7 +28,7 @@ public sealed class PluginRegistry
     {
         _servicePluginsArray.Clear();
         // The default plugin is always the first entry, so the list is never empty after Clear.
-        _servicePluginsArray.Add((ColumnKey)DefaultPlugin.GetInstance());
+        _servicePluginsArray.Add(DefaultPlugin.GetInstance());
     }
 
     #endregion

@@ -536,8 +536,8 @@ public sealed partial class ProjectDocument
 
         // Both items are recreated from the application state, so a reset document always has
         // non-null items for GetSignature.
-        _primaryItem = CreatePrimaryItem((ConfigGroup)ApplicationState.GetInstance());
-        _secondaryItem = CreateSecondaryItem((ConfigGroup)ApplicationState.GetInstance());
+        _primaryItem = CreatePrimaryItem(ApplicationState.GetInstance());
+        _secondaryItem = CreateSecondaryItem(ApplicationState.GetInstance());
 
         _extraFiles.Clear();
         _modules.Clear();

@@ -189,7 +189,7 @@ public sealed class ProjectReferenceManager:MarshalByRefObject
         AppDomain appDomain = AppDomain.CreateDomain("MyAppDomain"); 
         try
         {
-            Type type = new ReferenceProbe().GetType();
+            Type type = typeof(ReferenceProbe);
             ReferenceProbe domainProxy = (ReferenceProbe)appDomain.CreateInstance(Assembly.GetExecutingAssembly().GetName().Name, type.FullName).Unwrap();
             loc = domainProxy.GetLocationForName(assemblyName);
         }

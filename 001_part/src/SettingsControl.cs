@@ -299,9 +299,9 @@ public sealed class SettingsControl : UserControl, ISettingsView {
             // from writing the values straight back to the store.
             _inUpdate = true;
 
-            repositoryTextBox.Text = pp[REPOSITORY_KEY] as string;
-            clientIpAddressTextBox.Text = pp[CLIENT_IP_ADDRESS_KEY] as string;
-            portNumberTextBox.Text = pp[PORT_NUMBER_KEY] as string;
+            repositoryTextBox.Text = PropertyPage[REPOSITORY_KEY] as string;
+            clientIpAddressTextBox.Text = PropertyPage[CLIENT_IP_ADDRESS_KEY] as string;
+            portNumberTextBox.Text = PropertyPage[PORT_NUMBER_KEY] as string;
             // A missing or non-string stored port leaves the box empty. In that case it shows
             // BubbleVisualizer.PORT_NUMBER as the default.
             if(portNumberTextBox.Text.Length == 0) {
@@ -309,7 +309,7 @@ public sealed class SettingsControl : UserControl, ISettingsView {
             }
             // The stored value must be a bool. A null or other type makes the cast throw, and
             // _inUpdate then stays true, blocking every later handler.
-            cacheCheckBox.Checked = (bool)pp[BubbleVisualizer.NAME_BUBBLE_VISUALIZER + "/" + FileAssociationSetting.DISABLE_FILE_CACHING_KEY];
+            cacheCheckBox.Checked = (bool)PropertyPage[BubbleVisualizer.NAME_BUBBLE_VISUALIZER + "/" + FileAssociationSetting.DISABLE_FILE_CACHING_KEY];
 
             _inUpdate = false;
         }
@@ -332,7 +332,7 @@ public sealed class SettingsControl : UserControl, ISettingsView {
         }
     }
 
-    private ColumnAccessor pp {
+    private ColumnAccessor PropertyPage {
         get {
             return _propertyPage;
         }
@@ -351,7 +351,7 @@ public sealed class SettingsControl : UserControl, ISettingsView {
             _inUpdate = true;
 
             // Blank or whitespace-only input is stored as null rather than an empty string.
-            pp[CLIENT_IP_ADDRESS_KEY] = (clientIpAddressTextBox.Text.Trim().Length > 0) ? clientIpAddressTextBox.Text.Trim() : null;
+            PropertyPage[CLIENT_IP_ADDRESS_KEY] = (clientIpAddressTextBox.Text.Trim().Length > 0) ? clientIpAddressTextBox.Text.Trim() : null;
 
             _inUpdate = false;
         }
@@ -363,12 +363,12 @@ public sealed class SettingsControl : UserControl, ISettingsView {
 
             // This masked field is stored untrimmed. Trimming happens only on Leave, and that is
             // not hooked for this box.
-            pp[PORT_NUMBER_KEY] = (portNumberTextBox.Text.Length > 0) ? portNumberTextBox.Text : null;
+            PropertyPage[PORT_NUMBER_KEY] = (portNumberTextBox.Text.Length > 0) ? portNumberTextBox.Text : null;
             // A value equal to the displayed default is stored as null, so the default is not
             // saved as an explicit setting. For example, if PORT_NUMBER were 8080, typing "8080"
             // clears the key.
-            if(BubbleVisualizer.PORT_NUMBER.ToString().Equals(pp[PORT_NUMBER_KEY] as string)) {
-                pp[PORT_NUMBER_KEY] = null;
+            if(BubbleVisualizer.PORT_NUMBER.ToString().Equals(PropertyPage[PORT_NUMBER_KEY] as string)) {
+                PropertyPage[PORT_NUMBER_KEY] = null;
             }
             portNumberTextBox.Text = portNumberTextBox.Text;
 
@@ -381,7 +381,7 @@ public sealed class SettingsControl : UserControl, ISettingsView {
             _inUpdate = true;
 
             // Whitespace is trimmed before storing, and a blank path is stored as null.
-            pp[REPOSITORY_KEY] = (repositoryTextBox.Text.Trim().Length > 0) ? repositoryTextBox.Text.Trim() : null;
+            PropertyPage[REPOSITORY_KEY] = (repositoryTextBox.Text.Trim().Length > 0) ? repositoryTextBox.Text.Trim() : null;
 
             _inUpdate = false;
         }
@@ -391,7 +391,7 @@ public sealed class SettingsControl : UserControl, ISettingsView {
         if(!_inUpdate) {
             _inUpdate = true;
 
-            pp[BubbleVisualizer.NAME_BUBBLE_VISUALIZER + "/" + FileAssociationSetting.DISABLE_FILE_CACHING_KEY] = cacheCheckBox.Checked;
+            PropertyPage[BubbleVisualizer.NAME_BUBBLE_VISUALIZER + "/" + FileAssociationSetting.DISABLE_FILE_CACHING_KEY] = cacheCheckBox.Checked;
 
             _inUpdate = false;
         }

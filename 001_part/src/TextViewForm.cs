@@ -56,9 +56,8 @@ public sealed class TextViewForm : KryptonForm
 
 	private void OnOutputKeyDown(object sender, KeyEventArgs e)
 	{
-		Keys keyData = e.KeyData;
 		// Only an exact Ctrl+A selects all; adding Shift or Alt does not match.
-		if (keyData != (Keys.A | Keys.Control))
+		if (e.KeyData != (Keys.A | Keys.Control))
 		{
 			return;
 		}
