@@ -29,7 +29,7 @@ public sealed class DebuggerSession
     private EventHandler _rightTargetChanged;
     private EventHandler<CompilerErrorsEventArgs> _compileErrors;
     private EventHandler<MessageEventArgs> _message;
-    private EventHandler<MessageEventArgs2> _documentChanged;
+    private EventHandler<MessageEventArgs> _documentChanged;
 
     private DebuggerSession()
     {
@@ -60,7 +60,7 @@ public sealed class DebuggerSession
     /// <summary>
     /// Raised with the document's path after it is opened, saved, saved under a new name or renewed.
     /// </summary>
-    public void AddDocumentChanged(EventHandler<MessageEventArgs2> handler) { _documentChanged += handler; }
+    public void AddDocumentChanged(EventHandler<MessageEventArgs> handler) { _documentChanged += handler; }
 
     private void OnCompileErrors(object sender, CompilerErrorsEventArgs e)
     {
@@ -74,7 +74,7 @@ public sealed class DebuggerSession
 
     private void RaiseDocumentChanged()
     {
-        if (_documentChanged != null) _documentChanged(this, new MessageEventArgs2(GetDocumentPath()));
+        if (_documentChanged != null) _documentChanged(this, new MessageEventArgs(GetDocumentPath()));
     }
     #endregion
 

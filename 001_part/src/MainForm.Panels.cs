@@ -170,7 +170,7 @@ public sealed partial class MainForm : KryptonForm
         SetStatusText(e.GetMessage());
     }
 
-    private void OnDocumentPathChanged(object sender, MessageEventArgs2 e)
+    private void OnDocumentPathChanged(object sender, MessageEventArgs e)
     {
         UpdateWindowTitle();
     }
@@ -285,7 +285,7 @@ public sealed partial class MainForm : KryptonForm
         DebuggerSession.GetInstance().AddRightTargetChanged(new EventHandler(OnRightTargetChanged));
         DebuggerSession.GetInstance().AddCompileErrors(new EventHandler<CompilerErrorsEventArgs>(ShowCompileErrors));
         DebuggerSession.GetInstance().AddMessage(new EventHandler<MessageEventArgs>(OnLogMessage));
-        DebuggerSession.GetInstance().AddDocumentChanged(new EventHandler<MessageEventArgs2>(OnDocumentPathChanged));
+        DebuggerSession.GetInstance().AddDocumentChanged(new EventHandler<MessageEventArgs>(OnDocumentPathChanged));
 
         DebuggerSession.GetInstance().GetService().AddStateHandler(new EventHandler<RuntimeStateEventArgs>(OnRuntimeStateChanged));
         DebuggerSession.GetInstance().GetService().AddCurrentLineHandler(new EventHandler<CodeRangeEventArgs>(OnSourceLineChanged));

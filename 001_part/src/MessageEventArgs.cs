@@ -5,15 +5,15 @@ using System;
 /// </summary>
 public sealed class MessageEventArgs : EventArgs
 {
-	private string message;
+	protected string Message;
 
 	public MessageEventArgs(string message)
 	{
-		this.message = message;
+		this.Message = message;
 	}
 
 	public string GetMessage()
 	{
-		return this.message;
+		return this.Message;
 	}
 }
